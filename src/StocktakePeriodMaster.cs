@@ -1,0 +1,810 @@
+/*
+ * Maps one row of dbo.StocktakePeriodMaster, a count period with dates, branch settings, flags and
+ * stock, count and variance figures, for LINQ to SQL tracking and Windows Forms binding. Every
+ * column setter follows the same order: an equality check, a changing hook, PropertyChanging, the
+ * write, PropertyChanged and a changed hook. Nothing happens when the value is unchanged. It owns
+ * two child sets, StockTakeQs and StocktakePeriods, both joined on MasterID. Their attach and
+ * detach callbacks set each child's back-reference. For a period, that setter also copies MasterID
+ * into the child or resets it to 0. No setter checks another column, so flags such as IsLocked and
+ * Finalized and all the totals are only stored here.
+ */
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.Linq.Expressions;
+
+namespace QuateLin
+{
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.StocktakePeriodMaster")]
+	public partial class StocktakePeriodMaster : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		/// <summary>
+		/// One shared args object with an empty name serves every PropertyChanging event, since
+		/// listeners are only told that this object is about to change.
+		/// </summary>
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		/// <summary>
+		/// Primary key, written back from the identity column after insert. It is also the key
+		/// copied into each attached StocktakePeriod.
+		/// </summary>
+		private int _MasterID;
+		
+		private string _Period;
+		
+		/// <summary>
+		/// DateFrom and DateTo are the only nullable columns. Nothing here requires both to be set
+		/// or DateFrom to come before DateTo.
+		/// </summary>
+		private System.Nullable<System.DateTime> _DateFrom;
+		
+		private System.Nullable<System.DateTime> _DateTo;
+		
+		/// <summary>
+		/// IsByBranch and BranchCode are separate columns. BranchCode is NOT NULL in the mapping
+		/// whatever IsByBranch holds.
+		/// </summary>
+		private bool _IsByBranch;
+		
+		/// <summary>
+		/// TotalValue, ValueAfterCount, Variance, TotalCountValue and CountVariance are stored as
+		/// given. No setter recomputes a variance when the values it might come from change.
+		/// </summary>
+		private double _TotalValue;
+		
+		private double _ValueAfterCount;
+		
+		private double _Variance;
+		
+		private double _TotalCountValue;
+		
+		private double _CountVariance;
+		
+		private bool _Finalized;
+		
+		private string _BranchCode;
+		
+		/// <summary>
+		/// G, T and B are three independent Bit NOT NULL columns, so any combination of the three
+		/// can be stored.
+		/// </summary>
+		private bool _G;
+		
+		private bool _T;
+		
+		private bool _B;
+		
+		private bool _IsScanQueue;
+		
+		/// <summary>
+		/// Only stored. No setter in this class reads it, so values and child sets can still be
+		/// changed through these properties while it is true.
+		/// </summary>
+		private bool _IsLocked;
+		
+		/// <summary>
+		/// The Own and Cons columns come in pairs for stock, count and not-counted values. No
+		/// setter adds a pair into TotalValue or TotalCountValue.
+		/// </summary>
+		private double _StockOwnValue;
+		
+		private double _StockValueCons;
+		
+		private double _CountValueOwn;
+		
+		/// <summary>
+		/// OHQty and CountQty are quantities held as double, so fractional amounts are kept.
+		/// </summary>
+		private double _OHQty;
+		
+		private double _CountQty;
+		
+		private double _CountValueCons;
+		
+		private double _NotCountedOwn;
+		
+		private double _NotCountedCons;
+		
+		/// <summary>
+		/// Both EntitySets are created once in the constructor and only their contents change
+		/// later, so the attach and detach callbacks stay wired.
+		/// </summary>
+		private EntitySet<StockTakeQ> _StockTakeQs;
+		
+		private EntitySet<StocktakePeriod> _StocktakePeriods;
+		
+    #region Extensibility Method Definitions
+    /// <summary>
+    /// Partial hooks for another part of this class. Without a body their calls are dropped. A
+    /// Changing hook that throws stops the setter before any event or write.
+    /// </summary>
+    partial void OnLoaded();
+    partial void OnValidate(System.Data.Linq.ChangeAction action);
+    partial void OnCreated();
+    partial void OnMasterIDChanging(int value);
+    partial void OnMasterIDChanged();
+    partial void OnPeriodChanging(string value);
+    partial void OnPeriodChanged();
+    partial void OnDateFromChanging(System.Nullable<System.DateTime> value);
+    partial void OnDateFromChanged();
+    partial void OnDateToChanging(System.Nullable<System.DateTime> value);
+    partial void OnDateToChanged();
+    partial void OnIsByBranchChanging(bool value);
+    partial void OnIsByBranchChanged();
+    partial void OnTotalValueChanging(double value);
+    partial void OnTotalValueChanged();
+    partial void OnValueAfterCountChanging(double value);
+    partial void OnValueAfterCountChanged();
+    partial void OnVarianceChanging(double value);
+    partial void OnVarianceChanged();
+    partial void OnTotalCountValueChanging(double value);
+    partial void OnTotalCountValueChanged();
+    partial void OnCountVarianceChanging(double value);
+    partial void OnCountVarianceChanged();
+    partial void OnFinalizedChanging(bool value);
+    partial void OnFinalizedChanged();
+    partial void OnBranchCodeChanging(string value);
+    partial void OnBranchCodeChanged();
+    partial void OnGChanging(bool value);
+    partial void OnGChanged();
+    partial void OnTChanging(bool value);
+    partial void OnTChanged();
+    partial void OnBChanging(bool value);
+    partial void OnBChanged();
+    partial void OnIsScanQueueChanging(bool value);
+    partial void OnIsScanQueueChanged();
+    partial void OnIsLockedChanging(bool value);
+    partial void OnIsLockedChanged();
+    partial void OnStockOwnValueChanging(double value);
+    partial void OnStockOwnValueChanged();
+    partial void OnStockValueConsChanging(double value);
+    partial void OnStockValueConsChanged();
+    partial void OnCountValueOwnChanging(double value);
+    partial void OnCountValueOwnChanged();
+    partial void OnOHQtyChanging(double value);
+    partial void OnOHQtyChanged();
+    partial void OnCountQtyChanging(double value);
+    partial void OnCountQtyChanged();
+    partial void OnCountValueConsChanging(double value);
+    partial void OnCountValueConsChanged();
+    partial void OnNotCountedOwnChanging(double value);
+    partial void OnNotCountedOwnChanged();
+    partial void OnNotCountedConsChanging(double value);
+    partial void OnNotCountedConsChanged();
+    #endregion
+		
+		public StocktakePeriodMaster()
+		{
+			// The callbacks fire on every Add, Remove or Assign on these sets and keep each
+			// child's back-reference pointing at this master.
+			this._StockTakeQs = new EntitySet<StockTakeQ>(new Action<StockTakeQ>(this.attach_StockTakeQs), new Action<StockTakeQ>(this.detach_StockTakeQs));
+			this._StocktakePeriods = new EntitySet<StocktakePeriod>(new Action<StocktakePeriod>(this.attach_StocktakePeriods), new Action<StocktakePeriod>(this.detach_StocktakePeriods));
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MasterID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int MasterID
+		{
+			get
+			{
+				return this._MasterID;
+			}
+			set
+			{
+				// Changing MasterID here does not rewrite MasterID on periods already in
+				// StocktakePeriods, because each period copied the key at the moment it was
+				// attached.
+				if ((this._MasterID != value))
+				{
+					this.OnMasterIDChanging(value);
+					this.SendPropertyChanging();
+					this._MasterID = value;
+					this.SendPropertyChanged("MasterID");
+					this.OnMasterIDChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// The mapping marks Period NOT NULL, but the setter accepts null and does not check the
+		/// 50-character length.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Period", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		public string Period
+		{
+			get
+			{
+				return this._Period;
+			}
+			set
+			{
+				// The string != operator compares content, so an equal string held in a different
+				// instance raises nothing.
+				if ((this._Period != value))
+				{
+					this.OnPeriodChanging(value);
+					this.SendPropertyChanging();
+					this._Period = value;
+					this.SendPropertyChanged("Period");
+					this.OnPeriodChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateFrom", DbType="DateTime")]
+		public System.Nullable<System.DateTime> DateFrom
+		{
+			get
+			{
+				return this._DateFrom;
+			}
+			set
+			{
+				// This is a lifted nullable comparison. Null to null is no change, null to a date
+				// or back is a change, and two dates differ only if their ticks differ, so the
+				// same ticks with a different Kind raise nothing.
+				if ((this._DateFrom != value))
+				{
+					this.OnDateFromChanging(value);
+					this.SendPropertyChanging();
+					this._DateFrom = value;
+					this.SendPropertyChanged("DateFrom");
+					this.OnDateFromChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateTo", DbType="DateTime")]
+		public System.Nullable<System.DateTime> DateTo
+		{
+			get
+			{
+				return this._DateTo;
+			}
+			set
+			{
+				// Set separately from DateFrom, with no ordering check against it.
+				if ((this._DateTo != value))
+				{
+					this.OnDateToChanging(value);
+					this.SendPropertyChanging();
+					this._DateTo = value;
+					this.SendPropertyChanged("DateTo");
+					this.OnDateToChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsByBranch", DbType="Bit NOT NULL")]
+		public bool IsByBranch
+		{
+			get
+			{
+				return this._IsByBranch;
+			}
+			set
+			{
+				if ((this._IsByBranch != value))
+				{
+					this.OnIsByBranchChanging(value);
+					this.SendPropertyChanging();
+					this._IsByBranch = value;
+					this.SendPropertyChanged("IsByBranch");
+					this.OnIsByBranchChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TotalValue", DbType="Float NOT NULL")]
+		public double TotalValue
+		{
+			get
+			{
+				return this._TotalValue;
+			}
+			set
+			{
+				if ((this._TotalValue != value))
+				{
+					this.OnTotalValueChanging(value);
+					this.SendPropertyChanging();
+					this._TotalValue = value;
+					this.SendPropertyChanged("TotalValue");
+					this.OnTotalValueChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ValueAfterCount", DbType="Float NOT NULL")]
+		public double ValueAfterCount
+		{
+			get
+			{
+				return this._ValueAfterCount;
+			}
+			set
+			{
+				// The comparison is exact, so 100.0 and 100.0000001 count as different and raise
+				// both events.
+				if ((this._ValueAfterCount != value))
+				{
+					this.OnValueAfterCountChanging(value);
+					this.SendPropertyChanging();
+					this._ValueAfterCount = value;
+					this.SendPropertyChanged("ValueAfterCount");
+					this.OnValueAfterCountChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Variance", DbType="Float NOT NULL")]
+		public double Variance
+		{
+			get
+			{
+				return this._Variance;
+			}
+			set
+			{
+				if ((this._Variance != value))
+				{
+					this.OnVarianceChanging(value);
+					this.SendPropertyChanging();
+					this._Variance = value;
+					this.SendPropertyChanged("Variance");
+					this.OnVarianceChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TotalCountValue", DbType="Float NOT NULL")]
+		public double TotalCountValue
+		{
+			get
+			{
+				return this._TotalCountValue;
+			}
+			set
+			{
+				// TotalCountValue and CountVariance sit beside TotalValue and Variance as separate
+				// columns, with no link between them in these setters.
+				if ((this._TotalCountValue != value))
+				{
+					this.OnTotalCountValueChanging(value);
+					this.SendPropertyChanging();
+					this._TotalCountValue = value;
+					this.SendPropertyChanged("TotalCountValue");
+					this.OnTotalCountValueChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountVariance", DbType="Float NOT NULL")]
+		public double CountVariance
+		{
+			get
+			{
+				return this._CountVariance;
+			}
+			set
+			{
+				if ((this._CountVariance != value))
+				{
+					this.OnCountVarianceChanging(value);
+					this.SendPropertyChanging();
+					this._CountVariance = value;
+					this.SendPropertyChanged("CountVariance");
+					this.OnCountVarianceChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Finalized", DbType="Bit NOT NULL")]
+		public bool Finalized
+		{
+			get
+			{
+				return this._Finalized;
+			}
+			set
+			{
+				// Independent of the Finalized column on each StocktakePeriod. Setting it here
+				// changes no child row.
+				if ((this._Finalized != value))
+				{
+					this.OnFinalizedChanging(value);
+					this.SendPropertyChanging();
+					this._Finalized = value;
+					this.SendPropertyChanged("Finalized");
+					this.OnFinalizedChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BranchCode", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		public string BranchCode
+		{
+			get
+			{
+				return this._BranchCode;
+			}
+			set
+			{
+				if ((this._BranchCode != value))
+				{
+					this.OnBranchCodeChanging(value);
+					this.SendPropertyChanging();
+					this._BranchCode = value;
+					this.SendPropertyChanged("BranchCode");
+					this.OnBranchCodeChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Stored and announced like any Bit column. Its meaning is not used anywhere in this
+		/// class.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_G", DbType="Bit NOT NULL")]
+		public bool G
+		{
+			get
+			{
+				return this._G;
+			}
+			set
+			{
+				if ((this._G != value))
+				{
+					this.OnGChanging(value);
+					this.SendPropertyChanging();
+					this._G = value;
+					this.SendPropertyChanged("G");
+					this.OnGChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_T", DbType="Bit NOT NULL")]
+		public bool T
+		{
+			get
+			{
+				return this._T;
+			}
+			set
+			{
+				if ((this._T != value))
+				{
+					this.OnTChanging(value);
+					this.SendPropertyChanging();
+					this._T = value;
+					this.SendPropertyChanged("T");
+					this.OnTChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_B", DbType="Bit NOT NULL")]
+		public bool B
+		{
+			get
+			{
+				return this._B;
+			}
+			set
+			{
+				if ((this._B != value))
+				{
+					this.OnBChanging(value);
+					this.SendPropertyChanging();
+					this._B = value;
+					this.SendPropertyChanged("B");
+					this.OnBChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsScanQueue", DbType="Bit NOT NULL")]
+		public bool IsScanQueue
+		{
+			get
+			{
+				return this._IsScanQueue;
+			}
+			set
+			{
+				// A plain Bit column. The setter only stores it and raises the usual events.
+				if ((this._IsScanQueue != value))
+				{
+					this.OnIsScanQueueChanging(value);
+					this.SendPropertyChanging();
+					this._IsScanQueue = value;
+					this.SendPropertyChanged("IsScanQueue");
+					this.OnIsScanQueueChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsLocked", DbType="Bit NOT NULL")]
+		public bool IsLocked
+		{
+			get
+			{
+				return this._IsLocked;
+			}
+			set
+			{
+				// Setting this true changes nothing else and blocks no later writes in this class.
+				if ((this._IsLocked != value))
+				{
+					this.OnIsLockedChanging(value);
+					this.SendPropertyChanging();
+					this._IsLocked = value;
+					this.SendPropertyChanged("IsLocked");
+					this.OnIsLockedChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StockOwnValue", DbType="Float NOT NULL")]
+		public double StockOwnValue
+		{
+			get
+			{
+				return this._StockOwnValue;
+			}
+			set
+			{
+				// StockOwnValue and StockValueCons are written separately, so TotalValue keeps
+				// whatever it was last set to.
+				if ((this._StockOwnValue != value))
+				{
+					this.OnStockOwnValueChanging(value);
+					this.SendPropertyChanging();
+					this._StockOwnValue = value;
+					this.SendPropertyChanged("StockOwnValue");
+					this.OnStockOwnValueChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StockValueCons", DbType="Float NOT NULL")]
+		public double StockValueCons
+		{
+			get
+			{
+				return this._StockValueCons;
+			}
+			set
+			{
+				if ((this._StockValueCons != value))
+				{
+					this.OnStockValueConsChanging(value);
+					this.SendPropertyChanging();
+					this._StockValueCons = value;
+					this.SendPropertyChanged("StockValueCons");
+					this.OnStockValueConsChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountValueOwn", DbType="Float NOT NULL")]
+		public double CountValueOwn
+		{
+			get
+			{
+				return this._CountValueOwn;
+			}
+			set
+			{
+				if ((this._CountValueOwn != value))
+				{
+					this.OnCountValueOwnChanging(value);
+					this.SendPropertyChanging();
+					this._CountValueOwn = value;
+					this.SendPropertyChanged("CountValueOwn");
+					this.OnCountValueOwnChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OHQty", DbType="Float NOT NULL")]
+		public double OHQty
+		{
+			get
+			{
+				return this._OHQty;
+			}
+			set
+			{
+				// Compared exactly like the value columns. A quantity of 5 set to 5.0 raises
+				// nothing, while 5.0000001 does.
+				if ((this._OHQty != value))
+				{
+					this.OnOHQtyChanging(value);
+					this.SendPropertyChanging();
+					this._OHQty = value;
+					this.SendPropertyChanged("OHQty");
+					this.OnOHQtyChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountQty", DbType="Float NOT NULL")]
+		public double CountQty
+		{
+			get
+			{
+				return this._CountQty;
+			}
+			set
+			{
+				if ((this._CountQty != value))
+				{
+					this.OnCountQtyChanging(value);
+					this.SendPropertyChanging();
+					this._CountQty = value;
+					this.SendPropertyChanged("CountQty");
+					this.OnCountQtyChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountValueCons", DbType="Float NOT NULL")]
+		public double CountValueCons
+		{
+			get
+			{
+				return this._CountValueCons;
+			}
+			set
+			{
+				if ((this._CountValueCons != value))
+				{
+					this.OnCountValueConsChanging(value);
+					this.SendPropertyChanging();
+					this._CountValueCons = value;
+					this.SendPropertyChanged("CountValueCons");
+					this.OnCountValueConsChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NotCountedOwn", DbType="Float NOT NULL")]
+		public double NotCountedOwn
+		{
+			get
+			{
+				return this._NotCountedOwn;
+			}
+			set
+			{
+				// NotCountedOwn and NotCountedCons are separate from the StocktakeNotCounted rows
+				// attached to each period, and nothing here sums those rows into them.
+				if ((this._NotCountedOwn != value))
+				{
+					this.OnNotCountedOwnChanging(value);
+					this.SendPropertyChanging();
+					this._NotCountedOwn = value;
+					this.SendPropertyChanged("NotCountedOwn");
+					this.OnNotCountedOwnChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NotCountedCons", DbType="Float NOT NULL")]
+		public double NotCountedCons
+		{
+			get
+			{
+				return this._NotCountedCons;
+			}
+			set
+			{
+				if ((this._NotCountedCons != value))
+				{
+					this.OnNotCountedConsChanging(value);
+					this.SendPropertyChanging();
+					this._NotCountedCons = value;
+					this.SendPropertyChanged("NotCountedCons");
+					this.OnNotCountedConsChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Child queue rows whose MasterID equals this MasterID.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="StocktakePeriodMaster_StockTakeQ", Storage="_StockTakeQs", ThisKey="MasterID", OtherKey="MasterID")]
+		public EntitySet<StockTakeQ> StockTakeQs
+		{
+			get
+			{
+				return this._StockTakeQs;
+			}
+			set
+			{
+				// Assign replaces the contents in place. Removed items pass through
+				// detach_StockTakeQs and added ones through attach_StockTakeQs.
+				this._StockTakeQs.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="StocktakePeriodMaster_StocktakePeriod", Storage="_StocktakePeriods", ThisKey="MasterID", OtherKey="MasterID")]
+		public EntitySet<StocktakePeriod> StocktakePeriods
+		{
+			get
+			{
+				return this._StocktakePeriods;
+			}
+			set
+			{
+				// Each period that leaves is detached and gets MasterID 0. Each period that enters
+				// is attached and gets this MasterID copied in by its own setter.
+				this._StocktakePeriods.Assign(value);
+			}
+		}
+		
+		/// <summary>
+		/// Raised for every column change and every child attach or detach, before the change is
+		/// applied.
+		/// </summary>
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				// The exact property name is sent, so bound controls can refresh just that
+				// property.
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		private void attach_StockTakeQs(StockTakeQ entity)
+		{
+			// This master announces a change before a child starts pointing at it.
+			this.SendPropertyChanging();
+			entity.StocktakePeriodMaster = this;
+		}
+		
+		private void detach_StockTakeQs(StockTakeQ entity)
+		{
+			this.SendPropertyChanging();
+			// Clearing the back-reference is the only step. A StockTakeQ leaving the set keeps
+			// whatever else it holds.
+			entity.StocktakePeriodMaster = null;
+		}
+		
+		private void attach_StocktakePeriods(StocktakePeriod entity)
+		{
+			this.SendPropertyChanging();
+			// This runs the period's own reference setter, which takes the period out of any
+			// previous master's set, points it here, and copies this MasterID into it.
+			entity.StocktakePeriodMaster = this;
+		}
+		
+		private void detach_StocktakePeriods(StocktakePeriod entity)
+		{
+			this.SendPropertyChanging();
+			// The period's setter then resets its MasterID to 0. Its StocktakePeriodMaster becomes
+			// null unless it is reassigned.
+			entity.StocktakePeriodMaster = null;
+		}
+	}
+}
+#pragma warning restore 1591
