@@ -2223,6 +2223,40 @@ namespace QuateLin
         }
 
         /// <summary>
+        /// Writes one STOCKTAKE row to InventoryTransaction for the period, with the adjustment as
+        /// Quantity and the cost as UnitCostPrice. A SQL error is swallowed.
+        /// </summary>
+        public static void InsertInventoryTransactionStockAdj(string Warehouse, string STPeriod, string PartNumber, double AdjQty, double StandardCost, string Reason, string UserName)
+        {
+            System.Configuration.ConfigurationManager.RefreshSection("connectionStrings");
+            string connectstring = System.Configuration.ConfigurationManager.ConnectionStrings["melvinix.Properties.Settings.NewDataSQLConnectionString"].ConnectionString;
+            try
+            {
+                using (SqlConnection con = new SqlConnection(connectstring))
+                {
+                    con.Open();
+                    string Sql = "INSERT INTO [dbo].[InventoryTransaction] ([Warehouse], [TransactionType], [TransactionNumber], [PartNumber], [Quantity], [UnitCostPrice], [UnitSellingPrice],[Reason],[User], [DateTime]) VALUES (@Warehouse, 'STOCKTAKE', @STPeriod,@PartNumber, "+AdjQty+", "+StandardCost+",0,@Reason,@UserName, GETDATE())";
+                    SqlCommand cmd = new SqlCommand(Sql, con);
+                    cmd.CommandType = CommandType.Text;
+                    cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
+                    cmd.Parameters.AddWithValue("@STPeriod", STPeriod);
+                    cmd.Parameters.AddWithValue("@PartNumber", PartNumber);
+                    cmd.Parameters.AddWithValue("@Reason", Reason);
+                    cmd.Parameters.AddWithValue("@UserName", UserName);
+
+                    cmd.ExecuteNonQuery();
+
+                    con.Close();
+
+                }
+            }
+            catch (SqlException)
+            {
+                return;
+            }
+        }
+
+        /// <summary>
         /// True when InventoryTransaction has any row for the part and warehouse whose
         /// TransactionNumber equals the period string. The query does not look at serial numbers;
         /// any such row counts. GetSetZeroQty sums the Quantity of exactly these rows.

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
-using MelvinixCommon;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;

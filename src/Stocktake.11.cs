@@ -15,14 +15,7 @@ using System.Data.Linq.SqlClient;
 using System.Windows.Forms;
 
 using MelvinixCore;
-using DevExpress.XtraBars;
-using DevExpress.XtraEditors.Controls;
-using MelvinixLabel;
 using MelvinixFAC;
-using DevExpress.XtraSpreadsheet;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Columns;
 using System.Drawing.Printing;
 
 namespace QuateLin

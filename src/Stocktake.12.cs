@@ -16,8 +16,6 @@ namespace QuateLin
     using System.Linq;
     using System.Windows.Forms;
 
-    using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraGrid.Views.Grid;
 
     using MelvinixCore.Classes;
 

@@ -10,8 +10,6 @@ namespace QuateLin
 {
     public static partial class Stocktake
     {
-        private const int NoCountSheetPeriodID = 41901000;
-
         /// <summary>
         /// Method to get a list of stocktake periods from Stocktake DB
         /// </summary>

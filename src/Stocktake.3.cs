@@ -358,7 +358,7 @@ namespace QuateLin
                 List<StockTake> Unfinalized = GroupedItems.Where(x => x.Finalized != 1).ToList();
 
                 // Serials missing among the open rows, split own and consignment.
-                double MissingOwn, MissingCons;
+                int MissingOwn, MissingCons;
                 // Only open rows are checked for missing serials, split between own and
                 // consignment.
                 CountMissingSerials(Unfinalized, out MissingOwn, out MissingCons);
@@ -378,14 +378,16 @@ namespace QuateLin
                     {
                         var STMonth = Unfinalized.Where(x => x.STDate?.Year * 100 + (x.STDate?.Month ?? 0) == YearMonth).ToList();
 
-                        // Rows without a Group share a key built from period, part, warehouse and
-                        // branch if they are serial, or an empty key otherwise.
-                        foreach (var Group in STMonth.GroupBy(x => x.Group ?? (x.IsSerialItem ? x.STPeriodID + "-" + x.PartNumber + "-" + x.Warehouse + "-" + x.BranchCode : "")))
+                        // Serial rows share a key built from period, part, warehouse and branch;
+                        // other rows share an empty key.
+                        foreach (var Group in STMonth.GroupBy(x => x.IsSerialItem ? x.STPeriodID + "-" + x.PartNumber + "-" + x.Warehouse + "-" + x.BranchCode : ""))
                         {
                             // Only the first row of each month-and-group bucket is marked
                             // finalized and dated.
-                            Group.First().Finalized = 1;
-                            Group.First().FinalizedDate = DateTime.Now;
+                            int RowID = Group.First().ID;
+                            StockTake Row = SDB.StockTakes.First(x => x.ID == RowID);
+                            Row.Finalized = 1;
+                            Row.FinalizedDate = DateTime.Now;
                             SDB.SubmitChanges();
                         }
                     }
@@ -433,6 +435,77 @@ namespace QuateLin
                 // Each line is reversed in its own transaction.
                 foreach (StockTake Item in GroupedItem)
                     UnFinalizeLine(Item.ID);
+            }
+        }
+
+        /// <summary>
+        /// Older unfinalize: clears the finalize figures of each line, reopens period STPeriodID,
+        /// and sets the location's stock back to the line's on-hand figures, logging each change.
+        /// </summary>
+        public static void UnFinalizeStocktake(List<StockTake> ST, Int32 STPeriodID)
+        {
+            using (STDataContext ST1 = new STDataContext())
+            {
+                foreach (var item in ST)
+                {
+                    ST1.ExecuteCommand("UPDATE StockTake set Finalized = 0, FinalizedQty = 0, FinalizedOHQty = 0, FinalizedVar = 0,FinalizedConsQty = 0, FinalizedConsOHQty = 0, FinalizedConsVar = 0, QtyConsINAfter = 0, QtyConsOUTAfter = 0 where ID = {0}", item.ID);
+                    ST1.ExecuteCommand("UPDATE StocktakePeriod set Finalized = 0, FinalizedBy = '' where ID = {0}", STPeriodID);
+
+                    if (item.IsAlias == true)
+                    {
+                        Inventories.UpdateAliasConsOH(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasOH(item.PartNumber, item.OnHandQty, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAllAliasOH(item.PartNumber);
+                    }
+
+                    else
+
+                    {
+                        InventoryDL.UpdateInventoryWarehouseQtyOHSETACons(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse, "Stocktake");
+                        InventoryDL.UpdateInventoryQtyFromWarehouseCons(item.PartNumber, "Stocktake", null);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+
+                        InventoryDL.UpdateInventoryWarehouseQtyOHSETA(item.PartNumber, item.OnHandQty, item.Warehouse, "Stocktake");
+                        InventoryDL.UpdateInventoryQtyFromWarehouse(item.PartNumber, "Stocktake", null);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The same as UnFinalizeStocktake(ST, STPeriodID), reopening each line's own period.
+        /// </summary>
+        public static void UnFinalizeStocktakeAll(List<StockTake> ST)
+        {
+            using (STDataContext ST1 = new STDataContext())
+            {
+                foreach (var item in ST)
+                {
+                    ST1.ExecuteCommand("UPDATE StockTake set Finalized = 0, FinalizedQty = 0, FinalizedOHQty = 0, FinalizedVar = 0,FinalizedConsQty = 0, FinalizedConsOHQty = 0, FinalizedConsVar = 0, QtyConsINAfter = 0, QtyConsOUTAfter = 0 where ID = {0}", item.ID);
+                    ST1.ExecuteCommand("UPDATE StocktakePeriod set Finalized = 0, FinalizedBy = '' where ID = {0}", item.STPeriodID);
+
+                    if (item.IsAlias == true)
+                    {
+                        Inventories.UpdateAliasConsOH(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasOH(item.PartNumber, item.OnHandQty, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAllAliasOH(item.PartNumber);
+                    }
+                    else
+                    {
+                        InventoryDL.UpdateInventoryWarehouseQtyOHSETACons(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse, "Stocktake");
+                        InventoryDL.UpdateInventoryQtyFromWarehouseCons(item.PartNumber, "Stocktake", null);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+
+                        InventoryDL.UpdateInventoryWarehouseQtyOHSETA(item.PartNumber, item.OnHandQty, item.Warehouse, "Stocktake");
+                        InventoryDL.UpdateInventoryQtyFromWarehouse(item.PartNumber, "Stocktake", null);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                    }
+                }
             }
         }
 

@@ -19,6 +19,7 @@ using MelvinixCore;
 using MelvinixCore.Classes;
 using MelvinixDataLib;
 using static MelvinixDataLib.InventoryDLLINQ;
+using static MelvinixCore.Classes.LookupLists;
 using melvinix;
 using QuateLin;
 
@@ -208,6 +209,82 @@ namespace QuateLin
                 sl = ScannedLine;
             }
             return sl; 
+
+        }
+
+        /// <summary>
+        /// Return Value of Stock at Cost Price
+        /// </summary>
+        public static double GetInventoryValuation()
+        {
+            try
+            {
+                using (var dcfd = new MelvinixDataContext())
+                {
+                    double Value = 0;
+                    Value = dcfd.Inventories.Where(x =>
+                                                        x.Deleted == false
+                                                        &&
+                                                        x.Discontinued == false
+                                                        &&
+                                                        x.LabourItem == false
+                                                        &&
+                                                        x.NonStockItem == false
+                                                        &&
+                                                        x.OnHandQty != 0
+                        ).Sum(x => (double)x.OnHandQty * (double)x.LastReceivedCost);
+                    return Value;                }
+
+            }
+            catch (Exception)
+            {
+
+                throw;
+            }
+
+        }
+        /// <summary>
+        /// Return Value of Stock at Cost Price by the selected branches
+        /// </summary>
+        public static double GetInventoryValuationByBranch(string[] SelectedBranches)
+        {
+            try
+            {
+                using (var dcfd = new MelvinixDataContext())
+                {
+                    double Value = 0;
+                    double mValue = 0;
+                    foreach (var SelectedBranch in SelectedBranches)
+                    {
+                        var Divisions = new List<BranchDivision>();
+                        Divisions = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(SelectedBranch.ToString());
+                        foreach (var Ditem in Divisions)
+                        {
+                            mValue = 0;
+                            var predicate = PredicateBuilder.True<InventoryWarehouse>();
+                            predicate = predicate.And(I => I.WareHouse.ToUpper().Trim() == Ditem.Warehouse.ToUpper().Trim());
+                            mValue = dcfd.Inventories
+                           .Where(inv => inv.Deleted == false
+                                         && inv.Discontinued == false
+                                         && inv.LabourItem == false
+                                         && inv.NonStockItem == false
+                                         && inv.WebActive == false)
+                           .Join(dcfd.InventoryWarehouses.Where(predicate)
+                                , Inv => Inv.PartNumber
+                                , InvWH => InvWH.PartNumber
+                                , (Inv, InvWH) => Inv
+                                ).Sum(x => (double)x.OnHandQty * (double)x.LastReceivedCost);
+                            Value += mValue;
+                        }
+                    }
+                    return Value;                }
+
+            }
+            catch (Exception)
+            {
+
+                throw;
+            }
 
         }
 

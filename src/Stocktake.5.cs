@@ -14,11 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using static MelvinixDataLib.Inventory;
-using static QuateLin.ShadowTablesDB;
-using static QuateLin.STDevUtils;
-using static QuateLin.STEnums;
-using static QuateLin.STGlobalFunctions;
-using static QuateLin.STSystemSettings;
 
 namespace QuateLin
 {
@@ -319,16 +314,16 @@ namespace QuateLin
                         // A null end date passes no upper date to StocktakeMovements. Alias lines
                         // are keyed by AliasItem.Alias, so AliasItem must be set for them.
                         Q = StocktakeMovements(countBaseDate, null, ItemCode,
-                            istAlias: true, AliasItem.Alias, STLine.Warehouse, consignment: false);
+                            isAlias: true, AliasItem.Alias, STLine.Warehouse, consignment: false);
                         Cons = StocktakeMovements(countBaseDate, null, ItemCode,
-                            istAlias: true, AliasItem.Alias, STLine.Warehouse, consignment: true);
+                            isAlias: true, AliasItem.Alias, STLine.Warehouse, consignment: true);
                     }
                     else
                     {
                         Q = StocktakeMovements(countBaseDate, null, ItemCode,
-                            istAlias: false, "NA", STLine.Warehouse, consignment: false);
+                            isAlias: false, "NA", STLine.Warehouse, consignment: false);
                         Cons = StocktakeMovements(countBaseDate, null, ItemCode,
-                            istAlias: false, "NA", STLine.Warehouse, consignment: true);
+                            isAlias: false, "NA", STLine.Warehouse, consignment: true);
                     }
                 }
 

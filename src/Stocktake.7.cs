@@ -3,16 +3,7 @@
  * number "NA", for each part number and MasterID. It also returns the later of two optional dates.
  * The insert opens its own data context and saves at once.
  */
-using DevExpress.Utils;
-using DevExpress.Utils.Serializing;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using MelvinixControls;
-using MelvinixDataAccess;
-using MelvinixDataAccess_ST;
-using MelvinixSolutions;
-using MelvinixSolutions_ST;
-using QuateLin.Views;
 using System;
 using System.Data.SqlClient;
 using System.Drawing;

@@ -13,17 +13,9 @@ using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
 using System.ComponentModel;
-using DevExpress.Spreadsheet;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;
 using System.Data.SqlTypes;
-using DevExpress.XtraSpreadsheet.Import.Xls;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraSpreadsheet;
-using DevExpress.XtraSpreadsheet.Commands;
-using DevExpress.Spreadsheet.Export;
-using SharedFunctions;
-using SharedGlobals;
 using MelvinixDataLib;
 using MelvinixFAC;
 namespace QuateLin

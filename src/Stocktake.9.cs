@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using MelvinixDataLib;
 using MelvinixCore;
-using MelvinixShared;
 using QuateLin;
 using static System.Net.Mime.MediaTypeNames;
 
@@ -372,7 +371,7 @@ namespace QuateLin
                     // zero-finalized stay in the list.
                     stocktakeStockTakeNotCounteds = SDB.StocktakeNotCounteds.Where(x => x.MasterID == MasterID && x.SetToZero == false).OrderBy(x => x.PartNumber).ToList();
 
-                    List<FirearmsInventoryGroup> FirearmGroup = FirearmsDL.GetFirearmsInventoryGroup();
+                    string FirearmGroup = FirearmsDL.GetFirearmsInventoryGroup();
 
 
 

@@ -220,6 +220,7 @@ namespace QuateLin
                                             sTakeItem.Size = item.Size;
                                             sTakeItem.AliasItemcode = item.AliasItemcode;
                                             sTakeItem.ScanUser = "";
+                                            sTakeItem.SecScanUser = "";
                                             dataContext.StockTakes.InsertOnSubmit(sTakeItem);
                                             // Submitting inside the loop commits this row before
                                             // the next existence check runs against the table.
@@ -281,6 +282,7 @@ namespace QuateLin
                             sTakeItem.Size = item.Size;
                             sTakeItem.AliasItemcode = item.AliasItemcode;
                             sTakeItem.ScanUser = "";
+                            sTakeItem.SecScanUser = "";
 
                             dataContext.StockTakes.InsertOnSubmit(sTakeItem);
                             // Each non-alias row is committed on its own, as on the alias path.
@@ -295,6 +297,66 @@ namespace QuateLin
                 // A bare throw keeps the original stack trace. Rows submitted before the failure
                 // remain in the stocktake table.
                 throw;
+            }
+        }
+
+        /// <summary>
+        /// The serial twin of AddItemToCountsheet: adds one zero-count line for the serial number of
+        /// the part. The line goes to the count sheet's own warehouse, or for a sheet over all
+        /// warehouses to the first warehouse holding the part (within SelectedBranches when
+        /// IsByBranch); with neither, nothing is added. On-hand is 1 when the serial is in stock.
+        /// </summary>
+        public static void AddSerialItemToCountsheet(int StocktakePeriodID, string Period, bool IsByBranch, string[] SelectedBranches, string SerialNumber, string PartNumber)
+        {
+            using (var dataContext = new STDataContext())
+            using (var invContext = new MelvinixDataContext())
+            {
+                var inv = invContext.Inventories.FirstOrDefault(x => x.PartNumber == PartNumber);
+                string sheetWarehouse = dataContext.StocktakePeriods.Where(x => x.ID == StocktakePeriodID).Select(x => x.Warehouse).FirstOrDefault();
+                var branchWarehouses = IsByBranch
+                    ? SelectedBranches.SelectMany(b => MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(b)).Select(d => d.Warehouse.ToUpper().Trim()).ToList()
+                    : null;
+                string warehouse = !string.IsNullOrWhiteSpace(sheetWarehouse) && sheetWarehouse.Trim() != "*" ? sheetWarehouse
+                    : invContext.InventoryWarehouses.Where(x => x.PartNumber == PartNumber).Select(x => x.WareHouse).ToList()
+                        .Where(w => branchWarehouses == null || branchWarehouses.Contains(w.ToUpper().Trim())).OrderBy(w => w).FirstOrDefault();
+                if (inv == null || warehouse == null)
+                    return;
+
+                string status = GetSerialNumberStatus(SerialNumber);
+                double OH = IsInStockSerialStatus(status) ? 1 : 0;
+                dataContext.StockTakes.InsertOnSubmit(new StockTake
+                {
+                    STPeriodID = StocktakePeriodID,
+                    StockTakePeriod = Period,
+                    PartNumber = PartNumber,
+                    Barcode = inv.Barcode,
+                    Description = inv.Description,
+                    OnHandQty = OH,
+                    CountQty = 0,
+                    Variance = 0 - OH,
+                    Location = "",
+                    StandardCost = (double)inv.UnitPrice,
+                    LastReceivedCost = (double)inv.LastReceivedCost,
+                    STDate = DateTime.Now,
+                    Warehouse = warehouse,
+                    InvGroup = inv.InventoryGroup,
+                    InvType = inv.InventoryType,
+                    InvBrand = inv.InventoryCategory,
+                    Finalized = 0,
+                    FinalizedDate = DateTime.Now,
+                    IsSerialItem = true,
+                    SerialNumber = SerialNumber,
+                    SerialStatus = status,
+                    ConsOnHandQty = 0,
+                    BranchCode = SelectedBranches[0],
+                    IsAlias = false,
+                    Colour = "NA",
+                    Size = "NA",
+                    AliasItemcode = "NA",
+                    ScanUser = "",
+                    SecScanUser = ""
+                });
+                dataContext.SubmitChanges();
             }
         }
     }

@@ -171,3 +171,240 @@ CREATE TABLE dbo.StocktakeNotCounted (
     TotalCostCons    FLOAT         NOT NULL
 );
 
+-- The ERP's tables (read and written through MelvinixDataContext, the Melvinix stand-in and STDL).
+-- Only the columns the program and the stand-in use.
+
+CREATE TABLE dbo.Inventory (
+    PartNumber        NVARCHAR(50)  NOT NULL PRIMARY KEY,
+    Barcode           NVARCHAR(50)  NULL,
+    Description       NVARCHAR(100) NULL,
+    InventoryGroup    NVARCHAR(50)  NULL,
+    InventoryType     NVARCHAR(50)  NULL,
+    InventoryCategory NVARCHAR(50)  NULL,
+    UnitPrice         FLOAT         NULL,
+    StandardCost      FLOAT         NULL,
+    LastReceivedCost  FLOAT         NULL,
+    AverageCost       FLOAT         NULL,
+    OnHandQty         FLOAT         NULL,
+    ConsOHQty         FLOAT         NOT NULL,
+    LotSize           BIT           NOT NULL,
+    Discontinued      BIT           NOT NULL,
+    Serialised        BIT           NOT NULL,
+    NonStockItem      BIT           NULL,
+    Deleted           BIT           NOT NULL,
+    LabourItem        BIT           NOT NULL,
+    WebActive         BIT           NOT NULL,
+    NotTally          BIT           NOT NULL,
+    LastSellingDate   DATETIME      NULL,
+    LastReceivedDate  DATETIME      NULL,
+    LastActionDate    DATETIME      NOT NULL,
+    Supplier          NVARCHAR(50)  NULL
+);
+
+CREATE TABLE dbo.InventoryWarehouse (
+    PartNumber    NVARCHAR(50) NOT NULL,
+    WareHouse     NVARCHAR(50) NOT NULL,
+    OnHandQty     FLOAT        NULL,
+    ConsOHQty     FLOAT        NOT NULL,
+    DateOHUpdated DATETIME     NULL,
+    CONSTRAINT PK_InventoryWarehouse PRIMARY KEY (PartNumber, WareHouse)
+);
+
+CREATE TABLE dbo.InventoryAlias (
+    Alias            NVARCHAR(30) NOT NULL PRIMARY KEY,
+    Itemcode         NVARCHAR(50) NOT NULL,
+    AliasBarcode     NVARCHAR(50) NULL,
+    AltCost          FLOAT        NOT NULL,
+    Colour           NVARCHAR(50) NULL,
+    Size             NVARCHAR(50) NULL,
+    OnHandQty        FLOAT        NOT NULL,
+    ConsOnHandQty    FLOAT        NOT NULL,
+    LastSellingDate  DATETIME     NULL,
+    LastReceivedDate DATETIME     NULL
+);
+
+CREATE TABLE dbo.InventoryAliasWarehouse (
+    Alias         NVARCHAR(30) NOT NULL,
+    WareHouse     NVARCHAR(50) NOT NULL,
+    OnHandQty     FLOAT        NOT NULL,
+    ConsOnHandQty FLOAT        NOT NULL,
+    CONSTRAINT PK_InventoryAliasWarehouse PRIMARY KEY (Alias, WareHouse)
+);
+
+CREATE TABLE dbo.InventorySerialNumber (
+    ISID         INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    SerialNumber NVARCHAR(50) NOT NULL,
+    PartNumber   NVARCHAR(50) NULL,
+    ObjectType   NVARCHAR(50) NULL,
+    GRVNumber    NVARCHAR(50) NULL,
+    FARegID      INT          NULL,
+    CostPrice    FLOAT        NULL
+);
+
+CREATE TABLE dbo.InventoryTransaction (
+    ID                INT           NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    Warehouse         NVARCHAR(50)  NULL,
+    TransactionType   NVARCHAR(50)  NULL,
+    TransactionNumber NVARCHAR(50)  NULL,
+    PartNumber        NVARCHAR(50)  NULL,
+    Quantity          FLOAT         NULL,
+    QtyBefore         FLOAT         NULL,
+    QtyAfter          FLOAT         NULL,
+    UnitCostPrice     FLOAT         NULL,
+    UnitSellingPrice  FLOAT         NULL,
+    Reason            NVARCHAR(255) NULL,
+    [User]            NVARCHAR(50)  NULL,
+    [DateTime]        DATETIME      NULL
+);
+
+CREATE TABLE dbo.SerialTransaction (
+    ID                INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    WareHouse         NVARCHAR(50) NULL,
+    SerialNumber      NVARCHAR(50) NULL,
+    TransactionType   NVARCHAR(50) NULL,
+    PartNumber        NVARCHAR(50) NULL,
+    TransactionNumber NVARCHAR(50) NULL,
+    [User]            NVARCHAR(50) NULL,
+    [TransDate]       DATETIME     NULL
+);
+
+CREATE TABLE dbo.InventoryAltNumbers (
+    PartNumber NVARCHAR(50) NOT NULL,
+    AltBarcode NVARCHAR(50) NOT NULL
+);
+
+CREATE TABLE dbo.WareHouse (
+    WarehouseShortName NVARCHAR(50) NOT NULL PRIMARY KEY
+);
+
+CREATE TABLE dbo.Consignments (
+    ID             INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    DocumentNo     NVARCHAR(50) NULL,
+    DocType        NVARCHAR(20) NULL,
+    PartNumber     NVARCHAR(50) NULL,
+    AliasItemcode  NVARCHAR(50) NULL,
+    Warehouse      NVARCHAR(50) NULL,
+    SupplierNumber NVARCHAR(50) NULL,
+    TransQty       FLOAT        NOT NULL,
+    InvCost        FLOAT        NOT NULL,
+    UnitCostPrice  FLOAT        NOT NULL,
+    Paid           BIT          NOT NULL,
+    ConsInvNo      NVARCHAR(50) NULL,
+    TransDate      DATETIME     NULL
+);
+
+CREATE TABLE dbo.InvoiceHeader (
+    InvoiceNumber     NVARCHAR(50) NOT NULL PRIMARY KEY,
+    ClosedDate        DATETIME     NULL,
+    TransactionClosed BIT          NULL,
+    Cancelled         BIT          NULL
+);
+
+CREATE TABLE dbo.InvoiceLine (
+    ID            INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    InvoiceNumber NVARCHAR(50) NOT NULL,
+    PartNumber    NVARCHAR(50) NULL,
+    AliasItemcode NVARCHAR(50) NULL,
+    Warehouse     NVARCHAR(50) NULL,
+    Quantity      FLOAT        NULL,
+    ConsQty       FLOAT        NULL,
+    InvQty        FLOAT        NULL,
+    CreditQty     FLOAT        NULL,
+    UnitPrice     FLOAT        NULL,
+    IsConsignment BIT          NULL
+);
+
+CREATE TABLE dbo.GRVHeader (
+    GRVNumber     NVARCHAR(50) NOT NULL PRIMARY KEY,
+    DeliveryDate  DATETIME     NULL,
+    IsConsignment BIT          NULL
+);
+
+CREATE TABLE dbo.GRVLine (
+    ID            INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    GRVNumber     NVARCHAR(50) NOT NULL,
+    PartNumber    NVARCHAR(50) NULL,
+    AliasItemcode NVARCHAR(50) NULL,
+    Warehouse     NVARCHAR(50) NULL,
+    Qty           FLOAT        NULL
+);
+
+CREATE TABLE dbo.CreditNoteHeader (
+    CreditNoteNumber NVARCHAR(50) NOT NULL PRIMARY KEY,
+    CreditNoteDate   DATETIME     NULL,
+    InvoiceNumber    NVARCHAR(50) NULL
+);
+
+CREATE TABLE dbo.CreditNoteLine (
+    ID               INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    CreditNoteNumber NVARCHAR(50) NOT NULL,
+    PartNumber       NVARCHAR(50) NULL,
+    AliasItemcode    NVARCHAR(50) NULL,
+    Warehouse        NVARCHAR(50) NULL,
+    Quantity         FLOAT        NULL
+);
+
+CREATE TABLE dbo.CCVHeader (
+    CCVNumber     NVARCHAR(50) NOT NULL PRIMARY KEY,
+    CCVDate       DATETIME     NULL,
+    IsConsignment BIT          NULL
+);
+
+CREATE TABLE dbo.CCVLine (
+    ID            INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    CCVNumber     NVARCHAR(50) NOT NULL,
+    PartNumber    NVARCHAR(50) NULL,
+    AliasItemcode NVARCHAR(50) NULL,
+    WareHouse     NVARCHAR(50) NULL,
+    Quantity      FLOAT        NULL
+);
+
+CREATE TABLE dbo.TransfersIBTHeader (
+    IBTNumber            NVARCHAR(50) NOT NULL PRIMARY KEY,
+    IBTDate              DATETIME     NULL,
+    TransactionCancelled BIT          NULL,
+    Processed            BIT          NULL
+);
+
+CREATE TABLE dbo.TransfersIBTLine (
+    ID            INT          NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    IBTNumber     NVARCHAR(50) NOT NULL,
+    PartNumber    NVARCHAR(50) NULL,
+    AliasItemcode NVARCHAR(50) NULL,
+    Warehouse     NVARCHAR(50) NULL,
+    ConsTransQty  FLOAT        NULL,
+    OHTransQty    FLOAT        NULL
+);
+
+CREATE TABLE dbo.Users (
+    UserName          NVARCHAR(50) NOT NULL PRIMARY KEY,
+    DefaultWarehouse  NVARCHAR(50) NULL,
+    DefaultBranch     NVARCHAR(20) NULL,
+    StocktakeFinalise BIT          NOT NULL,
+    AdvancedInventory BIT          NOT NULL
+);
+
+CREATE TABLE dbo.Branches (
+    BranchCode NVARCHAR(20) NOT NULL PRIMARY KEY
+);
+
+CREATE TABLE dbo.BranchDivisions (
+    BranchCode NVARCHAR(20) NOT NULL,
+    Warehouse  NVARCHAR(50) NOT NULL,
+    CONSTRAINT PK_BranchDivisions PRIMARY KEY (BranchCode, Warehouse)
+);
+
+-- Which inventory groups are set up in which warehouse.
+CREATE TABLE dbo.codigrp (
+    GroupCode NVARCHAR(50) NOT NULL,
+    Warehouse NVARCHAR(50) NOT NULL,
+    CONSTRAINT PK_codigrp PRIMARY KEY (GroupCode, Warehouse)
+);
+
+-- One row.
+CREATE TABLE dbo.SystemSettings (
+    BranchesEnabled      BIT          NOT NULL,
+    AverageCosting       BIT          NOT NULL,
+    FirearmsGroup        NVARCHAR(50) NULL,
+    UsedFirearmsItemcode NVARCHAR(50) NULL
+);

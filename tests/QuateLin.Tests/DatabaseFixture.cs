@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using SqlServerStandIn;
 using Xunit;
 
@@ -24,12 +26,15 @@ namespace QuateLin.Tests
             server = new Server(dataDir);
             server.RunScript("NewDataSQL", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewDataSQL.sql"));
             int port = server.Start(0);
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            string name = MelvinixDataLib.ConnectionSettings.ConnectionStringName;
-            var csb = new SqlConnectionStringBuilder(config.ConnectionStrings.ConnectionStrings[name].ConnectionString);
+            // The configuration file is changed before anything reads it, so the program's
+            // connection string names the stand-in's port.
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            XDocument doc = XDocument.Load(file);
+            XElement entry = doc.Descendants("add").First(e => (string)e.Attribute("name") == MelvinixDataLib.ConnectionSettings.ConnectionStringName);
+            var csb = new SqlConnectionStringBuilder((string)entry.Attribute("connectionString"));
             csb.DataSource = "127.0.0.1," + port;
-            config.ConnectionStrings.ConnectionStrings[name].ConnectionString = csb.ConnectionString;
-            config.Save(ConfigurationSaveMode.Modified);
+            entry.SetAttributeValue("connectionString", csb.ConnectionString);
+            doc.Save(file);
             ConfigurationManager.RefreshSection("connectionStrings");
         }
 
