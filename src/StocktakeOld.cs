@@ -36,7 +36,7 @@ namespace QuateLin
                         foreach (var b in SelectedBranches)
                         {
                             // The divisions come from the shared branch lookup, and the inner
-                            // query runs once for each division.
+                            // query runs once for each division, over that division's warehouse.
                             var bdList = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(b.ToString());
                             foreach (var bd in bdList)
                             {
@@ -46,7 +46,7 @@ namespace QuateLin
                                 // warehouses yields three items.
                                 query = (from i in dataContext.Inventories
                                              join wh in dataContext.InventoryWarehouses on i.PartNumber equals wh.PartNumber
-                                             where i.PartNumber == PartNumber
+                                             where i.PartNumber == PartNumber && wh.WareHouse == bd.Warehouse
                                              select new TempStockItem
                                              {
                                                  // Both quantities are cast through int, which drops

@@ -26,16 +26,19 @@ namespace QuateLin.Tests
             server = new Server(dataDir);
             server.RunScript("NewDataSQL", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewDataSQL.sql"));
             int port = server.Start(0);
-            // The configuration file is changed before anything reads it, so the program's
-            // connection string names the stand-in's port.
+            // The program's connection string is pointed at the stand-in's port, in the
+            // configuration file and in the configuration already read (Mono does not read the
+            // file again on RefreshSection).
             string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string name = MelvinixDataLib.ConnectionSettings.ConnectionStringName;
             XDocument doc = XDocument.Load(file);
-            XElement entry = doc.Descendants("add").First(e => (string)e.Attribute("name") == MelvinixDataLib.ConnectionSettings.ConnectionStringName);
+            XElement entry = doc.Descendants("add").First(e => (string)e.Attribute("name") == name);
             var csb = new SqlConnectionStringBuilder((string)entry.Attribute("connectionString"));
             csb.DataSource = "127.0.0.1," + port;
             entry.SetAttributeValue("connectionString", csb.ConnectionString);
             doc.Save(file);
             ConfigurationManager.RefreshSection("connectionStrings");
+            ConfigurationManager.ConnectionStrings[name].ConnectionString = csb.ConnectionString;
         }
 
         /// <summary>Runs one statement against the test database; for emptying tables between tests.</summary>

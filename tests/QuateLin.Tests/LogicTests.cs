@@ -92,6 +92,12 @@ namespace QuateLin.Tests
             StockTake alias = Lines("A1").Single();
             Assert.True(alias.IsAlias);
             Assert.Equal(2, alias.OnHandQty);
+
+            // By branch: only the warehouses of the branch's divisions.
+            Sql("INSERT INTO BranchDivisions (BranchCode, Warehouse) VALUES ('B1', 'WH1')");
+            StocktakePeriod branchSheet = Period("P2", "*", byBranch: true, branch: "B1");
+            Stocktake.AddItemToCountsheet(branchSheet.ID, "P2", true, new[] { "B1" }, "P1");
+            Assert.Equal(new[] { "WH1" }, Lines("P1").Where(x => x.STPeriodID == branchSheet.ID).Select(x => x.Warehouse));
         }
 
         [Fact]
@@ -127,29 +133,32 @@ namespace QuateLin.Tests
         }
 
         [Fact]
-        public void NotCountedListsStockedItemsMissingFromTheSheetsAndZeroesThem()
+        public void NotCountedListsStockedItemsMissingFromTheSheetAndThePeriodAndZeroesThem()
         {
             Item("P1", "BC1", 5);
             Item("P3", "BC3", 7);
-            StocktakePeriod sheet = Period("P1");
+            Item("P4", "BC4", 4, group: "X");
+            StocktakePeriod sheet = Period("P1", group: "G");
             Stocktake.AddItemToCountsheet(sheet.ID, "P1", false, new[] { "NA" }, "P1");
 
-            Stocktake.ProcessNotCountedStocktakePeriod(sheet.ID, sheet.MasterID, "*", "*", "*");
+            // The sheet's list: its group's stocked items that are not on it.
+            Stocktake.ProcessNotCountedStocktakePeriod(sheet.ID, sheet.MasterID, "G", "*", "*");
             List<StocktakeNotCounted> notCounted;
             using (var cntx = new STDataContext())
                 notCounted = cntx.StocktakeNotCounteds.ToList();
             Assert.Equal("P3", notCounted.Single().PartNumber);
             Assert.Equal(7, notCounted.Single().OnHandQty);
 
+            // The period's list: stocked items that no sheet of the period covers.
             Sql("DELETE FROM StocktakeNotCounted");
             Stocktake.ProcessNotCountedStocktakeMaster(sheet.MasterID);
             using (var cntx = new STDataContext())
                 notCounted = cntx.StocktakeNotCounteds.ToList();
-            Assert.Equal("P3", notCounted.Single().PartNumber);
+            Assert.Equal("P4", notCounted.Single().PartNumber);
 
             Stocktake.SetNotCountedToZero(notCounted, sheet.MasterID);
-            Assert.Equal(0, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'P3'"));
-            Assert.Equal(-7, Number("SELECT Quantity FROM InventoryTransaction WHERE PartNumber = 'P3'"));
+            Assert.Equal(0, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'P4'"));
+            Assert.Equal(-4, Number("SELECT Quantity FROM InventoryTransaction WHERE PartNumber = 'P4' AND Reason = 'ST Finalize'"));
             Assert.Equal(1, Number("SELECT COUNT(*) FROM StocktakeNotCounted WHERE SetToZero = 1"));
         }
 

@@ -60,15 +60,15 @@ namespace QuateLin.Tests
             Sql("INSERT INTO InventorySerialNumber (SerialNumber, PartNumber, ObjectType, GRVNumber, FARegID) VALUES (@p0, @p1, @p2, '', 1)", serial, part, objectType);
         }
 
-        /// <summary>A period with one count sheet over all groups of a warehouse; returns the sheet.</summary>
-        public static StocktakePeriod Period(string name, string warehouse = "WH1", bool scanQueue = false, bool byBranch = false, string branch = "NA")
+        /// <summary>A period with one count sheet of a warehouse, over one group (the period by group) or all; returns the sheet.</summary>
+        public static StocktakePeriod Period(string name, string warehouse = "WH1", bool scanQueue = false, bool byBranch = false, string branch = "NA", string group = "*")
         {
             using (var cntx = new STDataContext())
             {
-                var master = new StocktakePeriodMaster { Period = name, BranchCode = branch, IsByBranch = byBranch, IsScanQueue = scanQueue, DateFrom = DateTime.Today, DateTo = DateTime.Today.AddDays(7) };
+                var master = new StocktakePeriodMaster { Period = name, BranchCode = branch, IsByBranch = byBranch, IsScanQueue = scanQueue, G = group != "*", DateFrom = DateTime.Today, DateTo = DateTime.Today.AddDays(7) };
                 cntx.StocktakePeriodMasters.InsertOnSubmit(master);
                 cntx.SubmitChanges();
-                var sheet = new StocktakePeriod { MasterID = master.MasterID, Warehouse = warehouse, InvGroup = "*", InvType = "*", InvBrand = "*", FinalizedBy = "", CountSheetProcess = true };
+                var sheet = new StocktakePeriod { MasterID = master.MasterID, Warehouse = warehouse, InvGroup = group, InvType = "*", InvBrand = "*", FinalizedBy = "", CountSheetProcess = true };
                 cntx.StocktakePeriods.InsertOnSubmit(sheet);
                 cntx.SubmitChanges();
                 return sheet;
