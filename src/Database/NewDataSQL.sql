@@ -408,3 +408,12 @@ CREATE TABLE dbo.SystemSettings (
     FirearmsGroup        NVARCHAR(50) NULL,
     UsedFirearmsItemcode NVARCHAR(50) NULL
 );
+
+-- The label settings (MelvinixLabel's LINQLabelsDataContext); the first row is used. The logo
+-- image is kept as base64 text.
+CREATE TABLE dbo.Parameters (
+    ID           INT           NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    LogoLabels   NVARCHAR(MAX) NULL,
+    Label1Width  INT           NOT NULL,
+    Label1Height INT           NOT NULL
+);

@@ -390,7 +390,7 @@ namespace QuateLin.Reports
             // 
             // bsData
             // 
-            this.bsData.DataSource = typeof(global::STDL.ManualStockItem);
+            this.bsData.DataSource = typeof(global::QuateLin.STDL.ManualStockItem);
             // 
             // xrTable4
             // 

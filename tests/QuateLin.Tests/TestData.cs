@@ -7,7 +7,7 @@ namespace QuateLin.Tests
     /// <summary>Rows the tests insert: the ERP's user, items with their warehouse stock, periods and sheets.</summary>
     public static class TestData
     {
-        private static readonly string[] Tables = { "StockTake", "StockTakeQ", "StocktakeNotCounted", "StocktakePeriod", "StocktakePeriodMaster", "StocktakeLocations", "Inventory", "InventoryWarehouse", "InventoryAlias", "InventoryAliasWarehouse", "InventorySerialNumber", "InventoryTransaction", "Consignments", "Users", "SystemSettings", "WareHouse", "Branches", "BranchDivisions" };
+        private static readonly string[] Tables = { "StockTake", "StockTakeQ", "StocktakeNotCounted", "StocktakePeriod", "StocktakePeriodMaster", "StocktakeLocations", "Inventory", "InventoryWarehouse", "InventoryAlias", "InventoryAliasWarehouse", "InventorySerialNumber", "InventoryTransaction", "Consignments", "Users", "SystemSettings", "WareHouse", "Branches", "BranchDivisions", "Parameters" };
 
         /// <summary>Runs one statement with @p0, @p1, ... parameters; returns the first value of the first row.</summary>
         public static object Sql(string sql, params object[] args)
