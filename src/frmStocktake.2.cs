@@ -11,7 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MelvinixCore;
 using MelvinixDataLib;
-using MelvinixDataLib.InventoryDLLINQ;
+using static MelvinixDataLib.InventoryDLLINQ;
 using MelvinixFAC;
 using MelvinixShared;
 using System;

@@ -40,6 +40,38 @@ namespace QuateLin
 {
     public partial class frmStocktake:DevExpress.XtraEditors.XtraForm
     {
+        private enum ACZVFilter
+        {
+            All,
+            NoCons,
+            Cons,
+            ZeroVar,
+            VarOnly,
+            NotCounted,
+            CountedOnly
+        }
+        private enum AUFFilter
+        {
+            All,
+            Unfinalized,
+            Finalized
+        }
+        private enum AutoManual
+        {
+            Auto,
+            Manual
+        }
+        private enum CONSFilter
+        {
+            NoCons,
+            Cons,
+            All
+        }
+        private enum CountOption
+        {
+            FirstCount,
+            SecondCount
+        }
         /// <summary>
         /// The member order matches the radio-group indexes 0, 1 and 2 that
         /// rgNotCountedFilter_SelectedIndexChanged maps onto it; the members test the SetToZero

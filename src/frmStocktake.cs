@@ -16,7 +16,7 @@ using MelvinixCore;
 using MelvinixCore.UserControls;
 using MelvinixDataLib;
 using MelvinixDataLib.Classes.Other;
-using MelvinixDataLib.InventoryDLLINQ;
+using static MelvinixDataLib.InventoryDLLINQ;
 using MelvinixShared;
 using System;
 using System.Collections.Generic;
@@ -57,10 +57,10 @@ namespace QuateLin
         public bool IsLocked = false;
 
         /// <summary>
-        /// Count behaviour for a scan (overwrite by default) and whether a scan is recorded
+        /// Count behaviour for a scan (first count by default) and whether a scan is recorded
         /// automatically or waits for the add button; txtScanLine_EnabledChanged branches on AM.
         /// </summary>
-        CountOption CO = CountOption.Overwrite;
+        CountOption CO = CountOption.FirstCount;
         AutoManual AM = AutoManual.Auto;
 
         /// <summary>
@@ -72,8 +72,8 @@ namespace QuateLin
         public string SelectedBrand = "*";
 
         AUFFilter AUF = AUFFilter.All;
-        ACZVFilter ACZV = ACZVFilter.Both;
-        CONSFilter CONS = CONSFilter.AllItems;
+        ACZVFilter ACZV = ACZVFilter.All;
+        CONSFilter CONS = CONSFilter.NoCons;
 
         /// <summary>
         /// Copies of the loaded period's own Warehouse, InvGroup, InvType and InvBrand values,
@@ -131,7 +131,7 @@ namespace QuateLin
         int SelectedRow = 0;
         bool NotCountedFiltered = false;
         NCZeroFilter ZeroFilter = NCZeroFilter.All;
-        NCWarningFilter WarningFilter = NCWarningFilter.Ignore;
+        NCWarningFilter WarningFilter = NCWarningFilter.All;
 
         /// <summary>
         /// The scan control and the last line it produced; ISCLine is replaced on every scan and
