@@ -1,7 +1,8 @@
 /*
  * Stand-in for SQL Server's type system and catalog: the T-SQL types the schema declares (kept in
  * the __columns table of each SQLite file), the tables and columns the translator resolves names
- * against, and the conversions between SQLite's stored values and SQL Server's (DATETIME at 1/300 s).
+ * against, and the conversions between SQLite's stored values and SQL Server's (DATETIME at 1/300 s,
+ * VARBINARY and BINARY as BLOBs).
  */
 using System;
 using System.Collections.Generic;
@@ -12,9 +13,9 @@ using Mono.Data.Sqlite;
 namespace SqlServerStandIn
 {
     /// <summary>SQL Server types, in ascending data type precedence.</summary>
-    internal enum Kind { Null, Char, VarChar, NChar, NVarChar, Bit, TinyInt, SmallInt, Int, BigInt, Money, Decimal, Real, Float, DateTime }
+    internal enum Kind { Null, Binary, VarBinary, Char, VarChar, NChar, NVarChar, Bit, TinyInt, SmallInt, Int, BigInt, Money, Decimal, Real, Float, DateTime }
 
-    /// <summary>One SQL Server type: kind, length in characters (-1 = MAX), precision and scale.</summary>
+    /// <summary>One SQL Server type: kind, length in characters or bytes (-1 = MAX), precision and scale.</summary>
     internal sealed class SqlType
     {
         public readonly Kind Kind;
@@ -30,6 +31,7 @@ namespace SqlServerStandIn
             NVarChar = new SqlType(Kind.NVarChar, 4000), Identity = new SqlType(Kind.Decimal, 0, 38, 0);
 
         public bool IsString { get { return Kind >= Kind.Char && Kind <= Kind.NVarChar; } }
+        public bool IsBinary { get { return Kind == Kind.Binary || Kind == Kind.VarBinary; } }
         public bool IsInteger { get { return Kind >= Kind.Bit && Kind <= Kind.BigInt; } }
         public bool IsApprox { get { return Kind == Kind.Real || Kind == Kind.Float; } }
         public bool IsExact { get { return Kind == Kind.Money || Kind == Kind.Decimal; } }
@@ -56,6 +58,9 @@ namespace SqlServerStandIn
                 case "CHAR": return new SqlType(Kind.Char, a == 0 ? 1 : a);
                 case "NTEXT": return new SqlType(Kind.NVarChar, -1);
                 case "TEXT": return new SqlType(Kind.VarChar, -1);
+                case "VARBINARY": return new SqlType(Kind.VarBinary, a == 0 ? 1 : a);
+                case "BINARY": return new SqlType(Kind.Binary, a == 0 ? 1 : a);
+                case "IMAGE": return new SqlType(Kind.VarBinary, -1);
                 default: return null;
             }
         }
@@ -63,21 +68,21 @@ namespace SqlServerStandIn
         /// <summary>The type of an arithmetic or CASE result: the operand of higher precedence.</summary>
         public static SqlType Higher(SqlType a, SqlType b)
         {
-            if (a.Kind == b.Kind && a.IsString) return new SqlType(a.Kind, a.Len < 0 || b.Len < 0 ? -1 : Math.Max(a.Len, b.Len));
+            if (a.Kind == b.Kind && (a.IsString || a.IsBinary)) return new SqlType(a.Kind, a.Len < 0 || b.Len < 0 ? -1 : Math.Max(a.Len, b.Len));
             return a.Kind >= b.Kind ? a : b;
         }
 
         /// <summary>The SQLite column type that stores values of this type.</summary>
         public string Storage
         {
-            get { return IsInteger ? "INTEGER" : Kind >= Kind.Money && Kind <= Kind.Float ? "REAL" : "TEXT"; }
+            get { return IsInteger ? "INTEGER" : Kind >= Kind.Money && Kind <= Kind.Float ? "REAL" : IsBinary ? "BLOB" : "TEXT"; }
         }
 
         /// <summary>The T-SQL spelling, as kept in the metadata table.</summary>
         public override string ToString()
         {
             string n = Kind.ToString().ToUpperInvariant();
-            if (IsString) return n + "(" + (Len < 0 ? "MAX" : Len.ToString(CultureInfo.InvariantCulture)) + ")";
+            if (IsString || IsBinary) return n + "(" + (Len < 0 ? "MAX" : Len.ToString(CultureInfo.InvariantCulture)) + ")";
             return Kind == Kind.Decimal ? n + "(" + Prec + "," + Scale + ")" : Kind == Kind.DateTime && Prec == 1 ? "DATE" : n;
         }
 

@@ -471,7 +471,7 @@ namespace SqlServerStandIn
                         bool text = t != 0xA5 && t != 0xAD, unicode = t == 0xE7 || t == 0xEF;
                         if (text) r.Bytes(5);
                         int chars = max == 0xFFFF ? -1 : unicode ? max / 2 : max;
-                        type = new SqlType(t == 0xEF ? Kind.NChar : t == 0xAF ? Kind.Char : t == 0xA7 ? Kind.VarChar : Kind.NVarChar, chars);
+                        type = new SqlType(t == 0xEF ? Kind.NChar : t == 0xAF ? Kind.Char : t == 0xA7 ? Kind.VarChar : t == 0xAD ? Kind.Binary : t == 0xA5 ? Kind.VarBinary : Kind.NVarChar, chars);
                         byte[] b;
                         if (max == 0xFFFF) b = r.Plp();
                         else { len = r.U16(); b = len == 0xFFFF ? null : r.Bytes(len); }
@@ -479,14 +479,15 @@ namespace SqlServerStandIn
                         if (!text) return b;
                         return unicode ? Encoding.Unicode.GetString(b) : Encoding.GetEncoding(28591).GetString(b);
                     }
-                case 0x63: case 0x23:
+                case 0x63: case 0x23: case 0x22:
                     {
                         r.I32();
-                        r.Bytes(5);
-                        type = new SqlType(t == 0x63 ? Kind.NVarChar : Kind.VarChar, -1);
+                        if (t != 0x22) r.Bytes(5);
+                        type = new SqlType(t == 0x63 ? Kind.NVarChar : t == 0x22 ? Kind.VarBinary : Kind.VarChar, -1);
                         len = r.I32();
                         if (len == -1) return null;
                         byte[] b = r.Bytes(len);
+                        if (t == 0x22) return b;
                         return t == 0x63 ? Encoding.Unicode.GetString(b) : Encoding.GetEncoding(28591).GetString(b);
                     }
             }
@@ -560,6 +561,10 @@ namespace SqlServerStandIn
                 case Kind.Money: w.Write(new byte[] { 0x6E, 8 }); return;
                 case Kind.Decimal: w.Write(new byte[] { 0x6A, 17, (byte)Math.Max(1, Math.Min(38, t.Prec)), (byte)t.Scale }); return;
                 case Kind.DateTime: w.Write(new byte[] { 0x6F, 8 }); return;
+                case Kind.Binary: case Kind.VarBinary:
+                    w.Write((byte)(t.Kind == Kind.Binary && t.Len > 0 && t.Len <= 8000 ? 0xAD : 0xA5));
+                    w.Write((ushort)(t.Len < 0 || t.Len > 8000 ? 0xFFFF : t.Len));
+                    return;
             }
             bool fixedLen = (t.Kind == Kind.NChar || t.Kind == Kind.Char) && t.Len > 0 && t.Len <= 4000;
             w.Write((byte)(fixedLen ? 0xEF : 0xE7));
@@ -569,7 +574,7 @@ namespace SqlServerStandIn
 
         private static bool Plp(SqlType t)
         {
-            return t.Len < 0 || t.Len > 4000;
+            return t.Len < 0 || t.Len > (t.IsBinary ? 8000 : 4000);
         }
 
         /// <summary>COLMETADATA and one ROW per row, each value in its column's SQL Server type.</summary>
@@ -658,6 +663,11 @@ namespace SqlServerStandIn
                         return;
                     }
             }
+            if (t.IsBinary)
+            {
+                Bytes(t, v == null ? null : v as byte[] ?? Encoding.UTF8.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture)));
+                return;
+            }
             string s = v == null ? null : v is double ? ((double)v).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
             if (s != null && (t.Kind == Kind.NChar || t.Kind == Kind.Char) && t.Len > 0) s = s.PadRight(t.Len);
             if (Plp(t))
@@ -673,6 +683,23 @@ namespace SqlServerStandIn
             byte[] bytes = Encoding.Unicode.GetBytes(s);
             w.Write((ushort)bytes.Length);
             w.Write(bytes);
+        }
+
+        /// <summary>A binary value (VARBINARY, PLP for MAX); BINARY(n) padded with zero bytes to n.</summary>
+        private void Bytes(SqlType t, byte[] b)
+        {
+            if (b != null && t.Kind == Kind.Binary && t.Len > b.Length) Array.Resize(ref b, t.Len);
+            if (Plp(t))
+            {
+                if (b == null) { w.Write(ulong.MaxValue); return; }
+                w.Write((long)b.Length);
+                if (b.Length > 0) { w.Write(b.Length); w.Write(b); }
+                w.Write(0);
+                return;
+            }
+            if (b == null) { w.Write((ushort)0xFFFF); return; }
+            w.Write((ushort)b.Length);
+            w.Write(b);
         }
     }
 }

@@ -1129,6 +1129,11 @@ namespace SqlServerStandIn
             if (t.IsInteger) return e.Type.IsInteger ? e.Sql : "CAST(" + e.Sql + " AS INTEGER)";
             if (t.Kind == Kind.Decimal || t.Kind == Kind.Money) return "round(CAST(" + e.Sql + " AS REAL), " + t.Scale + ")";
             if (t.IsApprox) return "CAST(" + e.Sql + " AS REAL)";
+            if (t.IsBinary)
+            {
+                if (!e.Type.IsBinary) throw new SqlError(529, "Conversion from " + e.Type + " to " + t + " is not supported by this server.");
+                return t.Len > 0 ? "substr(" + e.Sql + ", 1, " + t.Len + ")" : e.Sql;
+            }
             if (t.Kind == Kind.DateTime)
             {
                 string d = e.Type.Kind == Kind.DateTime ? e.Sql : "sqldt(" + e.Sql + (style != 0 ? ", " + style : "") + ")";
@@ -1144,6 +1149,8 @@ namespace SqlServerStandIn
         private static string Coerce(Expr e, SqlType t)
         {
             if (t == null || e.Type.Kind == Kind.Null) return e.Sql;
+            if (t.IsBinary && !e.Type.IsBinary)
+                throw new SqlError(257, "Implicit conversion from data type " + e.Type.Kind.ToString().ToLowerInvariant() + " to " + t.Kind.ToString().ToLowerInvariant() + " is not allowed. Use the CONVERT function to run this query.");
             if (t.Kind == Kind.NChar || t.Kind == Kind.Char) return "sqlpad(" + (e.Type.IsString ? e.Sql : "sqlstr(" + e.Sql + ")") + ", " + t.Len + ")";
             if (t.IsString) return e.Type.IsString ? e.Sql : Convert(e, t, 0);
             if (t.Kind == e.Type.Kind && t.Scale == e.Type.Scale) return e.Sql;
