@@ -410,10 +410,10 @@ CREATE TABLE dbo.SystemSettings (
 );
 
 -- The label settings (MelvinixLabel's LINQLabelsDataContext); the first row is used. The logo
--- image is kept as base64 text.
+-- is an image file's bytes.
 CREATE TABLE dbo.Parameters (
-    ID           INT           NOT NULL IDENTITY(1,1) PRIMARY KEY,
-    LogoLabels   NVARCHAR(MAX) NULL,
-    Label1Width  INT           NOT NULL,
-    Label1Height INT           NOT NULL
+    ID           INT            NOT NULL IDENTITY(1,1) PRIMARY KEY,
+    LogoLabels   VARBINARY(MAX) NULL,
+    Label1Width  INT            NOT NULL,
+    Label1Height INT            NOT NULL
 );

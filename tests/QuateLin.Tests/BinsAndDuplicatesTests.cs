@@ -47,11 +47,11 @@ namespace QuateLin.Tests
                 Assert.Contains(boxes.Texts, t => t.Contains("A-100 is in use"));
 
                 // The label printer's stand-in previews the ticked bins' labels.
-                Sql("INSERT INTO Parameters (LogoLabels, Label1Width, Label1Height) VALUES ('AAEC', 100, 50)");
+                Sql("INSERT INTO Parameters (LogoLabels, Label1Width, Label1Height) VALUES (@p0, 100, 50)", new byte[] { 0, 1, 2 });
                 grid.ClearSelection();
                 grid.SelectRow(0);
                 Ui.Click(form, "btnPrintLabels");
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text.Contains("abel"));
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Name == "frmLabelPreview" && f.Controls["lblSettings"].Text.Contains("logo 3 bytes"));
                 Ui.Click(form, "btnClose");
                 Assert.True(form.IsDisposed);
             }

@@ -2,9 +2,7 @@
  * Stand-in for the maker's MelvinixLabel: the label settings (LINQLabelsDataContext over the
  * dbo.Parameters table of the NewDataSQL database) and the label printing of FALabels. A label
  * printer is a device: PrintStocktakelocationlabel opens a preview window that lists the labels
- * it would print, one row per label with its text and barcode. The SQL Server stand-in has no
- * binary types, so the logo is kept as base64 text (dbo.Parameters.LogoLabels) and handed out as
- * Binary.
+ * it would print, one row per label with its text and barcode.
  */
 using System;
 using System.Collections.Generic;
@@ -36,8 +34,6 @@ namespace MelvinixLabel
     [Table(Name = "dbo.Parameters")]
     public class Parameter
     {
-        [Column(Name = "LogoLabels")] private string logoLabels;
-
         [Column(IsPrimaryKey = true, IsDbGenerated = true)] public int ID { get; set; }
         /// <summary>Label width, in the printer's units.</summary>
         [Column] public int Label1Width { get; set; }
@@ -45,11 +41,7 @@ namespace MelvinixLabel
         [Column] public int Label1Height { get; set; }
 
         /// <summary>The logo printed on the labels (an image file's bytes).</summary>
-        public Binary LogoLabels
-        {
-            get { return logoLabels == null ? null : new Binary(Convert.FromBase64String(logoLabels)); }
-            set { logoLabels = value == null ? null : Convert.ToBase64String(value.ToArray()); }
-        }
+        [Column(DbType = "VarBinary(MAX)")] public Binary LogoLabels { get; set; }
     }
 
     /// <summary>Label printing.</summary>
