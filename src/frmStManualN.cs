@@ -12,6 +12,8 @@ namespace QuateLin
         public frmStManualN()
         {
             InitializeComponent();
+            // The control's Close disposes the control; the window, which holds nothing else, closes with it.
+            tool.Disposed += (s, e) => { if (!Disposing) Close(); };
         }
     }
 }

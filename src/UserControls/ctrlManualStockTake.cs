@@ -147,7 +147,7 @@ namespace QuateLin.UserControls
             List<ItemWarehouses> lstItemWH = new List<ItemWarehouses>();
 
             // Get warehouses for selected item
-            lstItemWH = InventoryDLLINQ.GetListItemWarehouses(Line.ItemCode);
+            lstItemWH = InventoryDLLINQ.GetListItemWarehouses(Line.ItemCode) ?? new List<ItemWarehouses>();
 
             // Mark those in this branch as Use
             foreach (ItemWarehouses item in lstItemWH)
