@@ -64,6 +64,7 @@ namespace QuateLin.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Scans a code into a screen's scan line.</summary>
         private static void Scan(object screen, string code)
         {
             Ui.Get<ctrlItemScanLine>(screen, "ISL").EnterFromExternal(code);
@@ -261,6 +262,8 @@ namespace QuateLin.Tests
         [Fact]
         public void AdjustingSetsOnHandToTheCountAndRecordsIt()
         {
+            Item("P2", "BC2", 0);
+            Sql("DELETE FROM InventoryWarehouse WHERE PartNumber = 'P2'");
             using (new MessageBoxes(DialogResult.Yes))
             {
                 var tool = Open(out frmStManualN form);
@@ -268,10 +271,15 @@ namespace QuateLin.Tests
                 {
                     Scan(tool, "BC1");
                     Scan(tool, "BC1");
-                    Adjust(tool, 0);
+                    Scan(tool, "BC2");
+                    Adjust(tool, 0, 1);
                     Assert.Equal(2, OnHand("P1", "WH1"));
                     Assert.Equal(6, OnHand("P1"));
-                    Assert.Equal("WH1 -3 Manual Stocktake", Sql("SELECT Warehouse + ' ' + CONVERT(NVARCHAR(10), Quantity) + ' ' + Reason FROM InventoryTransaction"));
+                    Assert.Equal("WH1 -3 Manual Stocktake", Sql("SELECT Warehouse + ' ' + CONVERT(NVARCHAR(10), Quantity) + ' ' + Reason FROM InventoryTransaction WHERE PartNumber = 'P1'"));
+                    // P2 was stocked nowhere: it is added to WH1 (and its group set up there) with the count.
+                    Assert.Equal(1, OnHand("P2", "WH1"));
+                    Assert.Equal(1, OnHand("P2"));
+                    Assert.Equal("G", Sql("SELECT GroupCode FROM codigrp WHERE Warehouse = 'WH1'"));
                     Assert.False(Ui.Get<Control>(tool, "pgpLoading").Visible);
                 }
             }
