@@ -1,0 +1,176 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using QuateLin.Data;
+using Xunit;
+using static QuateLin.Tests.TestData;
+
+namespace QuateLin.Tests
+{
+    /// <summary>The periods, analyse and find-item screens, opened as frmMainSTD opens them.</summary>
+    [Collection("db")]
+    public class PeriodScreensTests
+    {
+        public PeriodScreensTests(DatabaseFixture db)
+        {
+            Reset();
+        }
+
+        private static StocktakePeriodMaster Master(int id)
+        {
+            using (var cntx = new STDataContext())
+                return cntx.StocktakePeriodMasters.Single(x => x.MasterID == id);
+        }
+
+        private static StocktakePeriod Sheet(int id)
+        {
+            using (var cntx = new STDataContext())
+                return cntx.StocktakePeriods.Single(x => x.ID == id);
+        }
+
+        private static string[] Lines(int sheet)
+        {
+            using (var cntx = new STDataContext())
+                return cntx.StockTakes.Where(x => x.STPeriodID == sheet).ToList().Select(x => x.PartNumber + "@" + x.Warehouse).OrderBy(x => x).ToArray();
+        }
+
+        /// <summary>A period of the given switches with one unprocessed sheet, as the periods screen makes them.</summary>
+        private static StocktakePeriod NewSheet(string name, string warehouse = "*", string group = "*", bool byBranch = false, string branch = "NA")
+        {
+            StocktakePeriod sheet = Period(name, warehouse, false, byBranch, branch, group);
+            Sql("UPDATE StocktakePeriod SET CountSheetProcess = 0 WHERE ID = @p0", sheet.ID);
+            return sheet;
+        }
+
+        /// <summary>Processes a sheet through the periods screen opened on its period.</summary>
+        private static void Process(StocktakePeriod sheet)
+        {
+            using (var form = Ui.Show(new frmSTPeriodsD { StartMasterID = sheet.MasterID }))
+            {
+                var sheets = Ui.Get<GridView>(form, "gvSheets");
+                sheets.FocusedRowHandle = sheets.LocateByValue("ID", sheet.ID);
+                Ui.Click(form, "btnProcessSheet");
+            }
+        }
+
+        [Fact]
+        public void PeriodsAreListedWithTheStartPeriodFocused()
+        {
+            StocktakePeriod first = Period("P1");
+            StocktakePeriod second = Period("P2", "WH2");
+            Period("P3");
+            using (var form = Ui.Show(new frmSTPeriodsD { StartMasterID = second.MasterID }))
+            {
+                Assert.Equal(3, Ui.Get<GridView>(form, "gvPeriods").RowCount);
+                Assert.Equal("P2", Ui.Get<TextEdit>(form, "txtPeriod").Text);
+                var sheets = Ui.Get<GridView>(form, "gvSheets");
+                Assert.Equal(1, sheets.RowCount);
+                Assert.Equal("WH2", ((StocktakePeriod)sheets.GetRow(0)).Warehouse);
+            }
+        }
+
+        [Fact]
+        public void PeriodIsAddedAndChangedAndAnEmptyNameRefused()
+        {
+            Sql("INSERT INTO Branches (BranchCode) VALUES ('B1')");
+            using (var boxes = new MessageBoxes())
+            using (var form = Ui.Show(new frmSTPeriodsD()))
+            {
+                Ui.Click(form, "btnNewPeriod");
+                Ui.Click(form, "btnSavePeriod");
+                Assert.Contains(boxes.Texts, t => t.Contains("name"));
+                Assert.Equal(0, Number("SELECT COUNT(*) FROM StocktakePeriodMaster"));
+
+                Ui.Get<TextEdit>(form, "txtPeriod").Text = "March";
+                Ui.Get<DateEdit>(form, "dteFrom").EditValue = new DateTime(2026, 3, 1);
+                Ui.Get<DateEdit>(form, "dteTo").EditValue = new DateTime(2026, 3, 5);
+                Ui.Get<CheckEdit>(form, "chkIsByBranch").Checked = true;
+                Ui.Get<ComboBoxEdit>(form, "cboBranch").EditValue = "B1";
+                foreach (string check in new[] { "chkIsScanQueue", "chkG", "chkB", "chkIsLocked" })
+                    Ui.Get<CheckEdit>(form, check).Checked = true;
+                Ui.Click(form, "btnSavePeriod");
+                var master = Master(Convert.ToInt32(Sql("SELECT MasterID FROM StocktakePeriodMaster")));
+                Assert.Equal(new object[] { "March", new DateTime(2026, 3, 1), new DateTime(2026, 3, 5), true, "B1", true, true, false, true, true, false, 0.0, 0.0 },
+                    new object[] { master.Period, master.DateFrom, master.DateTo, master.IsByBranch, master.BranchCode, master.IsScanQueue, master.G, master.T, master.B, master.IsLocked, master.Finalized, master.TotalValue, master.OHQty });
+
+                Ui.Get<TextEdit>(form, "txtPeriod").Text = "April";
+                Ui.Get<CheckEdit>(form, "chkIsLocked").Checked = false;
+                Ui.Click(form, "btnSavePeriod");
+                master = Master(master.MasterID);
+                Assert.Equal("April", master.Period);
+                Assert.False(master.IsLocked);
+                Assert.Equal(1, Number("SELECT COUNT(*) FROM StocktakePeriodMaster"));
+            }
+        }
+
+        [Fact]
+        public void SheetIsAddedFromTheListsAndAnEmptyOneRemoved()
+        {
+            Item("P1", "BC1", 5, group: "GUNS");
+            StocktakePeriod used = NewSheet("P1", group: "GUNS");
+            Stocktake.AddItemToCountsheet(used.ID, "P1", false, new[] { "NA" }, "P1");
+            using (var boxes = new MessageBoxes())
+            using (var form = Ui.Show(new frmSTPeriodsD { StartMasterID = used.MasterID }))
+            {
+                var lists = Ui.Get<MelvinixCore.ctrInvDGTB>(form, "InvDGTB");
+                Ui.Wait(() => lists.cmbGroups.Properties.Items.Count > 1);
+                lists.cmbDivisions.EditValue = "WH1";
+                lists.cmbGroups.EditValue = "GUNS";
+                lists.cmbTypes.EditValue = "T";
+                Ui.Click(form, "btnAddSheet");
+                var added = Sheet(Convert.ToInt32(Sql("SELECT MAX(ID) FROM StocktakePeriod")));
+                Assert.Equal(new object[] { "WH1", "GUNS", "*", "*", true, false }, new object[] { added.Warehouse, added.InvGroup, added.InvType, added.InvBrand, added.IsByGTB, added.CountSheetProcess });
+
+                var sheets = Ui.Get<GridView>(form, "gvSheets");
+                sheets.FocusedRowHandle = sheets.LocateByValue("ID", used.ID);
+                Ui.Click(form, "btnRemoveSheet");
+                Assert.Contains(boxes.Texts, t => t.Contains("holds count lines"));
+                sheets.FocusedRowHandle = sheets.LocateByValue("ID", added.ID);
+                Ui.Click(form, "btnRemoveSheet");
+                Assert.Equal(new[] { used.ID }, new[] { Convert.ToInt32(Sql("SELECT ID FROM StocktakePeriod")) });
+                Assert.Equal(1, sheets.RowCount);
+            }
+        }
+
+        [Fact]
+        public void ProcessingFillsTheSheetAndTakesTheStockFigures()
+        {
+            Item("P1", "BC1", 5, 2);
+            Item("P2", "BC2", 4);
+            StocktakePeriod sheet = NewSheet("P1");
+            Process(sheet);
+            Assert.Equal(new[] { "P1@WH1", "P2@WH1" }, Lines(sheet.ID));
+            Assert.True(Sheet(sheet.ID).CountSheetProcess);
+            var master = Master(sheet.MasterID);
+            Assert.Equal(new[] { 11, 9 * 6.0, 2 * 6.0, 11 * 6.0 }, new[] { master.OHQty, master.StockOwnValue, master.StockValueCons, master.TotalValue });
+        }
+
+        [Fact]
+        public void FocusedSheetOpensOnTheCountSheetScreen()
+        {
+            Item("P1", "BC1", 5);
+            Sql("INSERT INTO BranchDivisions (BranchCode, Warehouse) VALUES ('B1', 'WH1')");
+            StocktakePeriod sheet = NewSheet("P1", byBranch: true, branch: "B1");
+            Process(sheet);
+            frmStocktake opened = null;
+            int rows = 0;
+            using (var closer = new Timer { Interval = 50 })
+            using (var form = Ui.Show(new frmSTPeriodsD { StartMasterID = sheet.MasterID }))
+            {
+                closer.Tick += (s, e) =>
+                {
+                    var shown = Application.OpenForms.OfType<frmStocktake>().FirstOrDefault();
+                    rows = shown == null ? rows : Ui.Get<GridView>(opened = shown, "gvCountSheet").RowCount;
+                    if (rows > 0)
+                        shown?.Close();
+                };
+                closer.Start();
+                Ui.Click(form, "btnOpenSheet");
+            }
+            Assert.Equal(new object[] { sheet.ID, sheet.MasterID, "B1", "P1", true, 1 },
+                new object[] { opened.STPeriodID, opened.MasterID, opened.BranchCode, opened.Period, opened.IsByBranch, rows });
+        }
+    }
+}
