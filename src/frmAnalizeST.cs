@@ -49,8 +49,8 @@ namespace QuateLin
         /// Reads the period, its sheets, their lines and its not-counted items, and stores the
         /// figures: per sheet TotalValue, ValueAfterCount and Variance; on the master the counted
         /// value, quantity and own/consignment split (Stocktake.SplitCount), the count variance, the
-        /// not-counted own/consignment value, and the stock value after the count (the stock value
-        /// plus the count variance less the not-counted value) with its variance.
+        /// not-counted own/consignment value, and, as the count sheet screen stores them on a sheet,
+        /// the value after the count (the counted value) with its variance against the stock value.
         /// </summary>
         private void LoadAnalysis()
         {
@@ -85,7 +85,7 @@ namespace QuateLin
             Master.CountValueCons = CountCons;
             Master.NotCountedOwn = NotCounted.Sum(x => x.TotalCost);
             Master.NotCountedCons = NotCounted.Sum(x => x.TotalCostCons);
-            Master.ValueAfterCount = Master.TotalValue + Master.CountVariance - Master.NotCountedOwn - Master.NotCountedCons;
+            Master.ValueAfterCount = Master.TotalCountValue;
             Master.Variance = Master.ValueAfterCount - Master.TotalValue;
             STDB.SubmitChanges();
 

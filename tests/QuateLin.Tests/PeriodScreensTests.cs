@@ -172,5 +172,188 @@ namespace QuateLin.Tests
             Assert.Equal(new object[] { sheet.ID, sheet.MasterID, "B1", "P1", true, 1 },
                 new object[] { opened.STPeriodID, opened.MasterID, opened.BranchCode, opened.Period, opened.IsByBranch, rows });
         }
+
+        [Fact]
+        public void ProcessedSheetHoldsALinePerSelectedItemAndWarehouseWithAliasesAndOnlyTheBranchsWarehouses()
+        {
+            Item("A", "BCA", 5);
+            Stock("A", "WH2", 3);
+            Item("D", "BCD", 4, warehouse: "WH2");
+            Item("H", "BCH", 6, group: "H");
+            Item("Z", "BCZ", 0);
+            Item("M", "BCM", 2, alias: true);
+            Alias("M-R", "M", "BCMR", 1);
+            Alias("M-B", "M", "BCMB", 1);
+            StocktakePeriod sheet = NewSheet("P1", "WH1", "G");
+            Process(sheet);
+            Assert.Equal(new[] { "A@WH1", "A@WH2", "M-B@WH1", "M-R@WH1" }, Lines(sheet.ID));
+
+            Sql("INSERT INTO BranchDivisions (BranchCode, Warehouse) VALUES ('B2', 'WH2')");
+            StocktakePeriod branch = NewSheet("P2", byBranch: true, branch: "B2");
+            Process(branch);
+            Assert.Equal(new[] { "A@WH2", "D@WH2" }, Lines(branch.ID));
+            Assert.Equal(7, Master(branch.MasterID).OHQty);
+        }
+
+        /// <summary>The analyse screen as frmMainSTD opens it: on the master read by the list's store.</summary>
+        private static frmAnalizeST Analyse(int masterID)
+        {
+            StocktakePeriodMaster master = StocktakeListStore.GetMaster(masterID);
+            return Ui.Show(new frmAnalizeST { STPMaster = master, MasterID = master.MasterID });
+        }
+
+        private static void Count(string part, double qty)
+        {
+            Sql("UPDATE StockTake SET CountQty = @p1, Variance = @p1 - OnHandQty - ConsOnHandQty WHERE PartNumber = @p0", part, qty);
+        }
+
+        [Fact]
+        public void AnalysisShowsTheSheetsAndStoresThePeriodsCountFigures()
+        {
+            Item("P1", "BC1", 5, 2);
+            Item("P2", "BC2", 4);
+            StocktakePeriod sheet = NewSheet("P1");
+            Process(sheet);
+            Count("P1", 8);
+            Count("P2", 4);
+            using (var form = Analyse(sheet.MasterID))
+            {
+                var row = (StocktakePeriod)Ui.Get<GridView>(form, "gvSheets").GetRow(0);
+                Assert.Equal(new[] { 66, 72, 6.0 }, new[] { row.TotalValue, row.ValueAfterCount, row.Variance });
+                Assert.Equal(1, Ui.Get<GridView>(form, "gvVariances").RowCount);
+            }
+            var master = Master(sheet.MasterID);
+            Assert.Equal(new[] { 72, 6, 12, 60, 12, 72, 6.0 },
+                new[] { master.TotalCountValue, master.CountVariance, master.CountQty, master.CountValueOwn, master.CountValueCons, master.ValueAfterCount, master.Variance });
+        }
+
+        /// <summary>A period by group G counting group G, beside two items of group H nobody counts.</summary>
+        private static StocktakePeriod NotCountedPeriod()
+        {
+            Item("P1", "BC1", 5);
+            Item("N1", "BCN1", 3, 2, group: "H");
+            Item("N2", "BCN2", 1, group: "H");
+            StocktakePeriod sheet = NewSheet("P1", group: "G");
+            Process(sheet);
+            return sheet;
+        }
+
+        [Fact]
+        public void NotCountedItemsAreListedWithOwnAndConsignmentTotalsAndTheTickedSetToZero()
+        {
+            StocktakePeriod sheet = NotCountedPeriod();
+            using (var boxes = new MessageBoxes())
+            using (var form = Analyse(sheet.MasterID))
+            {
+                Ui.Click(form, "btnBuildNotCounted");
+                var grid = Ui.Get<GridView>(form, "gvNotCounted");
+                Assert.Equal(2, grid.RowCount);
+                var master = Master(sheet.MasterID);
+                Assert.Equal(new[] { 4 * 6.0, 2 * 6.0 }, new[] { master.NotCountedOwn, master.NotCountedCons });
+
+                Sql("UPDATE Users SET StocktakeFinalise = 0");
+                grid.SelectRow(grid.LocateByValue("PartNumber", "N1"));
+                Ui.Click(form, "btnSetToZero");
+                Assert.Contains(boxes.Texts, t => t.Contains("right"));
+                Assert.Equal(3, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'N1'"));
+
+                Sql("UPDATE Users SET StocktakeFinalise = 1");
+                grid.SelectRow(grid.LocateByValue("PartNumber", "N1"));
+                Ui.Click(form, "btnSetToZero");
+                Assert.Equal(new[] { 0, 0.0 }, new[] { Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'N1'"), Number("SELECT ConsOHQty FROM InventoryWarehouse WHERE PartNumber = 'N1'") });
+                Assert.Equal(1, Number("SELECT COUNT(*) FROM StocktakeNotCounted WHERE SetToZero = 1 AND PartNumber = 'N1'"));
+            }
+        }
+
+        [Fact]
+        public void NotCountedItemsAreClearedWithoutMovingStock()
+        {
+            StocktakePeriod sheet = NotCountedPeriod();
+            using (var form = Analyse(sheet.MasterID))
+            {
+                Ui.Click(form, "btnBuildNotCounted");
+                var grid = Ui.Get<GridView>(form, "gvNotCounted");
+                grid.SelectRow(grid.LocateByValue("PartNumber", "N1"));
+                Ui.Click(form, "btnClearNotCounted");
+                Assert.Equal("N2", Sql("SELECT PartNumber FROM StocktakeNotCounted"));
+
+                Stocktake.AddItemToCountsheet(sheet.ID, "P1", false, new[] { "NA" }, "N2");
+                Ui.Click(form, "btnClearCounted");
+                Assert.Equal(0, Number("SELECT COUNT(*) FROM StocktakeNotCounted"));
+                Assert.Equal(0, grid.RowCount);
+            }
+            Assert.Equal(new[] { 3, 1.0 }, new[] { Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'N1'"), Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'N2'") });
+        }
+
+        [Fact]
+        public void PeriodIsFinalizedOnlyOnceEveryLineIs()
+        {
+            Item("P1", "BC1", 5);
+            StocktakePeriod sheet = NewSheet("P1");
+            Process(sheet);
+            using (var boxes = new MessageBoxes())
+            using (var form = Analyse(sheet.MasterID))
+            {
+                Ui.Click(form, "btnFinalizePeriod");
+                Assert.Contains(boxes.Texts, t => t.Contains("not finalized"));
+                Assert.False(Master(sheet.MasterID).Finalized);
+
+                Count("P1", 5);
+                using (var cntx = new STDataContext())
+                    Stocktake.FinalizeGeneralStocktake(cntx.StockTakes.ToList());
+                Ui.Click(form, "btnFinalizePeriod");
+            }
+            Assert.True(Master(sheet.MasterID).Finalized);
+            Assert.Equal(new object[] { true, melvinix.PubClass.PUserName }, new object[] { Sheet(sheet.ID).Finalized, Sheet(sheet.ID).FinalizedBy });
+        }
+
+        /// <summary>The find-item screen as frmMainSTD opens it on the sheet's period.</summary>
+        private static frmFindItemInCountSheet Find(string period, string code)
+        {
+            var form = Ui.Show(new frmFindItemInCountSheet { STPeriod = period, ByBranch = false, SelectedBranches = new[] { "NA" } });
+            Ui.Get<TextEdit>(form, "txtSearch").Text = code;
+            Ui.Click(form, "btnFind");
+            return form;
+        }
+
+        [Fact]
+        public void ItemIsFoundByPartNumberBarcodeOrSerialAndAnEmptySearchRefused()
+        {
+            Item("P1", "BC1", 5);
+            Stock("P1", "WH2", 1);
+            Item("S1", "BCS", 1, serial: true);
+            Serial("SN9", "S1");
+            StocktakePeriod sheet = NewSheet("P1");
+            Process(sheet);
+            using (var boxes = new MessageBoxes())
+            {
+                foreach (string code in new[] { "P1", "BC1" })
+                    using (var form = Find("P1", code))
+                        Assert.Equal(2, Ui.Get<GridView>(form, "gvLines").RowCount);
+                using (var form = Find("P1", "SN9"))
+                    Assert.Equal("S1", ((StockTake)Ui.Get<GridView>(form, "gvLines").GetRow(0)).PartNumber);
+                using (var form = Find("P1", " "))
+                    Assert.Contains(boxes.Texts, t => t.Contains("Enter a part number"));
+            }
+        }
+
+        [Fact]
+        public void ItemOnNoSheetIsAddedToThePickedSheet()
+        {
+            Item("P1", "BC1", 5);
+            StocktakePeriod first = NewSheet("P1");
+            Sql("INSERT INTO StocktakePeriod (MasterID, Warehouse, InvGroup, InvType, InvBrand, IsByGTB, TotalValue, ValueAfterCount, Variance, ForceFinalize, CountSheetProcess, Finalized, FinalizedBy) VALUES (@p0, 'WH1', '*', '*', '*', 0, 0, 0, 0, 0, 1, 0, '')", first.MasterID);
+            int second = Convert.ToInt32(Sql("SELECT MAX(ID) FROM StocktakePeriod"));
+            using (var boxes = new MessageBoxes())
+            using (var form = Find("P1", "BC1"))
+            {
+                Assert.Contains(boxes.Texts, t => t.Contains("on no count sheet"));
+                var sheets = Ui.Get<GridView>(form, "gvSheets");
+                sheets.FocusedRowHandle = sheets.LocateByValue("ID", second);
+                Ui.Click(form, "btnAddToSheet");
+                Assert.Equal(new[] { "P1@WH1" }, Lines(second));
+                Assert.Equal(1, Ui.Get<GridView>(form, "gvLines").RowCount);
+            }
+        }
     }
 }
