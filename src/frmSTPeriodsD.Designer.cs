@@ -332,7 +332,7 @@ namespace QuateLin
             // 
             this.pnlSheet.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlSheet.Name = "pnlSheet";
-            this.pnlSheet.Size = new System.Drawing.Size(100, 96);
+            this.pnlSheet.Size = new System.Drawing.Size(100, 146);
             this.pnlSheet.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.pnlSheet.Controls.Add(this.pnlInventory);
             this.pnlSheet.Controls.Add(this.pnlSheetButtons);
@@ -341,7 +341,7 @@ namespace QuateLin
             // 
             this.pnlInventory.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlInventory.Name = "pnlInventory";
-            this.pnlInventory.Size = new System.Drawing.Size(100, 60);
+            this.pnlInventory.Size = new System.Drawing.Size(100, 110);
             this.pnlInventory.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             // 
             // pnlSheetButtons
