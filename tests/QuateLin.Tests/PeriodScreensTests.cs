@@ -58,7 +58,7 @@ namespace QuateLin.Tests
         [Fact]
         public void PeriodsAreListedWithTheStartPeriodFocused()
         {
-            StocktakePeriod first = Period("P1");
+            Period("P1");
             StocktakePeriod second = Period("P2", "WH2");
             Period("P3");
             using (var form = Ui.Show(new frmSTPeriodsD { StartMasterID = second.MasterID }))
