@@ -212,7 +212,8 @@ namespace QuateLin.Tests
         {
             Item("P1", "BC1", 5, 2);
             Item("P2", "BC2", 4);
-            StocktakePeriod sheet = NewSheet("P1");
+            Item("N1", "BCN1", 3, group: "H");
+            StocktakePeriod sheet = NewSheet("P1", group: "G");
             Process(sheet);
             Count("P1", 8);
             Count("P2", 4);
@@ -223,8 +224,8 @@ namespace QuateLin.Tests
                 Assert.Equal(1, Ui.Get<GridView>(form, "gvVariances").RowCount);
             }
             var master = Master(sheet.MasterID);
-            Assert.Equal(new[] { 72, 6, 12, 60, 12, 72, 6.0 },
-                new[] { master.TotalCountValue, master.CountVariance, master.CountQty, master.CountValueOwn, master.CountValueCons, master.ValueAfterCount, master.Variance });
+            Assert.Equal(new[] { 84, 72, 6, 12, 60, 12, 72, -12.0 },
+                new[] { master.TotalValue, master.TotalCountValue, master.CountVariance, master.CountQty, master.CountValueOwn, master.CountValueCons, master.ValueAfterCount, master.Variance });
         }
 
         /// <summary>A period by group G counting group G, beside two items of group H nobody counts.</summary>
