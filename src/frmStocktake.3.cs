@@ -178,10 +178,14 @@ namespace QuateLin
             STLine = new StockTake();
             STLine = (StockTake)bsStockTake.Current;
             // A line that is not finalized has nothing to reverse, so the Unfinalize item is
-            // hidden for it.
+            // hidden for it, and shown again for a finalized one.
             if (STLine.Finalized == 0)
             {
                 bbtnUnfinalize.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            }
+            else
+            {
+                bbtnUnfinalize.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             }
 
             // Show the popup at the mouse cursor position
@@ -634,7 +638,7 @@ namespace QuateLin
                         .FirstOrDefault();
                     string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
                         ", Variance = {0} + {1} - CountQty where ID = {2}";
-                    STDB.ExecuteCommand(SQL, IW.OnHandQty, IW.ConsOHQty, STLine.ID);
+                    STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
                 }
                 // LoadSTList is called after the update so the grid picks up the values written by
                 // the raw SQL.
@@ -681,7 +685,7 @@ namespace QuateLin
                                 .FirstOrDefault();
                             string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
                                 ", Variance = {0} + {1} - CountQty where ID = {2}";
-                            STDB.ExecuteCommand(SQL, IW.OnHandQty, IW.ConsOHQty, STLine.ID);
+                            STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
                         }
                     }
                 }
@@ -720,6 +724,9 @@ namespace QuateLin
                     // grid in the completion handler on the UI thread.
                     STNotCounted = new List<StocktakeNotCounted>();
                     STNotCounted = STDB.StocktakeNotCounteds.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
+                    // Rows this context already tracks keep their cached values (a SetToZero flag
+                    // set since) unless the database values are forced into them.
+                    STDB.Refresh(RefreshMode.OverwriteCurrentValues, STNotCounted);
                 }
                 catch (Exception)
                 {

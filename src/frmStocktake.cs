@@ -359,6 +359,7 @@ namespace QuateLin
             // The combo entries come only from warehouses that actually appear on this period's
             // count lines.
             List<string> Warehouses = ST.Select(x => x.Warehouse).Distinct().ToList();
+            cmbWareHouse.Properties.Items.Clear();
             cmbWareHouse.Properties.Items.Add("*");
             foreach (string item in Warehouses)
             {

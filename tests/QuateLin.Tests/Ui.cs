@@ -45,6 +45,54 @@ namespace QuateLin.Tests
             }
             Application.DoEvents();
         }
+
+        /// <summary>The DataGridView a grid view draws on, and the column of a field on it.</summary>
+        private static DataGridView Canvas(object view, string field, out int column)
+        {
+            var grid = (DataGridView)view.GetType().GetField("Grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            column = grid.Columns.Cast<DataGridViewColumn>().First(c => field == null ? c.Tag != null : (c.Tag as DevExpress.XtraGrid.Columns.GridColumn)?.FieldName == field).Index;
+            return grid;
+        }
+
+        private static void Raise(object target, string method, object args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(target, new[] { args });
+            Application.DoEvents();
+        }
+
+        /// <summary>Right-clicks a cell of a grid view's row (the view's popup menu opens).</summary>
+        public static void RightClick(object view, int row)
+        {
+            int column;
+            DataGridView grid = Canvas(view, null, out column);
+            var cell = grid.GetCellDisplayRectangle(column, row, false);
+            int x = cell.X + cell.Width / 2, y = cell.Y + cell.Height / 2;
+            Raise(grid, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(column, row, x - cell.X, y - cell.Y, new MouseEventArgs(MouseButtons.Right, 1, x, y, 0)));
+            Raise(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
+        }
+
+        /// <summary>Clicks the button of a grid view's cell.</summary>
+        public static void ClickCell(object view, int row, string field)
+        {
+            int column;
+            DataGridView grid = Canvas(view, field, out column);
+            Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(column, row));
+        }
+
+        /// <summary>Clicks a bar or popup menu item where it shows; fails when it does not show.</summary>
+        public static void ClickItem(object item)
+        {
+            var views = (IEnumerable<ToolStripItem>)typeof(DevExpress.XtraBars.BarItem).GetField("Views", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
+            views.Single(v => v.Available).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Picks an item of a combo's drop-down list and closes it.</summary>
+        public static void Pick(DevExpress.XtraEditors.ComboBoxEdit combo, object value)
+        {
+            combo.EditValue = value;
+            Raise(Get<ComboBox>(combo, "box"), "OnDropDownClosed", EventArgs.Empty);
+        }
     }
 
     /// <summary>
