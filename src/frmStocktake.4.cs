@@ -202,8 +202,8 @@ namespace QuateLin
         }
         /// <summary>
         /// Checks for cancellation once before the single call to Stocktake.SetNotCountedToZero.
-        /// That call gets the collected items and the current period ID, and any exception it
-        /// throws is caught here.
+        /// That call gets the collected items and the master period's ID (its parameter is the
+        /// master's, not the count sheet's), and any exception it throws is caught here.
         /// </summary>
         private long SetToZero(BackgroundWorker worker, DoWorkEventArgs e)
         {
@@ -216,7 +216,7 @@ namespace QuateLin
             {
                 try
                 {
-                    Stocktake.SetNotCountedToZero(SelectedNotCounted, STPeriodID);
+                    Stocktake.SetNotCountedToZero(SelectedNotCounted, MasterID);
                 }
                 catch (Exception)
                 {

@@ -347,6 +347,41 @@ namespace QuateLin.Tests
         }
 
         [Fact]
+        public void ANotCountedSerialOfAPartFinalizedInThePeriodKeepsItsStock()
+        {
+            Item("F1", "BCF", 2, serial: true, group: "FIREARMS");
+            Serial("SN1", "F1");
+            Serial("SN2", "F1");
+            // A second sheet of the period: one of the two has an ID other than its period's.
+            StocktakePeriod sheet = Period("P1"), other = new StocktakePeriod { MasterID = sheet.MasterID, Warehouse = "WH1", InvGroup = "*", InvType = "*", InvBrand = "*", FinalizedBy = "", CountSheetProcess = true };
+            using (var cntx = new STDataContext())
+            {
+                cntx.StocktakePeriods.InsertOnSubmit(other);
+                cntx.SubmitChanges();
+            }
+            sheet = sheet.ID == sheet.MasterID ? other : sheet;
+            Stocktake.AddSerialItemToCountsheet(sheet.ID, "P1", false, new[] { "NA" }, "SN1", "F1");
+            Sql("UPDATE StockTake SET CountQty = 1");
+            using (var cntx = new STDataContext())
+                Stocktake.FinalizeSerialStocktake(cntx.StockTakes.ToList());
+            double stock = Number("SELECT OnHandQty FROM InventoryWarehouse");
+            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.Yes))
+            using (var form = Open(sheet))
+            {
+                var grid = Ui.Get<GridView>(form, "gvNotCounted");
+                Ui.Get<TabControl>(form, "xtraTabControl1").SelectedTab = Ui.Get<TabPage>(form, "xtraTabPage2");
+                Ui.Click(form, "btnRefreshQueue");
+                Ui.Wait(() => grid.RowCount == 1);
+                Assert.Equal("SN2", grid.GetRowCellValue(0, "SerialNumber"));
+                grid.SelectRow(0);
+                Ui.Click(form, "btnSetToZero");
+                Ui.Wait(() => Ui.Get<SimpleButton>(form, "btnSetToZero").Enabled);
+                Assert.Equal(1, Number("SELECT COUNT(*) FROM StocktakeNotCounted WHERE SetToZero = 1"));
+                Assert.Equal(stock, Number("SELECT OnHandQty FROM InventoryWarehouse"));
+            }
+        }
+
+        [Fact]
         public void ALockedPeriodRefusesTheNotCountedRebuild()
         {
             Item("P1", "BC1", 5);
