@@ -246,7 +246,7 @@ namespace QuateLin
             this.panelControl1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelControl1.Location = new System.Drawing.Point(0, 0);
             this.panelControl1.Name = "panelControl1";
-            this.panelControl1.Size = new System.Drawing.Size(1250, 64);
+            this.panelControl1.Size = new System.Drawing.Size(1250, 114);
             this.panelControl1.TabIndex = 0;
             // 
             // pnlInventory
@@ -255,7 +255,7 @@ namespace QuateLin
             this.pnlInventory.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlInventory.Location = new System.Drawing.Point(2, 2);
             this.pnlInventory.Name = "pnlInventory";
-            this.pnlInventory.Size = new System.Drawing.Size(786, 60);
+            this.pnlInventory.Size = new System.Drawing.Size(786, 110);
             this.pnlInventory.TabIndex = 0;
             // 
             // panelControl6
@@ -271,7 +271,7 @@ namespace QuateLin
             this.panelControl6.Dock = System.Windows.Forms.DockStyle.Right;
             this.panelControl6.Location = new System.Drawing.Point(788, 2);
             this.panelControl6.Name = "panelControl6";
-            this.panelControl6.Size = new System.Drawing.Size(460, 60);
+            this.panelControl6.Size = new System.Drawing.Size(460, 110);
             this.panelControl6.TabIndex = 1;
             this.panelControl6.Visible = false;
             // 
