@@ -32,6 +32,26 @@ namespace QuateLin.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A key pressed on a control, taken through the message loop's steps: pre-processing, then the window procedure.</summary>
+        private static void Key(Control control, Keys key)
+        {
+            var msg = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref msg))
+            {
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { msg });
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>A double click with the mouse on a row of a grid.</summary>
+        private static void DoubleClick(DataGridView grid, int row)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(1, row, false);
+            Cursor.Position = grid.PointToScreen(new Point(cell.X + 5, cell.Y + 5));
+            Application.DoEvents();
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+        }
+
         private static GridView Periods(frmMainSTD form)
         {
             return Ui.Get<GridView>(form, "gvPeriods");
@@ -112,8 +132,7 @@ namespace QuateLin.Tests
                 Assert.Equal(new[] { "P1" }, Names(form));
                 Assert.Equal("1 periods, 2 count sheets", Ui.Get<BarStaticItem>(form, "bsiCount").Caption);
                 Period("P2");
-                var msg = Message.Create(form.ActiveControl.Handle, 0x100, (IntPtr)Keys.F5, IntPtr.Zero);
-                form.ActiveControl.PreProcessMessage(ref msg);
+                Key(form.ActiveControl, Keys.F5);
                 Assert.Equal(new[] { "P2", "P1" }, Names(form));
                 Assert.Equal("2 periods, 3 count sheets", Ui.Get<BarStaticItem>(form, "bsiCount").Caption);
             }
@@ -164,7 +183,7 @@ namespace QuateLin.Tests
                 Assert.Equal(new[] { "Main store" }, Names(form));
 
                 box.Text = "nne";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+                Key(box, Keys.Return);
                 Assert.Equal(new[] { "Annex" }, Names(form));
             }
         }
@@ -240,6 +259,11 @@ namespace QuateLin.Tests
                 Assert.Equal(p2, child.StartMasterID);
                 Assert.Contains("Added", Names(form));
                 Assert.Equal(p2, ((PeriodRow)Periods(form).GetFocusedRow()).MasterID);
+
+                // Enter on the grid and a double click on the period's row open it too.
+                var grid = Ui.Get<DataGridView>(Periods(form), "Grid");
+                Assert.Equal(p2, Child<frmSTPeriodsD>(() => Key(grid, Keys.Return)).StartMasterID);
+                Assert.Equal(p2, Child<frmSTPeriodsD>(() => DoubleClick(grid, Periods(form).FocusedRowHandle)).StartMasterID);
             }
         }
 
@@ -276,6 +300,11 @@ namespace QuateLin.Tests
                 Assert.Equal(new object[] { first.ID, first.MasterID, "02", "P1", true, true, true },
                     new object[] { child.STPeriodID, child.MasterID, child.BranchCode, child.Period, child.IsByBranch, child.IsScanQueue, child.IsLocked });
                 Assert.Contains("Added", Names(form));
+
+                // A double click on the sheet's row opens it too.
+                Focus(form, "P1", 0);
+                var sheets = Ui.Get<GridView>(Ui.Get<GridControl>(form, "grdPeriods"), "detail");
+                Assert.Equal(first.ID, Child<frmStocktake>(() => DoubleClick(Ui.Get<DataGridView>(sheets, "Grid"), 0)).STPeriodID);
             }
         }
 
@@ -421,15 +450,14 @@ namespace QuateLin.Tests
         {
             Period("P1");
             Period("P2");
+            Period("P3");
             using (var form = Start())
             {
                 Focus(form, "P1");
-                Ui.Get<ComboBoxEdit>(form, "cboState").EditValue = "All";
-                Assert.Equal("P1", ((PeriodRow)Periods(form).GetFocusedRow()).Period);
                 Sql("UPDATE StocktakePeriodMaster SET Finalized = 1 WHERE Period = 'P1'");
-                Item(form, "bciOpenPeriods");
-                Assert.Equal(new[] { "P2" }, Names(form));
-                Assert.Equal("P2", ((PeriodRow)Periods(form).GetFocusedRow()).Period);
+                Item(form, "bbiRefresh");
+                Assert.Equal(new[] { "P3", "P2" }, Names(form));
+                Assert.Equal(0, Periods(form).FocusedRowHandle);
             }
         }
 

@@ -190,7 +190,17 @@ namespace DevExpress.XtraGrid
                     focusedView = master;
                 }
                 detailPane.Controls.Remove(detail.Grid);
-                detail.Grid.Dispose();
+                // Disposed once the current event is over: a refresh can run inside one of the old
+                // canvas's own events (a double click that opens a screen), which reads it afterwards.
+                Control old = detail.Grid;
+                if (IsHandleCreated)
+                {
+                    BeginInvoke((Action)old.Dispose);
+                }
+                else
+                {
+                    old.Dispose();
+                }
                 detail = null;
             }
             if (children == null)

@@ -257,6 +257,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return base.ProcessDialogKey(keyData);
         }
+
+        /// <summary>Mono's DataGridView acts on a key (Enter moves to the next row) even after a KeyDown
+        /// handler has handled it; the grid does not.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            return e.Handled || base.ProcessDataGridViewKey(e);
+        }
     }
 
     /// <summary>A table view of the bound rows.</summary>
