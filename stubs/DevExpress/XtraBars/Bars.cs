@@ -489,7 +489,15 @@ namespace DevExpress.XtraBars.Ribbon
             tabs.TabPages.Clear();
             foreach (var page in Pages.Where(p => p.Groups.Count > 0))
             {
-                var strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+                // Flow layout wraps the items onto more rows rather than hiding them in an overflow.
+                var strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
+                strip.SizeChanged += (s, e) =>
+                {
+                    if (IsHandleCreated)
+                    {
+                        BeginInvoke((Action)(() => Height = Math.Max(56, strip.Bottom + tabs.Height - tabs.DisplayRectangle.Height + 4)));
+                    }
+                };
                 foreach (var group in page.Groups)
                 {
                     if (strip.Items.Count > 0)
