@@ -107,11 +107,11 @@ namespace QuateLin.Tests
         }
 
         /// <summary>A second count sheet of a period.</summary>
-        private static StocktakePeriod Sheet(int masterId, bool processed, string warehouse = "WH2")
+        private static StocktakePeriod Sheet(int masterId, bool processed)
         {
             using (var cntx = new STDataContext())
             {
-                var sheet = new StocktakePeriod { MasterID = masterId, Warehouse = warehouse, InvGroup = "*", InvType = "*", InvBrand = "*", FinalizedBy = "", CountSheetProcess = processed };
+                var sheet = new StocktakePeriod { MasterID = masterId, Warehouse = "WH2", InvGroup = "*", InvType = "*", InvBrand = "*", FinalizedBy = "", CountSheetProcess = processed };
                 cntx.StocktakePeriods.InsertOnSubmit(sheet);
                 cntx.SubmitChanges();
                 return sheet;
