@@ -372,6 +372,7 @@ namespace QuateLin
 
                 RunInTransaction((SDB, conn) =>
                 {
+                    var Marked = new List<StockTake>();
                     // The month key is year times 100 plus month, so the same month in different
                     // years stays apart.
                     foreach (int YearMonth in Unfinalized.GroupBy(x => x.STDate?.Year * 100 + (x.STDate?.Month ?? 0)).Select(x => x.Key))
@@ -389,6 +390,7 @@ namespace QuateLin
                             Row.Finalized = 1;
                             Row.FinalizedDate = DateTime.Now;
                             SDB.SubmitChanges();
+                            Marked.Add(Row);
                         }
                     }
 
@@ -401,6 +403,19 @@ namespace QuateLin
 
                     SetStock(conn, First, First.PartNumber, Final, ConsFinal, true, true,
                         "ST Finalize", "ST Cons Finalize");
+
+                    // UnFinalizeSerialItem takes back the difference between FinalizedOHQty and
+                    // FinalizedQty of a finalized row, so the marked rows hold what was posted.
+                    foreach (StockTake Row in Marked)
+                    {
+                        Row.FinalizedQty = CurrentOwn;
+                        Row.FinalizedOHQty = Final;
+                        Row.FinalizedVar = Final - CurrentOwn;
+                        Row.FinalizedConsQty = CurrentCons;
+                        Row.FinalizedConsOHQty = ConsFinal;
+                        Row.FinalizedConsVar = ConsFinal - CurrentCons;
+                    }
+                    SDB.SubmitChanges();
 
                     // Consignment stock taken off is recorded as consignment usage.
                     double ConsCharged = Math.Max(0, CurrentCons - ConsFinal);

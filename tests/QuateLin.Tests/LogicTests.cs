@@ -58,7 +58,7 @@ namespace QuateLin.Tests
         }
 
         [Fact]
-        public void FinalizingSerialsTakesTheMissingSerialsOffStock()
+        public void FinalizingSerialsTakesTheMissingSerialsOffStockAndUnfinalizingPutsThemBack()
         {
             Item("S1", "BCS", 2, serial: true);
             Serial("SN1", "S1");
@@ -73,6 +73,10 @@ namespace QuateLin.Tests
             Stocktake.FinalizeSerialStocktake(Lines("S1"));
             Assert.Equal(1, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'S1'"));
             Assert.Contains(Lines("S1"), x => x.Finalized == 1);
+
+            Stocktake.UnFinalizeStocktake(Lines("S1"));
+            Assert.Equal(2, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'S1'"));
+            Assert.DoesNotContain(Lines("S1"), x => x.Finalized == 1);
         }
 
         [Fact]
