@@ -56,17 +56,14 @@ namespace QuateLin.Tests
                 return cntx.StockTakes.OrderBy(x => x.ID).ToList();
         }
 
-        /// <summary>Ticks every row of the queue and processes them, answering Yes.</summary>
+        /// <summary>Ticks every row of the queue and processes them (the question must be answered Yes).</summary>
         private static void Process(frmScanQue form)
         {
             var grid = Ui.Get<GridView>(form, "gvQueue");
             for (int i = 0; i < grid.RowCount; i++)
                 grid.SelectRow(i);
-            using (new MessageBoxes(DialogResult.Yes))
-            {
-                Ui.Click(form, "btnProcessQueue");
-                Ui.Wait(() => Ui.Get<SimpleButton>(form, "btnProcessQueue").Enabled);
-            }
+            Ui.Click(form, "btnProcessQueue");
+            Ui.Wait(() => Ui.Get<SimpleButton>(form, "btnProcessQueue").Enabled);
         }
 
         /// <summary>Runs an action on a screen of type T once it is shown (modally by the screen under test).</summary>
@@ -134,6 +131,7 @@ namespace QuateLin.Tests
             Item("P1", "BC1", 5);
             Item("P2", "BC2", 3, group: "H");
             StocktakePeriod sheet = Period("P1", scanQueue: true);
+            using (new MessageBoxes(DialogResult.Yes))
             using (var form = Open(sheet))
             {
                 Bin(form, "A-1");
@@ -154,6 +152,89 @@ namespace QuateLin.Tests
             Sql("UPDATE Users SET AdvancedInventory = 0");
             using (var form = Open(sheet))
                 Assert.False(Ui.Get<SimpleButton>(form, "btnProcessQueue").Enabled);
+        }
+
+        [Fact]
+        public void SecondCountIsScannedAfterTheFirstIsProcessedAndVariesAgainstItsOnHand()
+        {
+            Item("P1", "BC1", 5);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.Yes, DialogResult.OK, DialogResult.Yes))
+            using (var form = Open(sheet))
+            {
+                Bin(form, "A-1");
+                Scan(form, "BC1");
+                var count = Ui.Get<RadioGroup>(form, "rgOptions");
+                count.SelectedIndex = 1;
+                Scan(form, "BC1");
+                Assert.Contains("2nd Count NOT allowed! Please select 1st Count option.", boxes.Texts);
+                count.SelectedIndex = 0;
+                Process(form);
+                Assert.Equal(5, Lines().Single().OnHandQty);
+
+                // 3 received after the first count: the second count of 8 matches 5 + 3.
+                Sql("DELETE FROM GRVHeader");
+                Sql("DELETE FROM GRVLine");
+                Sql("INSERT INTO GRVHeader (GRVNumber, DeliveryDate, IsConsignment) VALUES ('GRV1', @p0, 0)", DateTime.Now);
+                Sql("INSERT INTO GRVLine (GRVNumber, PartNumber, AliasItemcode, Warehouse, Qty) VALUES ('GRV1', 'P1', 'NA', 'WH1', 3)");
+                Sql("UPDATE InventoryWarehouse SET OnHandQty = 8");
+                System.Threading.Thread.Sleep(1000);
+                Ui.Get<CheckEdit>(form, "chkProcessed").Checked = true;
+                Scan(form, "BC1");
+                Assert.Contains("1st Count already processed! Please select 2nd Count option.", boxes.Texts);
+                count.SelectedIndex = 1;
+                Ui.Get<RadioGroup>(form, "rgAM").SelectedIndex = 1;
+                Ui.Get<SpinEdit>(form, "seManualAdjust").Value = 7;
+                Scan(form, "BC1");
+                Ui.Click(form, "btnAddStock");
+                Assert.Equal(7, Queue().Single().SCQty);
+                Process(form);
+            }
+            StockTake line = Lines().Single();
+            Assert.Equal(7, line.SecCountQty);
+            Assert.Equal(-1, line.SecVariance);
+            Assert.True(Queue().Single().SecCountProcessed);
+        }
+
+        [Fact]
+        public void TheQueueIsFilteredByBinUserAndProcessedStateAndReloaded()
+        {
+            Item("P1", "BC1", 5);
+            Item("P2", "BC2", 5);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            Sql("INSERT INTO Users (UserName, DefaultWarehouse, DefaultBranch, StocktakeFinalise, AdvancedInventory) VALUES ('other', 'WH1', 'B1', 0, 0)");
+            using (var form = Open(sheet))
+            {
+                var grid = Ui.Get<GridView>(form, "gvQueue");
+                Bin(form, "A-1");
+                Scan(form, "BC1");
+                Bin(form, "A-2");
+                Scan(form, "BC2");
+                Assert.Equal(1, grid.RowCount);
+                Ui.Get<LookUpEdit>(form, "luLocations").ItemIndex = 0;
+                Assert.Equal("P1", ((StockTakeQ)grid.GetRow(0)).ScannedItemcode);
+
+                // All bins, then another user's lines only.
+                Ui.Get<CheckEdit>(form, "chkAllLocations").Checked = true;
+                Ui.Click(form, "btnRefreshQueue");
+                Assert.Equal(2, grid.RowCount);
+                Sql("UPDATE StockTakeQ SET FirstScanUser = 'other' WHERE ScannedItemcode = 'P2'");
+                Ui.Get<CheckEdit>(form, "chkAll").Checked = false;
+                Ui.Get<LookUpEdit>(form, "luUsers").EditValue = "other";
+                Assert.Equal("P2", ((StockTakeQ)grid.GetRow(0)).ScannedItemcode);
+                Assert.Equal(1, grid.RowCount);
+
+                // Processed lines show only with the processed filter.
+                Ui.Get<CheckEdit>(form, "chkAll").Checked = true;
+                Sql("UPDATE StockTakeQ SET Processed = 1 WHERE ScannedItemcode = 'P2'");
+                Ui.Click(form, "btnRefreshQueue");
+                Assert.Equal("P1", ((StockTakeQ)grid.GetRow(0)).ScannedItemcode);
+                Ui.Get<CheckEdit>(form, "chkProcessed").Checked = true;
+                Assert.Equal("P2", ((StockTakeQ)grid.GetRow(0)).ScannedItemcode);
+                Sql("UPDATE StockTakeQ SET SecCountProcessed = 1 WHERE ScannedItemcode = 'P2'");
+                Ui.Get<CheckEdit>(form, "chkSCProcessed").Checked = true;
+                Assert.Equal(1, grid.RowCount);
+            }
         }
     }
 }
