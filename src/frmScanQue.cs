@@ -231,7 +231,6 @@ namespace QuateLin
         }
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
         private void rgOptions_SelectedIndexChanged(object sender, EventArgs e)
@@ -516,7 +515,7 @@ namespace QuateLin
 
                 LoadSTQ(true);
 
-                int rowIndex = STQ.IndexOf(STLine);
+                int rowIndex = STQ.FindIndex(x => x.ID == STLine.ID);
                 int rowHandle = gvQueue.GetRowHandle(rowIndex);
                 gvQueue.ClearSelection();
                 gvQueue.FocusedRowHandle = rowHandle;

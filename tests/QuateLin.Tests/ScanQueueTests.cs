@@ -29,13 +29,19 @@ namespace QuateLin.Tests
             return Ui.Show(new frmScanQue { MasterID = sheet.MasterID, MasterPeriodName = "P1", G = g, T = false, B = false });
         }
 
+        /// <summary>Raises a control's event through its On... method, as Windows Forms does for the user's input.</summary>
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
         /// <summary>Types a bin and presses Enter, as the user chooses the bin.</summary>
         private static void Bin(frmScanQue form, string bin)
         {
             var box = Ui.Get<TextEdit>(form, "txtLocation");
             box.Text = bin;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-            Application.DoEvents();
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
         }
 
         private static void Scan(frmScanQue form, string code)
@@ -86,6 +92,7 @@ namespace QuateLin.Tests
         public void ScanningCountsItemsIntoTheQueueAtTheChosenBin()
         {
             Item("P1", "BC1", 5);
+            Item("P2", "BC2", 5);
             StocktakePeriod sheet = Period("P1", scanQueue: true);
             using (var boxes = new MessageBoxes())
             using (var form = Open(sheet))
@@ -93,18 +100,27 @@ namespace QuateLin.Tests
                 Assert.Equal("WH1", Ui.Get<LookUpEdit>(form, "luDivsSBDivs").Text);
                 Assert.Equal(melvinix.PubClass.PUserName, Ui.Get<LookUpEdit>(form, "luUsers").EditValue);
 
+                // A bin that is not a stocktake bin is refused, and so is a scan at it.
+                Bin(form, "ZZ");
+                Scan(form, "BC1");
+                Assert.Equal(new[] { "Stocktake Location is not valid!", "Please scan or enter the Stocktake Location!" }, boxes.Texts);
+                Assert.Empty(Queue());
+
                 Bin(form, "A-1");
                 Scan(form, "BC1");
                 Scan(form, "BC1");
-                StockTakeQ line = Queue().Single();
-                Assert.Equal(2, line.Qty);
-                Assert.Equal("A-1", line.Bin.Trim());
-                Assert.Equal("P1", line.ScannedItemcode);
-                Assert.Equal(1, Ui.Get<GridView>(form, "gvQueue").RowCount);
-                Assert.Empty(boxes.Texts);
+                Scan(form, "BC2");
+                Assert.Equal(new[] { "A-1 P1 2", "A-1 P2 1" }, Queue().Select(x => x.Bin + " " + x.ScannedItemcode + " " + x.Qty));
+                var grid = Ui.Get<GridView>(form, "gvQueue");
+                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(new[] { 1 }, grid.GetSelectedRows());
+                Assert.Equal(1, grid.FocusedRowHandle);
 
+                bool closed = false;
+                form.FormClosed += (s, e) => closed = true;
                 Ui.Click(form, "btnClose");
                 Assert.True(form.IsDisposed);
+                Assert.True(closed);
             }
         }
 
@@ -235,6 +251,167 @@ namespace QuateLin.Tests
                 Ui.Get<CheckEdit>(form, "chkSCProcessed").Checked = true;
                 Assert.Equal(1, grid.RowCount);
             }
+        }
+
+        /// <summary>Right-clicks a row of the queue; returns the popup menu when it shows.</summary>
+        private static ContextMenuStrip RightClick(frmScanQue form, int row)
+        {
+            var view = Ui.Get<GridView>(form, "gvQueue");
+            var grid = Ui.Get<DataGridView>(view, "Grid");
+            view.FocusedRowHandle = row;
+            var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible && c.Tag != null).Index, row, false);
+            Raise(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0));
+            var menu = Ui.Get<ContextMenuStrip>(Ui.Get<DevExpress.XtraBars.PopupMenu>(form, "pmST"), "menu");
+            return menu != null && menu.Visible ? menu : null;
+        }
+
+        [Fact]
+        public void AnUnprocessedLineIsDeletedFromItsPopupMenuAndAProcessedOneIsNot()
+        {
+            Item("P1", "BC1", 5);
+            Item("P2", "BC2", 5);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            using (new MessageBoxes(DialogResult.Yes))
+            using (var form = Open(sheet))
+            {
+                Bin(form, "A-1");
+                Scan(form, "BC1");
+                Scan(form, "BC2");
+                ContextMenuStrip menu = RightClick(form, 1);
+                menu.Items[0].PerformClick();
+                Application.DoEvents();
+                Assert.Equal("P1", Queue().Single().ScannedItemcode);
+
+                Sql("UPDATE StockTakeQ SET Processed = 1");
+                Ui.Get<CheckEdit>(form, "chkProcessed").Checked = true;
+                Assert.Null(RightClick(form, 0));
+                Assert.Single(Queue());
+            }
+        }
+
+        /// <summary>Points at the import button, picks the import in its flyout and clicks it; the import screen is driven as its user would.</summary>
+        private static void Import<T>(frmScanQue form, int option, string file) where T : Form
+        {
+            Raise(Ui.Get<SimpleButton>(form, "btnImport"), "OnMouseEnter", EventArgs.Empty);
+            Assert.True(Ui.Get<DevExpress.Utils.FlyoutPanel>(form, "flyoutPanel").FlyoutPanelState.IsActive);
+            Ui.Get<RadioGroup>(form, "rgGroups").SelectedIndex = option;
+            WhenShown<T>(f =>
+            {
+                Ui.Get<TextEdit>(f, "txtFile").Text = file;
+                Ui.Click(f, "btnImport");
+                Ui.Click(f, "btnClose");
+            });
+            Ui.Click(form, "btnImport");
+        }
+
+        [Fact]
+        public void BarcodesAreImportedIntoTheQueueUnderTheBinScannedBeforeThem()
+        {
+            Item("P1", "BC1", 5);
+            Item("P2", "BC2", 5);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "BC2", "A-2", "BC1", "BC1", "NOPE", "A-1", "BC2" });
+            using (var boxes = new MessageBoxes())
+            using (var form = Open(sheet))
+            {
+                Ui.Get<CheckEdit>(form, "chkAllLocations").Checked = true;
+                Import<frmImportBarcodes>(form, 0, file);
+                Assert.Equal(2, Ui.Get<GridView>(form, "gvQueue").RowCount);
+                Assert.Contains(boxes.Texts, t => t.StartsWith("2 barcode(s) not imported"));
+            }
+            Assert.Equal(new[] { "A-2 P1 2", "A-1 P2 1" }, Queue().Select(x => x.Bin + " " + x.ScannedItemcode + " " + x.Qty));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AnExcelCountSheetIsImportedAndItsAliasGroupSharesItsOnHand()
+        {
+            Item("P1", "BC1", 5);
+            Item("PA", "BCA", 10, alias: true);
+            Alias("A1", "PA", "ABC1", 10);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (var book = new XLWorkbook())
+            {
+                var counts = book.Worksheets.Add("Counts");
+                string[] head = { "Warehouse", "Bin", "Barcode", "Description", "Itemcode", "Count Qty", "On Hand", "Cost", "Is Alias", "ConsOnHand" };
+                object[][] rows =
+                {
+                    new object[] { "WH1", "A-1", "BC1", "Item", "P1", 4, 5, 6, "N", 1 },
+                    new object[] { "WH1", "A-1", "ABC1", "Red L", "A1", 5, 4, 3, "Y", 0 },
+                    new object[] { "WH1", "A-2", "ABC1", "Red L", "A1", 3, 6, 3, "Y", 0 },
+                };
+                for (int c = 0; c < head.Length; c++)
+                {
+                    counts.Cell(1, c + 1).Value = head[c];
+                    for (int r = 0; r < rows.Length; r++)
+                        counts.Cell(r + 2, c + 1).Value = rows[r][c];
+                }
+                var onHand = book.Worksheets.Add("On hand");
+                onHand.Cell(1, 1).Value = "Itemcode";
+                onHand.Cell(1, 2).Value = "OnHand";
+                onHand.Cell(2, 1).Value = "P9";
+                onHand.Cell(2, 2).Value = 2;
+                book.SaveAs(file);
+            }
+            using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.Yes))
+            using (var form = Open(sheet))
+            {
+                Ui.Get<CheckEdit>(form, "chkAllLocations").Checked = true;
+                frmImportExelCountsheet shown = null;
+                WhenShown<frmImportExelCountsheet>(f => shown = f);
+                Import<frmImportExelCountsheet>(form, 1, file);
+                Assert.Contains(Ui.Get<BindingSource>(shown, "bsVariance").List.Cast<Stocktake.StockTakeQImportOHToCountVar>(), v => v.Itemcode == "P9" && v.Reason == "Itemcode exists in OH only");
+                Assert.Equal(3, Queue().Count(x => x.IsImport));
+                Assert.Equal(new[] { 5.0, 4.0, 6.0 }, Queue().Select(x => x.OnHand));
+                Assert.Equal(1, Queue().First().ConsOnHand);
+                Assert.Equal(3, Ui.Get<GridView>(form, "gvQueue").RowCount);
+
+                Process(form);
+            }
+            Assert.Equal(new[] { 6.0, 4.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.OnHandQty));
+            Assert.Equal(new[] { -1.0, -1.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.Variance));
+            Assert.All(Queue(), q => Assert.True(q.Processed));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void PrintingPreviewsTheQueueShown()
+        {
+            Item("P1", "BC1", 5);
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            using (var form = Open(sheet))
+            {
+                Bin(form, "A-1");
+                Scan(form, "BC1");
+                Ui.Click(form, "btnPrint");
+                Form preview = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Preview - Stocktake Scan Queue");
+                Assert.Equal(1, preview.Controls.OfType<DataGridView>().Single().Rows.Count);
+                Assert.Contains("StocktakePeriod: P1", preview.Controls.OfType<Label>().Single().Text);
+                preview.Close();
+            }
+        }
+
+        [Fact]
+        public void CheckingFirearmsTurnsSerialBarcodesIntoSerialLines()
+        {
+            Item("S1", "BCS", 1, serial: true);
+            Serial("SN1", "S1", "GRV");
+            StocktakePeriod sheet = Period("P1", scanQueue: true);
+            Sql("INSERT INTO StockTakeQ (StockTakePeriod, Barcode, Qty, Location, Warehouse, IsSecondCount, SCQty, IsSerialItem, SerialNumber, SerialStatus, MasterID, IsAlias, Processed, SecCountProcessed, SecCountSerialStatus, Description, Bin, ScannedItemcode, OnHand, IsImport, LRCost, ConsOnHand, SecOnHand, SecConsOnHand, OnHandCaptured, SecOnHandCaptured) "
+                + "VALUES ('P1', 'SN1', 1, 'A-1', 'WH1', 0, 0, 0, 'NONE', 'NONE', @p0, 0, 0, 0, 'NONE', '', 'A-1', 'S1', 0, 0, 0, 0, 0, 0, 0, 0)", sheet.MasterID);
+            using (new MessageBoxes(DialogResult.Yes))
+            using (var form = Open(sheet))
+            {
+                // The designer hides the button and no code shows it: its click is raised directly.
+                Raise(Ui.Get<SimpleButton>(form, "btnCheckFirearms"), "OnClick", EventArgs.Empty);
+            }
+            StockTakeQ line = Queue().Single();
+            Assert.True(line.IsSerialItem);
+            Assert.Equal("SN1", line.SerialNumber.Trim());
+            Assert.Equal("S1", line.Barcode.Trim());
+            Assert.Equal("GRV", line.SerialStatus);
         }
     }
 }
