@@ -146,18 +146,25 @@ namespace QuateLin.Tests
         {
             Item("P1", "BC1", 5);
             Item("P2", "BC2", 3, group: "H");
+            Item("S1", "BCS", 1, serial: true);
+            Serial("SN1", "S1", "GRV");
             StocktakePeriod sheet = Period("P1", scanQueue: true);
-            using (new MessageBoxes(DialogResult.Yes))
+            using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.Yes))
             using (var form = Open(sheet))
             {
                 Bin(form, "A-1");
                 Scan(form, "BC1");
                 Scan(form, "BC2");
+                Scan(form, "SN1");
+                Scan(form, "SN1");
+                Assert.Equal(new[] { "This serial item is already counted!" }, boxes.Texts);
                 Ui.Get<CheckEdit>(form, "chkG").Checked = true;
                 Process(form);
 
-                Assert.Equal(new[] { "G", "H" }, Lines().Select(x => x.InvGroup.Trim()).OrderBy(x => x));
-                Assert.Equal(new[] { 1.0, 1.0 }, Lines().Select(x => x.CountQty));
+                Assert.Equal(new[] { "G", "G", "H" }, Lines().Select(x => x.InvGroup.Trim()).OrderBy(x => x));
+                Assert.Equal(new[] { 1.0, 1.0, 1.0 }, Lines().Select(x => x.CountQty));
+                StockTake serial = Lines().Single(x => x.IsSerialItem);
+                Assert.Equal("SN1 GRV 1", serial.SerialNumber.Trim() + " " + serial.SerialStatus + " " + serial.OnHandQty);
                 using (var cntx = new STDataContext())
                     Assert.Equal(2, cntx.StocktakePeriods.Count(x => x.MasterID == sheet.MasterID && x.IsByGTB && x.InvGroup != "*"));
                 Assert.All(Queue(), q => Assert.True(q.Processed));
@@ -370,6 +377,7 @@ namespace QuateLin.Tests
 
                 Process(form);
             }
+            Assert.Equal(new[] { 5.0, 6.0 }, Lines().Where(x => !x.IsAlias).Select(x => x.OnHandQty).Concat(Lines().Where(x => !x.IsAlias).Select(x => x.LastReceivedCost)));
             Assert.Equal(new[] { 6.0, 4.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.OnHandQty));
             Assert.Equal(new[] { -1.0, -1.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.Variance));
             Assert.All(Queue(), q => Assert.True(q.Processed));
