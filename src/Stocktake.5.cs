@@ -294,11 +294,11 @@ namespace QuateLin
                 DateTime countBaseDate = STLine.IsSecondCount ? STLine.SecCountDate.Value : STLine.STDate.Value;
 
                 double[] Q, Cons;
-                // An imported alias line brings in every unprocessed alias queue line with the
-                // same scanned item code, so the whole group is written in one pass.
+                // An imported alias line brings in every unprocessed alias queue line of its
+                // master with the same scanned item code, so the whole group is written in one pass.
                 if (STLine.IsAlias & IsImport)
                 {
-                    var STLineList = db.StockTakeQs.Where(x => x.ScannedItemcode == STLine.ScannedItemcode && x.IsAlias && !x.Processed).ToList();
+                    var STLineList = db.StockTakeQs.Where(x => x.MasterID == STLine.MasterID && x.ScannedItemcode == STLine.ScannedItemcode && x.IsAlias && !x.Processed).ToList();
                     ProcessImportedAliasGroup(db, STLineList, ItemCode, Inv, StocktakePeriodID);
                     return;
                 }

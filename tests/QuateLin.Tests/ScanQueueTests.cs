@@ -88,6 +88,13 @@ namespace QuateLin.Tests
             timer.Start();
         }
 
+        /// <summary>A first-count queue line of a master, written as a scanner or an import leaves it.</summary>
+        private static void QueueLine(int master, string barcode, string item, bool alias, double onHand)
+        {
+            Sql("INSERT INTO StockTakeQ (StockTakePeriod, Barcode, Qty, Location, Warehouse, IsSecondCount, SCQty, IsSerialItem, SerialNumber, SerialStatus, MasterID, IsAlias, Processed, SecCountProcessed, SecCountSerialStatus, Description, Bin, ScannedItemcode, OnHand, IsImport, LRCost, ConsOnHand, SecOnHand, SecConsOnHand, OnHandCaptured, SecOnHandCaptured) "
+                + "VALUES ('P1', @p1, 1, 'A-1', 'WH1', 0, 0, 0, 'NONE', 'NONE', @p0, @p3, 0, 0, 'NONE', '', 'A-1', @p2, @p4, @p3, 0, 0, 0, 0, 0, 0)", master, barcode, item, alias, onHand);
+        }
+
         [Fact]
         public void ScanningCountsItemsIntoTheQueueAtTheChosenBin()
         {
@@ -338,6 +345,7 @@ namespace QuateLin.Tests
             Item("PA", "BCA", 10, alias: true);
             Alias("A1", "PA", "ABC1", 10);
             StocktakePeriod sheet = Period("P1", scanQueue: true);
+            QueueLine(sheet.MasterID + 1, "ABC1", "A1", true, 100);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             using (var book = new XLWorkbook())
             {
@@ -370,9 +378,9 @@ namespace QuateLin.Tests
                 WhenShown<frmImportExelCountsheet>(f => shown = f);
                 Import<frmImportExelCountsheet>(form, 1, file);
                 Assert.Contains(Ui.Get<BindingSource>(shown, "bsVariance").List.Cast<Stocktake.StockTakeQImportOHToCountVar>(), v => v.Itemcode == "P9" && v.Reason == "Itemcode exists in OH only");
-                Assert.Equal(3, Queue().Count(x => x.IsImport));
-                Assert.Equal(new[] { 5.0, 4.0, 6.0 }, Queue().Select(x => x.OnHand));
-                Assert.Equal(1, Queue().First().ConsOnHand);
+                Assert.Equal(new[] { 5.0, 4.0, 6.0 }, Queue().Skip(1).Select(x => x.OnHand));
+                Assert.All(Queue(), q => Assert.True(q.IsImport));
+                Assert.Equal(1, Queue()[1].ConsOnHand);
                 Assert.Equal(3, Ui.Get<GridView>(form, "gvQueue").RowCount);
 
                 Process(form);
@@ -380,7 +388,8 @@ namespace QuateLin.Tests
             Assert.Equal(new[] { 5.0, 6.0 }, Lines().Where(x => !x.IsAlias).Select(x => x.OnHandQty).Concat(Lines().Where(x => !x.IsAlias).Select(x => x.LastReceivedCost)));
             Assert.Equal(new[] { 6.0, 4.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.OnHandQty));
             Assert.Equal(new[] { -1.0, -1.0 }, Lines().Where(x => x.IsAlias).OrderBy(x => x.Location).Select(x => x.Variance));
-            Assert.All(Queue(), q => Assert.True(q.Processed));
+            // The other period's line is not of the group.
+            Assert.Equal(new[] { false, true, true, true }, Queue().Select(q => q.Processed));
             File.Delete(file);
         }
 
@@ -407,8 +416,7 @@ namespace QuateLin.Tests
             Item("S1", "BCS", 1, serial: true);
             Serial("SN1", "S1", "GRV");
             StocktakePeriod sheet = Period("P1", scanQueue: true);
-            Sql("INSERT INTO StockTakeQ (StockTakePeriod, Barcode, Qty, Location, Warehouse, IsSecondCount, SCQty, IsSerialItem, SerialNumber, SerialStatus, MasterID, IsAlias, Processed, SecCountProcessed, SecCountSerialStatus, Description, Bin, ScannedItemcode, OnHand, IsImport, LRCost, ConsOnHand, SecOnHand, SecConsOnHand, OnHandCaptured, SecOnHandCaptured) "
-                + "VALUES ('P1', 'SN1', 1, 'A-1', 'WH1', 0, 0, 0, 'NONE', 'NONE', @p0, 0, 0, 0, 'NONE', '', 'A-1', 'S1', 0, 0, 0, 0, 0, 0, 0, 0)", sheet.MasterID);
+            QueueLine(sheet.MasterID, "SN1", "S1", false, 0);
             using (new MessageBoxes(DialogResult.Yes))
             using (var form = Open(sheet))
             {
