@@ -24,9 +24,10 @@ namespace QuateLin.Tests
             Sql("INSERT INTO StocktakeLocations (Location) VALUES ('A-2')");
         }
 
-        private static frmScanQue Open(StocktakePeriod sheet, bool g = false)
+        /// <summary>Opens the queue of the sheet's period (P1, no group/type/brand) with the fields frmMainSTD sets.</summary>
+        private static frmScanQue Open(StocktakePeriod sheet)
         {
-            return Ui.Show(new frmScanQue { MasterID = sheet.MasterID, MasterPeriodName = "P1", G = g, T = false, B = false });
+            return Ui.Show(new frmScanQue { MasterID = sheet.MasterID, MasterPeriodName = "P1", G = false, T = false, B = false });
         }
 
         /// <summary>Raises a control's event through its On... method, as Windows Forms does for the user's input.</summary>
@@ -202,7 +203,7 @@ namespace QuateLin.Tests
                 Process(form);
                 Assert.Equal(5, Lines().Single().OnHandQty);
 
-                // 3 received after the first count: the second count of 8 matches 5 + 3.
+                // 3 received after the first count: the second count of 7 is 1 short of 5 + 3.
                 Sql("DELETE FROM GRVHeader");
                 Sql("DELETE FROM GRVLine");
                 Sql("INSERT INTO GRVHeader (GRVNumber, DeliveryDate, IsConsignment) VALUES ('GRV1', @p0, 0)", DateTime.Now);
@@ -370,7 +371,7 @@ namespace QuateLin.Tests
                 onHand.Cell(2, 2).Value = 2;
                 book.SaveAs(file);
             }
-            using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.Yes))
+            using (new MessageBoxes(DialogResult.OK, DialogResult.Yes))
             using (var form = Open(sheet))
             {
                 Ui.Get<CheckEdit>(form, "chkAllLocations").Checked = true;
