@@ -1,6 +1,8 @@
 /*
  * Stand-in for the maker's Users, General and FirearmsDL: the ERP's users (dbo.Users), the scan
- * sounds (a system beep; a sound is a device) and the firearm settings (dbo.SystemSettings).
+ * sounds (a system beep; a sound is a device) and the firearm settings (dbo.SystemSettings). The
+ * beep is the console's: Mono's System.Media sounds keep a thread-pool thread busy for good on a
+ * machine without a sound card.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -35,13 +37,13 @@ namespace MelvinixDataLib
         /// <summary>A scan was accepted.</summary>
         public static void soundItemAcceptance()
         {
-            System.Media.SystemSounds.Beep.Play();
+            System.Console.Beep();
         }
 
         /// <summary>A scanned code was not found.</summary>
         public static void soundItemNotFound()
         {
-            System.Media.SystemSounds.Hand.Play();
+            System.Console.Beep();
         }
     }
 
