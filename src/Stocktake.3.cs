@@ -67,7 +67,7 @@ namespace QuateLin
             }
         }
 
-        private static bool IsInStockSerialStatus(string status)
+        internal static bool IsInStockSerialStatus(string status)
         {
             // These serial statuses count as in stock; UnFinalizeSerialItem picks its anchor row
             // only from them.
@@ -383,14 +383,16 @@ namespace QuateLin
                         // other rows share an empty key.
                         foreach (var Group in STMonth.GroupBy(x => x.IsSerialItem ? x.STPeriodID + "-" + x.PartNumber + "-" + x.Warehouse + "-" + x.BranchCode : ""))
                         {
-                            // Only the first row of each month-and-group bucket is marked
-                            // finalized and dated.
-                            int RowID = Group.First().ID;
-                            StockTake Row = SDB.StockTakes.First(x => x.ID == RowID);
-                            Row.Finalized = 1;
-                            Row.FinalizedDate = DateTime.Now;
+                            // Every row of each month-and-group bucket is marked finalized and
+                            // dated.
+                            foreach (int RowID in Group.Select(x => x.ID))
+                            {
+                                StockTake Row = SDB.StockTakes.First(x => x.ID == RowID);
+                                Row.Finalized = 1;
+                                Row.FinalizedDate = DateTime.Now;
+                                Marked.Add(Row);
+                            }
                             SDB.SubmitChanges();
-                            Marked.Add(Row);
                         }
                     }
 

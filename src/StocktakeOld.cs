@@ -19,9 +19,10 @@ namespace QuateLin
         /// StocktakePeriodID and Period are both stamped on every row, but only Period is used when
         /// checking for existing alias rows. IsByBranch only chooses which gathering loop runs.
         /// SelectedBranches must hold at least one entry in either mode, because its first entry
-        /// becomes BranchCode on every row.
+        /// becomes BranchCode on every row. Given Warehouses (upper case, trimmed), only rows of
+        /// those warehouses are written.
         /// </summary>
-        public static void AddItemToCountsheet(int StocktakePeriodID, string Period, bool IsByBranch, string[] SelectedBranches, string PartNumber)
+        public static void AddItemToCountsheet(int StocktakePeriodID, string Period, bool IsByBranch, string[] SelectedBranches, string PartNumber, ICollection<string> Warehouses = null)
         {
             // Holds every item and warehouse pair from either gathering path, so all lookups
             // finish before the first row is inserted.
@@ -121,6 +122,8 @@ namespace QuateLin
                         itemList.AddRange(query);
                     }
                 }
+                if (Warehouses != null)
+                    itemList.RemoveAll(x => !Warehouses.Contains(x.Warehouse.ToUpper().Trim()));
 
                 // Each item gets its own STDataContext, so its inserts are tracked apart from
                 // those of other items.
@@ -148,7 +151,7 @@ namespace QuateLin
                                 foreach (var aitem in aQuery)
                                 {
                                     // An alias with no alias warehouse rows adds no rows.
-                                    foreach (var awItem in aitem.InventoryAliasWarehouses)
+                                    foreach (var awItem in aitem.InventoryAliasWarehouses.Where(x => Warehouses == null || Warehouses.Contains(x.WareHouse.ToUpper().Trim())))
                                     {
                                         // Barcode and warehouse are compared trimmed and without
                                         // regard to case, but part number and period must match

@@ -3,7 +3,8 @@
  * period's fields above them and its count sheets (StocktakePeriod) on the right. A period is added
  * or changed here, a count sheet is added for a warehouse/group/type/brand (the maker's lists in
  * ctrInvDGTB) or removed while it holds no lines, processed (a zero-count line for every stocked
- * item it selects, through Stocktake.AddItemToCountsheet, and the period's stock figures from
+ * item it selects in the warehouses it selects, through Stocktake.AddItemToCountsheet (a serialised
+ * item one line per serial in stock), and the period's stock figures from
  * Stocktake.GetStockOnHandValue) and opened on the count sheet screen. STDB is made anew on every
  * load, so the grids always show freshly read rows.
  */
@@ -225,8 +226,10 @@ namespace QuateLin
         /// <summary>
         /// Puts a zero-count line on the sheet for each stocked item its warehouse, group, type and
         /// brand select (within the period's branch), through AddItemToCountsheet, which writes a line
-        /// per warehouse of the item (an alias item one per alias and alias warehouse). Then the sheet
-        /// is marked processed and the period takes the stock figures of that moment.
+        /// per selected warehouse of the item (an alias item one per alias and alias warehouse), or
+        /// for a serialised item through AddSerialItemToCountsheet, one line per serial number in
+        /// stock. Then the sheet is marked processed and the period takes the stock figures of that
+        /// moment.
         /// </summary>
         private void btnProcessSheet_Click(object sender, EventArgs e)
         {
@@ -247,9 +250,16 @@ namespace QuateLin
             {
                 Cursor = Cursors.WaitCursor;
                 string[] SelectedBranches = new[] { BranchOf(STPM) };
-                foreach (string PartNumber in SelectedItems(STP, STPM.IsByBranch, SelectedBranches))
+                HashSet<string> Warehouses = SheetWarehouses(STP, STPM.IsByBranch, SelectedBranches);
+                foreach (string PartNumber in SelectedItems(STP, Warehouses))
                 {
-                    Stocktake.AddItemToCountsheet(STP.ID, STPM.Period, STPM.IsByBranch, SelectedBranches, PartNumber);
+                    if (InventoryDLLINQ.IsSerialInvItem(PartNumber))
+                    {
+                        foreach (string SerialNumber in SerialsInStock(PartNumber))
+                            Stocktake.AddSerialItemToCountsheet(STP.ID, STPM.Period, STPM.IsByBranch, SelectedBranches, SerialNumber, PartNumber);
+                    }
+                    else
+                        Stocktake.AddItemToCountsheet(STP.ID, STPM.Period, STPM.IsByBranch, SelectedBranches, PartNumber, Warehouses);
                 }
 
                 var OH = Stocktake.GetStockOnHandValue(STPM.IsByBranch, SelectedBranches);
@@ -268,16 +278,23 @@ namespace QuateLin
         }
 
         /// <summary>
-        /// The stocked items (as GetStockOnHandValue counts stock: not deleted, not non-stock, own or
-        /// consignment on hand) with a warehouse row the sheet selects; "*" selects all, and a period
-        /// by branch only the branch's warehouses.
+        /// The warehouses (upper case, trimmed) the sheet selects: its own, or for "*" all, null
+        /// when not by branch; a period by branch only the branch's warehouses.
         /// </summary>
-        private static List<string> SelectedItems(StocktakePeriod STP, bool IsByBranch, string[] SelectedBranches)
+        private static HashSet<string> SheetWarehouses(StocktakePeriod STP, bool IsByBranch, string[] SelectedBranches)
         {
-            HashSet<string> Warehouses = IsByBranch
-                ? new HashSet<string>(SelectedBranches.SelectMany(b => LookupLists.GetDivisionsByBranchList(b))
-                    .Where(d => d.Warehouse != null).Select(d => d.Warehouse.ToUpper().Trim()))
-                : null;
+            if (IsByBranch)
+                return new HashSet<string>(SelectedBranches.SelectMany(b => LookupLists.GetDivisionsByBranchList(b))
+                    .Where(d => d.Warehouse != null && Selects(STP.Warehouse, d.Warehouse)).Select(d => d.Warehouse.ToUpper().Trim()));
+            return Selects(STP.Warehouse, null) ? null : new HashSet<string> { STP.Warehouse.ToUpper().Trim() };
+        }
+
+        /// <summary>
+        /// The stocked items (as GetStockOnHandValue counts stock: not deleted, not non-stock, own or
+        /// consignment on hand) with a row in the Warehouses (null: any) the sheet selects.
+        /// </summary>
+        private static List<string> SelectedItems(StocktakePeriod STP, HashSet<string> Warehouses)
+        {
             using (var dbc = new MelvinixDataContext())
             {
                 var rows = (from inv in dbc.Inventories
@@ -286,11 +303,20 @@ namespace QuateLin
                                && (inv.NonStockItem ?? false) == false
                                && ((wh.OnHandQty ?? 0) != 0 || wh.ConsOHQty != 0)
                             select new { inv.PartNumber, wh.WareHouse, inv.InventoryGroup, inv.InventoryType, inv.InventoryCategory }).ToList();
-                return rows.Where(r => Selects(STP.Warehouse, r.WareHouse) && Selects(STP.InvGroup, r.InventoryGroup)
+                return rows.Where(r => Selects(STP.InvGroup, r.InventoryGroup)
                         && Selects(STP.InvType, r.InventoryType) && Selects(STP.InvBrand, r.InventoryCategory)
                         && (Warehouses == null || Warehouses.Contains((r.WareHouse ?? "").ToUpper().Trim())))
                     .Select(r => r.PartNumber).Distinct().OrderBy(x => x).ToList();
             }
+        }
+
+        /// <summary>The part's serial numbers that are in stock, as the count sheet reads a serial's status.</summary>
+        private static List<string> SerialsInStock(string PartNumber)
+        {
+            using (var dbc = new MelvinixDataContext())
+                return dbc.InventorySerialNumbers.Where(x => x.PartNumber == PartNumber).Select(x => x.SerialNumber).ToList()
+                    .Select(x => x.Trim()).Distinct(StringComparer.OrdinalIgnoreCase)
+                    .Where(x => Stocktake.IsInStockSerialStatus(Stocktake.GetSerialNumberStatus(x))).OrderBy(x => x).ToList();
         }
 
         private static bool Selects(string Filter, string Value)

@@ -623,11 +623,11 @@ namespace QuateLin
                     IAW = FDB.InventoryAliasWarehouses
                         .Where(x => x.Alias == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                         .FirstOrDefault();
-                    // The variance is computed in SQL as on hand plus consignment on hand minus
-                    // counted. For example, 10 + 2 - 11 gives 1, and a negative result means more
+                    // The variance is computed in SQL as counted minus on hand plus consignment on
+                    // hand. For example, 11 - (10 + 2) gives -1, and a positive result means more
                     // was counted than was expected.
                     string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
-                        ", Variance = {0} + {1} - CountQty where ID = {2}";
+                        ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                     STDB.ExecuteCommand(SQL, IAW.OnHandQty, IAW.ConsOnHandQty, STLine.ID);
                 }
                 else
@@ -637,7 +637,7 @@ namespace QuateLin
                         .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                         .FirstOrDefault();
                     string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
-                        ", Variance = {0} + {1} - CountQty where ID = {2}";
+                        ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                     STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
                 }
                 // LoadSTList is called after the update so the grid picks up the values written by
@@ -674,7 +674,7 @@ namespace QuateLin
                                 .Where(x => x.Alias == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                                 .FirstOrDefault();
                             string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
-                                ", Variance = {0} + {1} - CountQty where ID = {2}";
+                                ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                             STDB.ExecuteCommand(SQL, IAW.OnHandQty, IAW.ConsOnHandQty, STLine.ID);
                         }
                         else
@@ -684,7 +684,7 @@ namespace QuateLin
                                 .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                                 .FirstOrDefault();
                             string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
-                                ", Variance = {0} + {1} - CountQty where ID = {2}";
+                                ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                             STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
                         }
                     }

@@ -962,7 +962,7 @@ namespace QuateLin
             new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "Consignment"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "Own and consignment")});
             this.rgConsFilter.Properties.ItemsLayout = DevExpress.XtraEditors.RadioGroupItemsLayout.Flow;
-            this.rgConsFilter.SelectedIndex = 0;
+            this.rgConsFilter.SelectedIndex = 2;
             this.rgConsFilter.Size = new System.Drawing.Size(350, 26);
             this.rgConsFilter.TabIndex = 2;
             this.rgConsFilter.SelectedIndexChanged += new System.EventHandler(this.rgConsFilter_SelectedIndexChanged);

@@ -73,7 +73,7 @@ namespace QuateLin
 
         AUFFilter AUF = AUFFilter.All;
         ACZVFilter ACZV = ACZVFilter.All;
-        CONSFilter CONS = CONSFilter.NoCons;
+        CONSFilter CONS = CONSFilter.All;
 
         /// <summary>
         /// Copies of the loaded period's own Warehouse, InvGroup, InvType and InvBrand values,
@@ -393,7 +393,6 @@ namespace QuateLin
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
 

@@ -155,10 +155,12 @@ namespace QuateLin.Tests
                 var grid = Ui.Get<GridView>(form, "gvCountSheet");
                 var filter = Ui.Get<ctrInvDGTB>(form, "InvDGTB");
                 Assert.Equal(4, grid.RowCount);
+                Assert.Equal(2, Ui.Get<RadioGroup>(form, "rgConsFilter").SelectedIndex);
                 Ui.Pick(filter.cmbGroups, "X");
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal("24.00", Text(form, "txtSelValue"));
                 Ui.Pick(filter.cmbGroups, "*");
+                Assert.Equal(4, grid.RowCount);
                 Ui.Pick(filter.cmbDivisions, "WH2");
                 Assert.Equal("WH2", grid.GetRowCellValue(0, "Warehouse"));
                 Assert.Equal(1, grid.RowCount);
@@ -254,6 +256,7 @@ namespace QuateLin.Tests
             Item("P3", "BC3", 2);
             StocktakePeriod sheet = Sheet("WH1", "P1", "P2", "P3");
             Sql("UPDATE StockTake SET Finalized = 1 WHERE PartNumber = 'P3'");
+            Sql("UPDATE StockTake SET CountQty = 2 WHERE PartNumber = 'P1'");
             Sql("UPDATE InventoryWarehouse SET OnHandQty = NULL WHERE PartNumber = 'P1'");
             Sql("UPDATE InventoryWarehouse SET OnHandQty = 9 WHERE PartNumber <> 'P1'");
             using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
@@ -262,7 +265,7 @@ namespace QuateLin.Tests
                 var grid = Ui.Get<GridView>(form, "gvCountSheet");
                 Ui.RightClick(grid, 0);
                 Ui.ClickItem(Ui.Get<BarItem>(form, "bbtnRefresh"));
-                Assert.Equal(0, Line("P1").OnHandQty);
+                Assert.Equal(new[] { 0.0, 2.0 }, new[] { Line("P1").OnHandQty, Line("P1").Variance });
 
                 Ui.RightClick(grid, 2);
                 Ui.ClickItem(Ui.Get<BarItem>(form, "bbtnRefresh"));
@@ -271,7 +274,7 @@ namespace QuateLin.Tests
                 grid.SelectRow(1);
                 grid.SelectRow(2);
                 Ui.Click(form, "btnRefreshSelectedItems");
-                Assert.Equal(9, Line("P2").OnHandQty);
+                Assert.Equal(new[] { 9.0, -9.0 }, new[] { Line("P2").OnHandQty, Line("P2").Variance });
                 Assert.Equal(2, Line("P3").OnHandQty);
                 Assert.Equal(new object[] { "*", "WH1" }, Ui.Get<ComboBoxEdit>(form, "cmbWareHouse").Properties.Items.Cast<object>());
 

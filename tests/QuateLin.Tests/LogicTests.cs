@@ -72,7 +72,7 @@ namespace QuateLin.Tests
 
             Stocktake.FinalizeSerialStocktake(Lines("S1"));
             Assert.Equal(1, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'S1'"));
-            Assert.Contains(Lines("S1"), x => x.Finalized == 1);
+            Assert.All(Lines("S1"), x => Assert.Equal(1, x.Finalized));
 
             Stocktake.UnFinalizeStocktake(Lines("S1"));
             Assert.Equal(2, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'S1'"));

@@ -164,17 +164,24 @@ namespace QuateLin.Tests
                     var shown = Application.OpenForms.OfType<frmStocktake>().FirstOrDefault();
                     rows = shown == null ? rows : Ui.Get<GridView>(opened = shown, "gvCountSheet").RowCount;
                     if (rows > 0)
-                        shown?.Close();
+                    {
+                        closer.Stop();
+                        Ui.Click(shown, "btnClose");
+                        // Closed, not disposed: the opener disposes it.
+                        Assert.False(shown.IsDisposed);
+                    }
                 };
                 closer.Start();
                 Ui.Click(form, "btnOpenSheet");
+                // The periods screen answers again once the sheet's Close closed it.
+                Assert.True(form.Enabled);
             }
             Assert.Equal(new object[] { sheet.ID, sheet.MasterID, "B1", "P1", true, 1 },
                 new object[] { opened.STPeriodID, opened.MasterID, opened.BranchCode, opened.Period, opened.IsByBranch, rows });
         }
 
         [Fact]
-        public void ProcessedSheetHoldsALinePerSelectedItemAndWarehouseWithAliasesAndOnlyTheBranchsWarehouses()
+        public void ProcessedSheetHoldsALinePerSelectedItemInItsWarehousesWithAliasesAndOnlyTheBranchsWarehouses()
         {
             Item("A", "BCA", 5);
             Stock("A", "WH2", 3);
@@ -184,15 +191,31 @@ namespace QuateLin.Tests
             Item("M", "BCM", 2, alias: true);
             Alias("M-R", "M", "BCMR", 1);
             Alias("M-B", "M", "BCMB", 1);
+            Alias("M-X", "M", "BCMX", 1, "WH2");
             StocktakePeriod sheet = NewSheet("P1", "WH1", "G");
             Process(sheet);
-            Assert.Equal(new[] { "A@WH1", "A@WH2", "M-B@WH1", "M-R@WH1" }, Lines(sheet.ID));
+            Assert.Equal(new[] { "A@WH1", "M-B@WH1", "M-R@WH1" }, Lines(sheet.ID));
 
             Sql("INSERT INTO BranchDivisions (BranchCode, Warehouse) VALUES ('B2', 'WH2')");
             StocktakePeriod branch = NewSheet("P2", byBranch: true, branch: "B2");
             Process(branch);
             Assert.Equal(new[] { "A@WH2", "D@WH2" }, Lines(branch.ID));
             Assert.Equal(7, Master(branch.MasterID).OHQty);
+        }
+
+        [Fact]
+        public void ProcessingGivesASerialisedItemTheLineOfEachSerialInStock()
+        {
+            Item("S", "BCS", 2, serial: true);
+            Serial("SN1", "S");
+            Serial("SN2", "S", "GRV");
+            Serial("SN3", "S", "INVOICE");
+            StocktakePeriod sheet = NewSheet("P1");
+            Process(sheet);
+            using (var cntx = new STDataContext())
+                Assert.Equal(new[] { "SN1@WH1", "SN2@WH1" }, cntx.StockTakes.Where(x => x.STPeriodID == sheet.ID && x.IsSerialItem).ToList()
+                    .Select(x => x.SerialNumber + "@" + x.Warehouse).OrderBy(x => x).ToArray());
+            Assert.Equal(new[] { "S@WH1", "S@WH1" }, Lines(sheet.ID));
         }
 
         /// <summary>The analyse screen as frmMainSTD opens it: on the master read by the list's store.</summary>
