@@ -757,6 +757,8 @@ namespace DevExpress.XtraEditors
         public DateEdit()
         {
             box = Host(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = " " });
+            box.CalendarFont = CalendarFont(box.Font);
+            box.FontChanged += (s, e) => box.CalendarFont = CalendarFont(box.Font);
             box.ValueChanged += (s, e) => SetFromUser(box.Value.Date);
             box.CloseUp += (s, e) => SetFromUser(box.Value.Date);
             box.KeyDown += (s, e) =>
@@ -795,7 +797,31 @@ namespace DevExpress.XtraEditors
             else
             {
                 box.CustomFormat = " ";
+                box.Invalidate();
             }
+        }
+
+        /// <summary>
+        /// The font, a little larger where needed, whose line fits in its own Height: Mono's calendar
+        /// draws the day names and days in cells Font.Height high and leaves out a line taller than
+        /// that (DejaVu Sans 8.25 pt: 14 px lines, Height 13), which left the drop-down without days.
+        /// </summary>
+        static Font CalendarFont(Font font)
+        {
+            using (var bitmap = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                for (float size = font.SizeInPoints; size < font.SizeInPoints + 4; size += 0.25f)
+                {
+                    var f = new Font(font.FontFamily, size, font.Style, GraphicsUnit.Point);
+                    if (g.MeasureString("30", f, PointF.Empty, StringFormat.GenericTypographic).Height <= f.Height)
+                    {
+                        return f;
+                    }
+                    f.Dispose();
+                }
+            }
+            return font;
         }
     }
 }

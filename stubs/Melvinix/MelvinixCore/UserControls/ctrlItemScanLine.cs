@@ -26,12 +26,12 @@ namespace MelvinixCore.UserControls
         public CheckEdit chkNotFound = new CheckEdit { Name = "chkNotFound", Dock = DockStyle.Right, Width = 90 };
 
         private readonly SimpleButton btnSearch = new SimpleButton { Name = "btnSearch", Text = "Search", Dock = DockStyle.Right, Width = 60 };
-        private readonly Label lblMessage = new Label { Name = "lblMessage", Dock = DockStyle.Bottom, Height = 18, ForeColor = Color.Firebrick };
+        private readonly Label lblMessage = new Label { Name = "lblMessage", Dock = DockStyle.Right, AutoSize = true, TextAlign = ContentAlignment.MiddleLeft, ForeColor = Color.Firebrick };
 
-        /// <summary>Makes the scan line: text box, search button, not-found tick and message.</summary>
+        /// <summary>Makes the scan line: text box, search button, not-found tick and message, in one row.</summary>
         public ctrlItemScanLine()
         {
-            Height = 44;
+            Height = 24;
             chkNotFound.Properties.Caption = "Not found";
             chkNotFound.Properties.EndInit();
             Controls.Add(txtScanLine);
