@@ -23,7 +23,7 @@ namespace SqlServerStandIn
         }
     }
 
-    internal enum TK { Word, Quoted, Str, NStr, Num, Param, Op, End }
+    internal enum TK { Word, Quoted, Str, NStr, Num, Bin, Param, Op, End }
 
     internal sealed class Token
     {
@@ -136,6 +136,12 @@ namespace SqlServerStandIn
                 if (c == '\'') { list.Add(new Token { K = TK.Str, T = ReadQuoted(s, ref i, 0, '\'') }); continue; }
                 if (c == '[') { list.Add(new Token { K = TK.Quoted, T = ReadQuoted(s, ref i, 0, ']') }); continue; }
                 if (c == '"') { list.Add(new Token { K = TK.Quoted, T = ReadQuoted(s, ref i, 0, '"') }); continue; }
+                if (c == '0' && i + 1 < s.Length && (s[i + 1] == 'x' || s[i + 1] == 'X'))
+                {
+                    for (i += 2; i < s.Length && Uri.IsHexDigit(s[i]); i++) { }
+                    list.Add(new Token { K = TK.Bin, T = s.Substring(start + 2, i - start - 2) });
+                    continue;
+                }
                 if (char.IsDigit(c) || (c == '.' && i + 1 < s.Length && char.IsDigit(s[i + 1])))
                 {
                     while (i < s.Length && (char.IsDigit(s[i]) || s[i] == '.')) i++;
@@ -815,6 +821,10 @@ namespace SqlServerStandIn
                     long v;
                     if (!long.TryParse(t.T, NumberStyles.None, CultureInfo.InvariantCulture, out v)) return new Expr(t.T + ".0", SqlType.Float);
                     return new Expr(t.T, v <= int.MaxValue ? SqlType.Int : SqlType.BigInt);
+                case TK.Bin:
+                    // A binary literal: 0x and hex digits, an odd count taking a leading 0.
+                    Next();
+                    return new Expr("X'" + (t.T.Length % 2 == 1 ? "0" : "") + t.T + "'", new SqlType(Kind.VarBinary, Math.Max((t.T.Length + 1) / 2, 1)));
                 case TK.Str:
                     Next();
                     return new Expr(Lit(t.T), new SqlType(Kind.VarChar, Math.Max(t.T.Length, 1)));
