@@ -373,28 +373,15 @@ namespace QuateLin
                 RunInTransaction((SDB, conn) =>
                 {
                     var Marked = new List<StockTake>();
-                    // The month key is year times 100 plus month, so the same month in different
-                    // years stays apart.
-                    foreach (int YearMonth in Unfinalized.GroupBy(x => x.STDate?.Year * 100 + (x.STDate?.Month ?? 0)).Select(x => x.Key))
+                    // Every open row of the group is marked finalized and dated.
+                    foreach (int RowID in Unfinalized.Select(x => x.ID))
                     {
-                        var STMonth = Unfinalized.Where(x => x.STDate?.Year * 100 + (x.STDate?.Month ?? 0) == YearMonth).ToList();
-
-                        // Serial rows share a key built from period, part, warehouse and branch;
-                        // other rows share an empty key.
-                        foreach (var Group in STMonth.GroupBy(x => x.IsSerialItem ? x.STPeriodID + "-" + x.PartNumber + "-" + x.Warehouse + "-" + x.BranchCode : ""))
-                        {
-                            // Every row of each month-and-group bucket is marked finalized and
-                            // dated.
-                            foreach (int RowID in Group.Select(x => x.ID))
-                            {
-                                StockTake Row = SDB.StockTakes.First(x => x.ID == RowID);
-                                Row.Finalized = 1;
-                                Row.FinalizedDate = DateTime.Now;
-                                Marked.Add(Row);
-                            }
-                            SDB.SubmitChanges();
-                        }
+                        StockTake Row = SDB.StockTakes.First(x => x.ID == RowID);
+                        Row.Finalized = 1;
+                        Row.FinalizedDate = DateTime.Now;
+                        Marked.Add(Row);
                     }
+                    SDB.SubmitChanges();
 
                     // New figures are based on the current location stock less the missing serials.
                     CurrentStock(conn, First, out double CurrentOwn, out double CurrentCons);
