@@ -345,9 +345,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [StockTake] SET [CountQty] = CountQty + " + ThisQty + ",SecCountQty = SecCountQty + "+SecQty+"  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
+                        string sql = "UPDATE [StockTake] SET [CountQty] = CountQty + @ThisQty,SecCountQty = SecCountQty + "+SecQty+"  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@Barcode", Barcode);
                         cmd.Parameters.AddWithValue("@Period", Period);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
@@ -381,9 +382,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [StockTake] SET [FinalizedQty] = FinalizedQty + " + ThisQty + "  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
+                        string sql = "UPDATE [StockTake] SET [FinalizedQty] = FinalizedQty + @ThisQty  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@Barcode", Barcode);
                         cmd.Parameters.AddWithValue("@Period", Period);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
@@ -454,9 +456,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [StockTake] SET [CountQty] = " + ThisQty + ",SecCountQty =  " + SecQty + "  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
+                        string sql = "UPDATE [StockTake] SET [CountQty] = @ThisQty,SecCountQty =  " + SecQty + "  where Barcode = @Barcode AND StockTakePeriod = @Period AND Warehouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@Barcode", Barcode);
                         cmd.Parameters.AddWithValue("@Period", Period);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
@@ -634,9 +637,11 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [StockTake] SET StandardCost = " + Cost + ", LastReceivedCost = " + LRCost + " where Barcode = @Barcode AND StockTakePeriod = @Period ";
+                        string sql = "UPDATE [StockTake] SET StandardCost = @Cost, LastReceivedCost = @LRCost where Barcode = @Barcode AND StockTakePeriod = @Period ";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@Cost", Cost);
+                        cmd.Parameters.AddWithValue("@LRCost", LRCost);
                         cmd.Parameters.AddWithValue("@Barcode", Barcode);
                         cmd.Parameters.AddWithValue("@Period", Period);
                         cmd.ExecuteNonQuery();
@@ -746,9 +751,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [InventoryWarehouse] SET [OnHandQty] = [OnHandQty] " + Operator + " " + ThisQty + " WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
+                        string sql = "UPDATE [InventoryWarehouse] SET [OnHandQty] = [OnHandQty] " + Operator + " @ThisQty WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                         cmd.ExecuteNonQuery();
@@ -781,9 +787,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [InventoryWarehouse] SET [OnHandQty] =  " + ThisQty + ", DateOHUpdated = GETDATE() WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
+                        string sql = "UPDATE [InventoryWarehouse] SET [OnHandQty] =  @ThisQty, DateOHUpdated = GETDATE() WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                         cmd.ExecuteNonQuery();
@@ -846,9 +853,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [Inventory] SET [OnHandQty] = "+ ThisQty + ", LastActionDate = GETDATE() WHERE  PartNumber = @ItemCode";
+                        string sql = "UPDATE [Inventory] SET [OnHandQty] = @ThisQty, LastActionDate = GETDATE() WHERE  PartNumber = @ItemCode";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.ExecuteNonQuery();
                         con.Close();
@@ -885,9 +893,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [InventoryWarehouse] SET [ConsOHQty] = [ConsOHQty] " + Operator + " " + ThisQty + " WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
+                        string sql = "UPDATE [InventoryWarehouse] SET [ConsOHQty] = [ConsOHQty] " + Operator + " @ThisQty WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                         cmd.ExecuteNonQuery();
@@ -920,9 +929,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [InventoryWarehouse] SET [ConsOHQty] =  " + ThisQty + ", DateOHUpdated = GETDATE() WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
+                        string sql = "UPDATE [InventoryWarehouse] SET [ConsOHQty] =  @ThisQty, DateOHUpdated = GETDATE() WHERE  PartNumber = @ItemCode AND WareHouse = @Warehouse";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                         cmd.ExecuteNonQuery();
@@ -986,9 +996,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [Inventory] SET [ConsOHQty] = " + ThisQty + ", LastActionDate = GETDATE() WHERE  PartNumber = @ItemCode";
+                        string sql = "UPDATE [Inventory] SET [ConsOHQty] = @ThisQty, LastActionDate = GETDATE() WHERE  PartNumber = @ItemCode";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
                         cmd.ExecuteNonQuery();
                         con.Close();
@@ -1029,7 +1040,10 @@ namespace QuateLin
                     {
                         while (reader.Read())
                         {
-                            result = Convert.ToInt32(reader.GetValue(0));
+                            if (reader.GetValue(0) != DBNull.Value)
+                            {
+                                result = Convert.ToInt32(reader.GetValue(0));
+                            }
 
                         }
                     }//eof try data connection
@@ -1093,7 +1107,7 @@ namespace QuateLin
                     con.Open();
                     string Sql = "INSERT INTO StockTake VALUES (@StockTakePeriod ,@PartNumber,@Barcode, "
                             + "@Description,@OnHandQty ,@CountQty,@Variance ,"
-                            + "@Location ,@StandardCost ,@LastReceivedCost , CONVERT(DATETIME,'" + STDate + "',103),"
+                            + "@Location ,@StandardCost ,@LastReceivedCost , @STDate,"
                             + "@Warehouse ,@InvGroup ,@InvType ,@InvBrand ,@Finalized ,@SecCountQty ,"
                             + "@SecVariance ,0,0,GETDATE(),0,0,0,@IsSerialItem ,@SerialNumber ,@SerialStatus ,@ConsOHQty,0,0,0,0,0)";
                     SqlCommand cmd = new SqlCommand(Sql, con);
@@ -1109,6 +1123,7 @@ namespace QuateLin
                     cmd.Parameters.AddWithValue("@Location", Location);
                     cmd.Parameters.AddWithValue("@StandardCost", StandardCost);
                     cmd.Parameters.AddWithValue("@LastReceivedCost", LastReceivedCost);
+                    cmd.Parameters.AddWithValue("@STDate", STDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     cmd.Parameters.AddWithValue("@InvGroup", InvGroup);
                     cmd.Parameters.AddWithValue("@InvType", InvType);
@@ -1685,9 +1700,10 @@ namespace QuateLin
                     {
 
                         con.Open();
-                        string sql = "UPDATE [StockListFull] SET [ReqHandQty] = ReqHandQty + " + ThisQty + " where Barcode = @Barcode AND StockList = @StockList AND Location = @Location";
+                        string sql = "UPDATE [StockListFull] SET [ReqHandQty] = ReqHandQty + @ThisQty where Barcode = @Barcode AND StockList = @StockList AND Location = @Location";
                         SqlCommand cmd = new SqlCommand(sql, con);
                         cmd.CommandType = CommandType.Text;
+                        cmd.Parameters.AddWithValue("@ThisQty", ThisQty);
                         cmd.Parameters.AddWithValue("@Barcode", Barcode);
                         cmd.Parameters.AddWithValue("@StockList", StockList);
                         cmd.Parameters.AddWithValue("@Location", Location);
@@ -1753,12 +1769,13 @@ namespace QuateLin
                 using (SqlConnection con = new SqlConnection(connectstring))
                 {
                     con.Open();
-                    string Sql = "INSERT INTO StockList VALUES (@StockList,@Barcode," + Qty + ",@Location, CONVERT(DATETIME,'" + STDate + "',103))";
+                    string Sql = "INSERT INTO StockList VALUES (@StockList,@Barcode," + Qty + ",@Location, @STDate)";
                     SqlCommand cmd = new SqlCommand(Sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@StockList", StockList);
                     cmd.Parameters.AddWithValue("@Barcode", Barcode);
                     cmd.Parameters.AddWithValue("@Location", Location);
+                    cmd.Parameters.AddWithValue("@STDate", STDate);
 
                     cmd.ExecuteNonQuery();
 
@@ -1781,7 +1798,7 @@ namespace QuateLin
                 using (SqlConnection con = new SqlConnection(connectstring))
                 {
                     con.Open();
-                    string Sql = "INSERT INTO StockListFull VALUES (@StockList,@PartNumber,@Barcode,@Description," + ReqHandQty + "," + ActualQty + "," + Variance + ",@Location," + StandardCost + "," + LastReceivedCost + ", CONVERT(DATETIME,'" + STDate + "',103),@Warehouse,@InvGroup,@InvType,@InvBrand," + Finalized + ",@SupplierID," + Pordered + ")";
+                    string Sql = "INSERT INTO StockListFull VALUES (@StockList,@PartNumber,@Barcode,@Description," + ReqHandQty + "," + ActualQty + "," + Variance + ",@Location,@StandardCost,@LastReceivedCost, @STDate,@Warehouse,@InvGroup,@InvType,@InvBrand," + Finalized + ",@SupplierID," + Pordered + ")";
                     SqlCommand cmd = new SqlCommand(Sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@StockList", StockList);
@@ -1789,6 +1806,9 @@ namespace QuateLin
                     cmd.Parameters.AddWithValue("@Barcode", Barcode);
                     cmd.Parameters.AddWithValue("@Description", Description);
                     cmd.Parameters.AddWithValue("@Location", Location);
+                    cmd.Parameters.AddWithValue("@StandardCost", StandardCost);
+                    cmd.Parameters.AddWithValue("@LastReceivedCost", LastReceivedCost);
+                    cmd.Parameters.AddWithValue("@STDate", STDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     cmd.Parameters.AddWithValue("@InvGroup", InvGroup);
                     cmd.Parameters.AddWithValue("@InvType", InvType);
@@ -1815,12 +1835,14 @@ namespace QuateLin
                 using (SqlConnection con = new SqlConnection(connectstring))
                 {
                     con.Open();
-                    string Sql = "INSERT INTO [dbo].[InventoryTransaction] ([Warehouse], [TransactionType], [TransactionNumber], [PartNumber], [Quantity], [UnitCostPrice], [UnitSellingPrice],[Reason],[User], [DateTime]) VALUES (@Warehouse, 'STOCKTAKE', @STPeriod,@PartNumber, "+AdjQty+", "+StandardCost+",0,@Reason,@UserName, GETDATE())";
+                    string Sql = "INSERT INTO [dbo].[InventoryTransaction] ([Warehouse], [TransactionType], [TransactionNumber], [PartNumber], [Quantity], [UnitCostPrice], [UnitSellingPrice],[Reason],[User], [DateTime]) VALUES (@Warehouse, 'STOCKTAKE', @STPeriod,@PartNumber, @AdjQty, @StandardCost,0,@Reason,@UserName, GETDATE())";
                     SqlCommand cmd = new SqlCommand(Sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     cmd.Parameters.AddWithValue("@STPeriod", STPeriod);
                     cmd.Parameters.AddWithValue("@PartNumber", PartNumber);
+                    cmd.Parameters.AddWithValue("@AdjQty", AdjQty);
+                    cmd.Parameters.AddWithValue("@StandardCost", StandardCost);
                     cmd.Parameters.AddWithValue("@Reason", Reason);
                     cmd.Parameters.AddWithValue("@UserName", UserName);
 
@@ -1910,10 +1932,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(InvoiceLine.Quantity) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= CONVERT(DATETIME,'" + FromDate + "',103)) ";
+                    string sql = "SELECT SUM(InvoiceLine.Quantity) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= @FromDate) ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
                         while (reader.Read())
@@ -1949,10 +1972,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(InvoiceLine.Quantity) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= CONVERT(DATETIME,'" + FromDate + "',103)) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 0  AND InvoiceHeader.Cancelled = 0 ";
+                    string sql = "SELECT SUM(InvoiceLine.Quantity) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= @FromDate) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 0  AND InvoiceHeader.Cancelled = 0 ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -1989,10 +2013,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(InvoiceLine.InvQty) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= CONVERT(DATETIME,'" + FromDate + "',103)) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 1  AND InvoiceHeader.Cancelled = 0 ";
+                    string sql = "SELECT SUM(InvoiceLine.InvQty) AS Quantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= @FromDate) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 1  AND InvoiceHeader.Cancelled = 0 ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2029,10 +2054,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT  SUM(InvoiceLine.ConsQty) AS ConsQuantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= CONVERT(DATETIME,'" + FromDate + "',103)) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 1 AND InvoiceHeader.Cancelled = 0 ";
+                    string sql = "SELECT  SUM(InvoiceLine.ConsQty) AS ConsQuantity FROM InvoiceLine INNER JOIN InvoiceHeader ON InvoiceLine.InvoiceNumber = InvoiceHeader.InvoiceNumber WHERE (InvoiceLine.PartNumber = @ItemCode) AND (InvoiceHeader.TransactionClosed = 1) AND (InvoiceHeader.ClosedDate >= @FromDate) AND InvoiceLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 1 AND InvoiceHeader.Cancelled = 0 ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2109,10 +2135,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(GRVLine.Qty) AS Quantity FROM GRVLine INNER JOIN GRVHeader ON GRVLine.GRVNumber = GRVHeader.GRVNumber WHERE (GRVLine.PartNumber = @ItemCode) AND (GRVHeader.DeliveryDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND (GRVLine.Warehouse = @Warehouse AND GRVHeader.IsConsignment = 0) ";
+                    string sql = "SELECT SUM(GRVLine.Qty) AS Quantity FROM GRVLine INNER JOIN GRVHeader ON GRVLine.GRVNumber = GRVHeader.GRVNumber WHERE (GRVLine.PartNumber = @ItemCode) AND (GRVHeader.DeliveryDate >= @FromDate) AND (GRVLine.Warehouse = @Warehouse AND GRVHeader.IsConsignment = 0) ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2149,10 +2176,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(GRVLine.Qty) AS Quantity FROM GRVLine INNER JOIN GRVHeader ON GRVLine.GRVNumber = GRVHeader.GRVNumber WHERE (GRVLine.PartNumber = @ItemCode) AND (GRVHeader.DeliveryDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND (GRVLine.Warehouse = @Warehouse AND GRVHeader.IsConsignment = 1) ";
+                    string sql = "SELECT SUM(GRVLine.Qty) AS Quantity FROM GRVLine INNER JOIN GRVHeader ON GRVLine.GRVNumber = GRVHeader.GRVNumber WHERE (GRVLine.PartNumber = @ItemCode) AND (GRVHeader.DeliveryDate >= @FromDate) AND (GRVLine.Warehouse = @Warehouse AND GRVHeader.IsConsignment = 1) ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2229,10 +2257,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT  SUM(CreditNoteLine.Quantity) AS Quantity FROM  CreditNoteLine INNER JOIN CreditNoteHeader ON CreditNoteLine.CreditNoteNumber = CreditNoteHeader.CreditNoteNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND CreditNoteLine.Quantity > 0 AND (CreditNoteLine.Warehouse = @Warehouse) ";
+                    string sql = "SELECT  SUM(CreditNoteLine.Quantity) AS Quantity FROM  CreditNoteLine INNER JOIN CreditNoteHeader ON CreditNoteLine.CreditNoteNumber = CreditNoteHeader.CreditNoteNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= @FromDate) AND CreditNoteLine.Quantity > 0 AND (CreditNoteLine.Warehouse = @Warehouse) ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2270,10 +2299,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT   SUM(InvoiceLine.CreditQty) AS CreditQty FROM  CreditNoteHeader INNER JOIN CreditNoteLine ON CreditNoteHeader.CreditNoteNumber = CreditNoteLine.CreditNoteNumber INNER JOIN InvoiceLine ON CreditNoteHeader.InvoiceNumber = InvoiceLine.InvoiceNumber AND CreditNoteLine.PartNumber = InvoiceLine.PartNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND (InvoiceLine.CreditQty > 0)  AND (CreditNoteLine.Warehouse = @Warehouse AND (InvoiceLine.IsConsignment = 1)) ";
+                    string sql = "SELECT   SUM(InvoiceLine.CreditQty) AS CreditQty FROM  CreditNoteHeader INNER JOIN CreditNoteLine ON CreditNoteHeader.CreditNoteNumber = CreditNoteLine.CreditNoteNumber INNER JOIN InvoiceLine ON CreditNoteHeader.InvoiceNumber = InvoiceLine.InvoiceNumber AND CreditNoteLine.PartNumber = InvoiceLine.PartNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= @FromDate) AND (InvoiceLine.CreditQty > 0)  AND (CreditNoteLine.Warehouse = @Warehouse AND (InvoiceLine.IsConsignment = 1)) ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2350,10 +2380,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT   SUM(InvoiceLine.CreditQty) AS CreditQty FROM  CreditNoteHeader INNER JOIN CreditNoteLine ON CreditNoteHeader.CreditNoteNumber = CreditNoteLine.CreditNoteNumber INNER JOIN InvoiceLine ON CreditNoteHeader.InvoiceNumber = InvoiceLine.InvoiceNumber AND CreditNoteLine.PartNumber = InvoiceLine.PartNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND InvoiceLine.CreditQty > 0  AND CreditNoteLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 0 ";
+                    string sql = "SELECT   SUM(InvoiceLine.CreditQty) AS CreditQty FROM  CreditNoteHeader INNER JOIN CreditNoteLine ON CreditNoteHeader.CreditNoteNumber = CreditNoteLine.CreditNoteNumber INNER JOIN InvoiceLine ON CreditNoteHeader.InvoiceNumber = InvoiceLine.InvoiceNumber AND CreditNoteLine.PartNumber = InvoiceLine.PartNumber WHERE (CreditNoteLine.PartNumber = @ItemCode) AND (CreditNoteHeader.CreditNoteDate >= @FromDate) AND InvoiceLine.CreditQty > 0  AND CreditNoteLine.Warehouse = @Warehouse AND InvoiceLine.IsConsignment = 0 ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2600,7 +2631,7 @@ namespace QuateLin
                 using (SqlConnection con = new SqlConnection(connectstring))
                 {
                     con.Open();
-                    string Sql = "INSERT INTO OrderHeader VALUES (@OrderNumber,@SupplierNumber,@SupplierName,@AccountNumber,@Address1,@Address2,@Address3,@Address4,@AddressCode,@User,@Type,GETDATE(),"+SubTotal+ ","+Discount+ "," +Exclusive + ","+VAT + ","+Inclusive + ",@Notes,0,0 ,@WarehouseShortName," +NoVat + ",0,GETDATE(),0,'',0,0,@SCurrency,0,0,0,0,@StockList,0)";
+                    string Sql = "INSERT INTO OrderHeader VALUES (@OrderNumber,@SupplierNumber,@SupplierName,@AccountNumber,@Address1,@Address2,@Address3,@Address4,@AddressCode,@User,@Type,GETDATE(),@SubTotal,@Discount,@Exclusive,@VAT,@Inclusive,@Notes,0,0 ,@WarehouseShortName," +NoVat + ",0,GETDATE(),0,'',0,0,@SCurrency,0,0,0,0,@StockList,0)";
                     SqlCommand cmd = new SqlCommand(Sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@OrderNumber", OrderNumber);
@@ -2614,6 +2645,11 @@ namespace QuateLin
                     cmd.Parameters.AddWithValue("@AddressCode", AddressCode);
                     cmd.Parameters.AddWithValue("@User", User);
                     cmd.Parameters.AddWithValue("@Type", Type);
+                    cmd.Parameters.AddWithValue("@SubTotal", SubTotal);
+                    cmd.Parameters.AddWithValue("@Discount", Discount);
+                    cmd.Parameters.AddWithValue("@Exclusive", Exclusive);
+                    cmd.Parameters.AddWithValue("@VAT", VAT);
+                    cmd.Parameters.AddWithValue("@Inclusive", Inclusive);
                     cmd.Parameters.AddWithValue("@Notes", Notes);
                     cmd.Parameters.AddWithValue("@WarehouseShortName", WarehouseShortName);
                     cmd.Parameters.AddWithValue("@SCurrency", SCurrency);
@@ -2636,12 +2672,17 @@ namespace QuateLin
                 using (SqlConnection con = new SqlConnection(connectstring))
                 {
                     con.Open();
-                    string Sql = "INSERT INTO OrderLine VALUES (@OrderNumber,@PartNumber,@Description," + Quantity + ","+IntPrice + ","+IntTotal+ "," + Price + "," + Total + "," + MovementQty + ",@Warehouse,0,0,@InventoryType)";
+                    string Sql = "INSERT INTO OrderLine VALUES (@OrderNumber,@PartNumber,@Description,@Quantity,@IntPrice,@IntTotal,@Price,@Total," + MovementQty + ",@Warehouse,0,0,@InventoryType)";
                     SqlCommand cmd = new SqlCommand(Sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@OrderNumber", OrderNumber);
                     cmd.Parameters.AddWithValue("@PartNumber", PartNumber);
                     cmd.Parameters.AddWithValue("@Description", Description);
+                    cmd.Parameters.AddWithValue("@Quantity", Quantity);
+                    cmd.Parameters.AddWithValue("@IntPrice", IntPrice);
+                    cmd.Parameters.AddWithValue("@IntTotal", IntTotal);
+                    cmd.Parameters.AddWithValue("@Price", Price);
+                    cmd.Parameters.AddWithValue("@Total", Total);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     cmd.Parameters.AddWithValue("@InventoryType", InventoryType);
                     cmd.ExecuteNonQuery();
@@ -2741,10 +2782,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND Warehouse = @Warehouse  AND (DocType = 'INVOICE') ";
+                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= @FromDate) AND Warehouse = @Warehouse  AND (DocType = 'INVOICE') ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2822,10 +2864,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND Warehouse = @Warehouse  AND (DocType = 'GRV') ";
+                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= @FromDate) AND Warehouse = @Warehouse  AND (DocType = 'GRV') ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
@@ -2902,10 +2945,11 @@ namespace QuateLin
                 {
 
                     con.Open();
-                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= CONVERT(DATETIME, '" + FromDate + "', 103)) AND Warehouse = @Warehouse  AND (DocType = 'CREDIT') ";
+                    string sql = "SELECT SUM(TransQty) AS InvQty FROM Consignments WHERE PartNumber = @ItemCode AND (TransDate >= @FromDate) AND Warehouse = @Warehouse  AND (DocType = 'CREDIT') ";
                     SqlCommand cmd = new SqlCommand(sql, con);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@ItemCode", ItemCode);
+                    cmd.Parameters.AddWithValue("@FromDate", FromDate);
                     cmd.Parameters.AddWithValue("@Warehouse", Warehouse);
                     SqlDataReader reader = cmd.ExecuteReader();
                     {
