@@ -389,8 +389,8 @@ namespace QuateLin
         public static void UpdateStockTakeQty(string Barcode, string Warehouse, string Period, double ThisQty, int SecQty)
         {
 
-            // Both the outer and the inner handler catch only SqlException, so any other exception
-            // still reaches the caller, such as one raised by a missing connection string entry.
+            // Both handlers rethrow a SqlException, and any other exception reaches the caller
+            // too, such as one raised by a missing connection string entry.
             try
             {
                 System.Configuration.ConfigurationManager.RefreshSection("connectionStrings");
@@ -419,6 +419,7 @@ namespace QuateLin
 
                 catch (SqlException SQLEx)
                 {
+                    throw;
                 }
 
 
@@ -428,7 +429,7 @@ namespace QuateLin
 
             catch (SqlException SQLEx)
             {
-
+                throw;
             }
 
         }
@@ -1258,8 +1259,8 @@ namespace QuateLin
         }
 
         /// <summary>
-        /// Reads OnHandQty for the item in one warehouse and returns 0 when no row matches or the
-        /// query fails. Convert.ToInt32 rounds a fractional value to the nearest integer, with
+        /// Reads OnHandQty for the item in one warehouse and returns 0 when no row matches, the
+        /// value is NULL or the query fails. Convert.ToInt32 rounds a fractional value to the nearest integer, with
         /// halves going to the even neighbour, so 7.5 reads as 8 and 6.5 as 6. If several rows
         /// match, the last one read wins.
         /// </summary>
@@ -1282,7 +1283,7 @@ namespace QuateLin
 
                     while (myReader.Read())
                     {
-                        OHQty = Convert.ToInt32(myReader.GetValue(0));
+                        OHQty = myReader.GetValue(0) == DBNull.Value ? 0 : Convert.ToInt32(myReader.GetValue(0));
                     }
 
                 }
@@ -1378,7 +1379,7 @@ namespace QuateLin
 
             catch (SqlException SQLEx)
             {
-
+                throw;
             }
 
         }
