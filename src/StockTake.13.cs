@@ -87,7 +87,7 @@ namespace QuateLin {
 
 		private string _SerialStatus;
 
-		private System.Nullable<double> _ConsOnHandQty;
+		private System.Nullable<double> _ConsOnHandQty = default(double);
 
 		private double _FinalizedConsQty;
 
