@@ -86,7 +86,7 @@ namespace QuateLin
 
             // Barcode match, Itemcode mismatch
             var barcodeMismatchItems = importOHList.SelectMany(oh =>
-                importList.Where(cnt => cnt.Barcode == oh.Barcode && !cnt.Itemcode.Equals(oh.Itemcode, StringComparison.OrdinalIgnoreCase)).Select(cnt => new StockTakeQImportOHToCountVar
+                importList.Where(cnt => !string.IsNullOrWhiteSpace(cnt.Barcode) && cnt.Barcode == oh.Barcode && !cnt.Itemcode.Equals(oh.Itemcode, StringComparison.OrdinalIgnoreCase)).Select(cnt => new StockTakeQImportOHToCountVar
                 {
                     Itemcode = oh.Itemcode + " ≠ " + cnt.Itemcode,
                     Barcode = oh.Barcode,
@@ -341,7 +341,7 @@ namespace QuateLin
             db.SubmitChanges();
 
             // clear any not counted markers for this part in this period
-            db.ExecuteCommand("DELETE FROM StocktakeNotCounted WHERE PartNumber = {0} AND STPeriodID IN ({1}, 41901000)", STLine2.PartNumber, StocktakePeriodID);
+            db.ExecuteCommand("DELETE FROM StocktakeNotCounted WHERE PartNumber = {0} AND STPeriodID = {1}", STLine2.PartNumber, StocktakePeriodID);
         }
 
         /// <summary>
