@@ -276,7 +276,8 @@ namespace QuateLin
         }
 
         // Undoes RecordConsignmentUsage's charge for this period, item and warehouse. An unpaid,
-        // uninvoiced charge is deleted outright; otherwise a credit line is written against it.
+        // uninvoiced charge reversed in full is deleted outright; otherwise a credit line is
+        // written against it.
         private static void ReverseConsignmentUsage(SqlConnection conn, string period, string itemCode, string aliasCode, string warehouse, double qty)
         {
             if (qty <= 0)
@@ -303,9 +304,10 @@ namespace QuateLin
                     return;
                 }
 
-                // Deleting is allowed only while the charge is unpaid and no consignment invoice
-                // number has been assigned. Otherwise the original line stays and is offset.
-                if (!usage.Paid && string.IsNullOrWhiteSpace(usage.ConsInvNo))
+                // Deleting is allowed only while the charge is unpaid, no consignment invoice
+                // number has been assigned and the whole charged quantity is reversed. Otherwise
+                // the original line stays and is offset.
+                if (!usage.Paid && string.IsNullOrWhiteSpace(usage.ConsInvNo) && qty >= usage.TransQty)
                 {
                     DB.ExecuteCommand("DELETE FROM Consignments WHERE ID = {0}", usage.ID);
                     return;
