@@ -41,7 +41,7 @@ namespace QuateLin
                                               InvType = Inv.InventoryType,
                                               InvBrand = Inv.InventoryCategory,
                                               ConsOnHandQty = (int)InvWH.ConsOHQty,
-                                              BranchCode = SelectedBranches[0],
+                                              BranchCode = branch,
                                               IsAlias = (bool)Inv.LotSize,
                                               Colour = "NA",
                                               Size = "NA",
@@ -155,6 +155,10 @@ namespace QuateLin
                         }
                         else
                         {
+                            if (stdb.StockTakes.Any(x => x.PartNumber == item.PartNumber &&
+                                                       x.StockTakePeriod == Period &&
+                                                       x.Warehouse == item.Warehouse))
+                                continue;
                             StockTake objStockTake = new StockTake();
                             objStockTake.STPeriodID = StocktakePeriodID;
                             objStockTake.StockTakePeriod = Period;
