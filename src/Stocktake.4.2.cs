@@ -201,7 +201,7 @@ namespace QuateLin
                                 double var = ohqty - qty;
 
                                 double conQty = countCons - qtyConsOUT + qtyConsIN;
-                                double conOhqty = conQty - qtyConsOUT + qtyConsIN;
+                                double conOhqty = cc - qtyConsOUT + qtyConsIN;
                                 double conVar = conOhqty - conQty;
 
                                 qty = qty < 0 ? 0 : qty;
@@ -283,7 +283,7 @@ namespace QuateLin
                                     ST2.FinalizedVar = ST2.FinalizedOHQty - ST2.FinalizedQty;
 
                                     ST2.FinalizedConsQty = (int)Nitem.ConsOnHandQty.Value - ST2.QtyConsOUTAfter + ST2.QtyConsINAfter;
-                                    ST2.FinalizedConsOHQty = ST2.FinalizedConsQty - -ST2.QtyConsOUTAfter + ST2.QtyConsINAfter;
+                                    ST2.FinalizedConsOHQty = (int)Nitem.FinalizedConsQty - ST2.QtyConsOUTAfter + ST2.QtyConsINAfter;
                                     ST2.FinalizedConsVar = ST2.FinalizedConsOHQty - ST2.FinalizedConsQty;
 
                                     ST2.FinalizedQty = ST2.FinalizedQty < 0 ? 0 : ST2.FinalizedQty;
@@ -329,10 +329,10 @@ namespace QuateLin
 
                     if (item.IsAlias == true)
                     {
-                        Inventories.UpdateAliasConsOH(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse);
-                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
-                        Inventories.UpdateAliasOH(item.PartNumber, item.OnHandQty, item.Warehouse);
-                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasConsOH(item.AliasItemcode, item.ConsOnHandQty.Value, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.AliasItemcode, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasOH(item.AliasItemcode, item.OnHandQty, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.AliasItemcode, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
                         Inventories.UpdateAllAliasOH(item.PartNumber);
                     }
 
@@ -361,10 +361,10 @@ namespace QuateLin
 
                     if (item.IsAlias == true)
                     {
-                        Inventories.UpdateAliasConsOH(item.PartNumber, item.ConsOnHandQty.Value, item.Warehouse);
-                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
-                        Inventories.UpdateAliasOH(item.PartNumber, item.OnHandQty, item.Warehouse);
-                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.PartNumber, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasConsOH(item.AliasItemcode, item.ConsOnHandQty.Value, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.AliasItemcode, (float)item.ConsOnHandQty.Value, item.LastReceivedCost, "ST Cons UnFinalize", melvinix.PubClass.PUserName);
+                        Inventories.UpdateAliasOH(item.AliasItemcode, item.OnHandQty, item.Warehouse);
+                        STDL.InsertInventoryTransactionStockAdj(item.Warehouse, item.StockTakePeriod, item.AliasItemcode, (float)item.OnHandQty, item.LastReceivedCost, "ST UnFinalize", melvinix.PubClass.PUserName);
                         Inventories.UpdateAllAliasOH(item.PartNumber);
                     }
                     else
