@@ -32,13 +32,13 @@ namespace QuateLin
         /// Maps an alias to its base item code and, for non-serial items, reads price, cost and
         /// on-hand figures. Serial items skip that lookup, so their line carries the starting
         /// values: zero prices and quantities, FARegID "0", and the scanned text as the serial
-        /// number. Message is set to ITEM NOT FOUND when no item code is resolved, and the returned
-        /// line is then a fresh, empty ItemScannedLine.
+        /// number. Message is set to ITEM NOT FOUND when no item code is resolved or the item code has
+        /// no inventory record, and the returned line is then a fresh, empty ItemScannedLine.
         /// </summary>
         public static ItemScannedLine GetItemFromQ(string Barcode, string ThisWarehouse, out string Message)
         {
-            // Message stays empty on every path that resolves an item code, so callers can test it
-            // for emptiness.
+            // Message stays empty on every path that resolves an item code to an inventory record,
+            // so callers can test it for emptiness.
             Message = "";
             var sl = new ItemScannedLine();
             
@@ -98,6 +98,8 @@ namespace QuateLin
                     {
                         XtraMessageBox.Show("The itemcode - " + ItemCode + " is not in the inventory. Please correct this in the Inventory.",
                             "Inventory Item", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        Message = "ITEM NOT FOUND";
+                        return sl;
                     }
 
                             NotTally = StockItemOnly.NotTally;
@@ -560,11 +562,11 @@ namespace QuateLin
                         return;
 
                     if (G)
-                        InventoryGroup = invItem.InventoryGroup;
+                        InventoryGroup = invItem.InventoryGroup ?? "*";
                     if (T)
-                        InventoryType = invItem.InventoryType;
+                        InventoryType = invItem.InventoryType ?? "*";
                     if (B)
-                        InventoryCategory = invItem.InventoryCategory;
+                        InventoryCategory = invItem.InventoryCategory ?? "*";
 
                     // Resolve stocktake period ID
                     StocktakePeriodID = GetOrCreateStocktakePeriodId(InventoryGroup, InventoryType, InventoryCategory, MasterID, STLine);
@@ -605,6 +607,7 @@ namespace QuateLin
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
                             }
                         }
@@ -627,6 +630,7 @@ namespace QuateLin
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 

@@ -765,6 +765,7 @@ namespace QuateLin
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
 
@@ -777,6 +778,11 @@ namespace QuateLin
             btnProcessQueue.Enabled = true;
 
             pgpProcessStock.Visible = false;
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show("Processing stopped with an error. The items processed before it are saved.\r\n\r\n" + e.Error.Message,
+                    "Stocktake", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             LoadSTQ(false);
         }
