@@ -71,6 +71,8 @@ namespace QuateLin
                 if (Item == null)
                 {
                     XtraMessageBox.Show("The itemcode - "+ItemCode+" is not in the inventory. Please correct this in the Inventory.", "Inventory Item", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Message = "ITEM NOT FOUND";
+                    return newSL;
                 }
 
                 NotTally = Item.NotTally;
@@ -276,12 +278,12 @@ namespace QuateLin
                                                 {
                                                     Barcode = S.Barcode,
                                                     BranchCode = S.BranchCode,
-                                                    ConsOnHandQty = Convert.ToDouble(S.ConsOnHandQty.Value),
+                                                    ConsOnHandQty = Convert.ToDouble(S.ConsOnHandQty.GetValueOrDefault()),
                                                     CountQty = S.CountQty,
                                                     Description = S.Description,
-                                                    Finalized = S.Finalized.Value,
+                                                    Finalized = S.Finalized.GetValueOrDefault(),
                                                     FinalizedConsQty = S.FinalizedConsQty,
-                                                    FinalizedDate = S.FinalizedDate.Value,
+                                                    FinalizedDate = S.FinalizedDate.GetValueOrDefault(),
                                                     FinalizedQty = S.FinalizedQty,
                                                     IsAlias = S.IsAlias,
                                                     IsSerialItem = S.IsSerialItem,
@@ -291,7 +293,7 @@ namespace QuateLin
                                                     Removable = false,
                                                     ScanUser = S.ScanUser,
                                                     SerialNumber = S.SerialNumber,
-                                                    STDate = S.STDate.Value,
+                                                    STDate = S.STDate.GetValueOrDefault(),
                                                     StockTakePeriod = S.StockTakePeriod,
                                                     STPeriodID = S.STPeriodID,
                                                     Variance = S.Variance,
@@ -458,7 +460,7 @@ namespace QuateLin
                                 {
                                     CreateNewCountSheetEntry(STLine, Barcode, Inv, Item, StocktakePeriodID, IsImport, Stdb, OH);
                                 }
-                                catch (Exception) { }
+                                catch (Exception) { throw; }
                             }
                         }
                         else
@@ -478,6 +480,7 @@ namespace QuateLin
             }
             catch(Exception)
             {
+                throw;
                 
             }
         }
@@ -509,9 +512,9 @@ namespace QuateLin
 
                 var newST = new StocktakePeriod
                 {
-                    InvGroup = group,
-                    InvType = type,
-                    InvBrand = brand,
+                    InvGroup = group ?? "*",
+                    InvType = type ?? "*",
+                    InvBrand = brand ?? "*",
                     Warehouse = STLine.Warehouse,
                     IsByGTB = true,
                     TotalValue = 0,
