@@ -140,11 +140,11 @@ namespace QuateLin
                 {
                 // Latest count date of the period; each row's warning compares the item's last
                 // sale or receipt date against it.
-                DateTime LatestDateOfPeriod = wrk.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.STDate).Value;
+                DateTime LatestDateOfPeriod = wrk.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.STDate).GetValueOrDefault();
                 // Convert.ToBoolean gives false when the period is missing or its flag is null, so
                 // rows are then marked as not finalised.
                 bool CSheetFinalized = Convert.ToBoolean(wrk.StocktakePeriods.Where(x => x.ID == StocktakePeriodID).Select(x => x.Finalized).FirstOrDefault());
-                DateTime LatestFinalisedDateOfPeriod = wrk.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.FinalizedDate).Value;
+                DateTime? LatestFinalisedDateOfPeriod = wrk.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.FinalizedDate);
 
                 //check if counted
                 if (!item.IsSerialItem && !item.IsAlias)
@@ -153,7 +153,7 @@ namespace QuateLin
                     if (!wrk.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.STPeriodID == StocktakePeriodID))
                     {
                         //check if the part number was added to the 'NOT COUNTED'
-                        if (!wrk.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.MasterID == MasterID))
+                        if (!wrk.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.Warehouse == item.Warehouse && x.MasterID == MasterID))
                         {
                             bool Warning;
 
@@ -254,7 +254,7 @@ namespace QuateLin
                                             OnHandQty = (FAitem.Status == "NONE" | FAitem.Status == "GRV" | FAitem.Status == "ETR" | FAitem.Status == "OPENINVOICE") ? 1 : 0,
                                             StandardCost = item.StandardCost,
                                             LastReceivedCost = item.LastReceivedCost,
-                                            TotalCost = item.LastReceivedCost,
+                                            TotalCost = (FAitem.Status == "NONE" | FAitem.Status == "GRV" | FAitem.Status == "ETR" | FAitem.Status == "OPENINVOICE") ? item.LastReceivedCost : 0,
                                             Warehouse = item.Warehouse,
                                             InvGroup = item.InvGroup,
                                             InvType = item.InvType,
