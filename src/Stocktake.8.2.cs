@@ -134,7 +134,7 @@ namespace QuateLin
                                 //not counted
                                 if (stDbContext.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.StockTakePeriod.ToUpper().Trim() == stMaster.Period.ToUpper().Trim()) == false)
                                 {
-                                    if (stDbContext.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.MasterID == MasterID) == false)
+                                    if (stDbContext.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.Warehouse == item.Warehouse && x.MasterID == MasterID) == false)
                                     {
                                         StocktakeNotCounted newStockRecord = new StocktakeNotCounted();
 
@@ -202,7 +202,7 @@ namespace QuateLin
                                                 || FAitem.Status == "OPENINVOICE" ? 1 : 0;
                                             newStockRecord.StandardCost = item.StandardCost;
                                             newStockRecord.LastReceivedCost = item.LastReceivedCost;
-                                            newStockRecord.TotalCost = (item.LastReceivedCost);
+                                            newStockRecord.TotalCost = newStockRecord.OnHandQty == 0 ? 0 : (item.LastReceivedCost);
                                             newStockRecord.Warehouse = item.Warehouse;
                                             newStockRecord.InvGroup = item.InvGroup;
                                             newStockRecord.InvType = item.InvType;
@@ -252,7 +252,7 @@ namespace QuateLin
                                                     && x.Barcode.ToUpper().Trim() == Aitem.AliasBarcode.ToUpper().Trim()
                                                     && x.StockTakePeriod.ToUpper().Trim() == stMaster.Period.ToUpper().Trim()) == false)
                                             {
-                                                if (stDbContext.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == Aitem.Alias.ToUpper().Trim() &&
+                                                if (stDbContext.StocktakeNotCounteds.Any(x => x.AliasItemcode.ToUpper().Trim() == Aitem.Alias.ToUpper().Trim() &&
                                                 x.Barcode.ToUpper().Trim() == Aitem.AliasBarcode.ToUpper().Trim() &&
                                                 x.MasterID == MasterID) == false)
                                                 {
