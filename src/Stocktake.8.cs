@@ -37,7 +37,8 @@ namespace QuateLin
             bool byBrand = false;
             try
             {
-                STDataContext myDC = new STDataContext();
+                using (STDataContext myDC = new STDataContext())
+                {
                 StocktakePeriodMaster stMaster = new StocktakePeriodMaster();
                 // The master row must exist, because its flags and its Period name are read
                 // straight after the query.
@@ -160,10 +161,9 @@ namespace QuateLin
                                 // trimmed and ignoring case.
                                 if (!myDC2.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.StockTakePeriod.ToUpper().Trim() == stMaster.Period.ToUpper().Trim()))
                                 {
-                                    // The check uses part number and master only, not warehouse.
-                                    // So the first warehouse row of a part writes the record, and
-                                    // the part's later warehouse rows find it and are skipped.
-                                    if (!myDC2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.MasterID == MasterID))
+                                    // The check uses part number, warehouse and master, so each
+                                    // warehouse row of a part writes its own record once.
+                                    if (!myDC2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.Warehouse == item.Warehouse && x.MasterID == MasterID))
                                     {
                                         // STPeriodID marks the row as belonging to the not-counted
                                         // period, which is the same value the earlier delete
@@ -246,10 +246,10 @@ namespace QuateLin
                                                 NotCounted.OnHandQty = ((FAitem.Status == "NONE" | FAitem.Status == "GRV" | FAitem.Status == "ETR" | FAitem.Status == "OPENINVOICE") ? 1 : 0);
                                                 NotCounted.StandardCost = item.StandardCost;
                                                 NotCounted.LastReceivedCost = item.LastReceivedCost;
-                                                // Set to one unit's last received cost whatever
-                                                // quantity the status gives. TotalCostCons is left
-                                                // unset on this path.
-                                                NotCounted.TotalCost = (item.LastReceivedCost);
+                                                // Set to last received cost times the quantity the
+                                                // status gives. TotalCostCons is left unset on this
+                                                // path.
+                                                NotCounted.TotalCost = (NotCounted.OnHandQty == 1 ? item.LastReceivedCost : 0);
                                                 NotCounted.Warehouse = item.Warehouse;
                                                 NotCounted.InvGroup = item.InvGroup;
                                                 NotCounted.InvType = item.InvType;
@@ -301,9 +301,9 @@ namespace QuateLin
                                                 // Does this alias exist in the Stocktake result table
                                                 if (!myDC2.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == Aitem.Alias.ToUpper().Trim() && x.Barcode.ToUpper().Trim() == Aitem.AliasBarcode.ToUpper().Trim() && x.StockTakePeriod.ToUpper().Trim() == stMaster.Period.ToUpper().Trim()))
                                                 {
-                                                    // This check compares the stored PartNumber and
+                                                    // This check compares the stored AliasItemcode and
                                                     // Barcode with the alias code and alias barcode.
-                                                    if (!myDC2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == Aitem.Alias.ToUpper().Trim() && x.Barcode.ToUpper().Trim() == Aitem.AliasBarcode.ToUpper().Trim() && x.MasterID == MasterID))
+                                                    if (!myDC2.StocktakeNotCounteds.Any(x => x.AliasItemcode.ToUpper().Trim() == Aitem.Alias.ToUpper().Trim() && x.Barcode.ToUpper().Trim() == Aitem.AliasBarcode.ToUpper().Trim() && x.MasterID == MasterID))
                                                     {
                                                         // Passes any nonzero on-hand or consignment
                                                         // quantity, negative balances included.
@@ -364,8 +364,8 @@ namespace QuateLin
                                             }
                                         }
                                         // Falls back to recording the base part with its own
-                                        // warehouse figures. This path checks neither the count
-                                        // results nor existing not-counted rows, so it runs once
+                                        // warehouse figures. This path checks the count results
+                                        // and existing not-counted rows, so it writes at most once
                                         // for each of the part's warehouse rows that has stock.
                                         if (!bolCreatedAlias)
                                         {
@@ -373,7 +373,7 @@ namespace QuateLin
                                             // warehouse row with 0 on hand and 0 on consignment
                                             // gets no fallback record, even when the part has
                                             // stock elsewhere.
-                                            if ((item.ConsOnHandQty != 0 || item.OnHandQty != 0))
+                                            if ((item.ConsOnHandQty != 0 || item.OnHandQty != 0) && !myDC2.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.StockTakePeriod.ToUpper().Trim() == stMaster.Period.ToUpper().Trim()) && !myDC2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.Warehouse == item.Warehouse && x.MasterID == MasterID))
                                             {
                                                 // Fallback rows are written with Warning set to
                                                 // false, unlike the alias rows above.
@@ -416,6 +416,7 @@ namespace QuateLin
                             }
                         }
                     }
+                }
                 }
             }
             catch (Exception)

@@ -164,6 +164,17 @@ namespace QuateLin.Tests
             Assert.Equal(0, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'P4'"));
             Assert.Equal(-4, Number("SELECT Quantity FROM InventoryTransaction WHERE PartNumber = 'P4' AND Reason = 'ST Finalize'"));
             Assert.Equal(1, Number("SELECT COUNT(*) FROM StocktakeNotCounted WHERE SetToZero = 1"));
+
+            // A part stocked in two warehouses is listed with each warehouse's stock, in both lists.
+            Item("P5", "BC5", 3);
+            Stock("P5", "WH2", 2);
+            Stocktake.ProcessNotCountedStocktakePeriod(sheet.ID, sheet.MasterID, "G", "*", "*");
+            Assert.Equal(5, Number("SELECT SUM(OnHandQty) FROM StocktakeNotCounted WHERE PartNumber = 'P5'"));
+            Sql("DELETE FROM StocktakeNotCounted");
+            Item("P6", "BC6", 3, group: "X");
+            Stock("P6", "WH2", 2);
+            Stocktake.ProcessNotCountedStocktakeMaster(sheet.MasterID);
+            Assert.Equal(5, Number("SELECT SUM(OnHandQty) FROM StocktakeNotCounted WHERE PartNumber = 'P6'"));
         }
 
         [Fact]
