@@ -18,9 +18,9 @@ namespace QuateLin
         /// <summary>
         /// StocktakePeriodID and Period are both stamped on every row, but only Period is used when
         /// checking for existing alias rows. IsByBranch only chooses which gathering loop runs.
-        /// SelectedBranches must hold at least one entry in either mode, because its first entry
-        /// becomes BranchCode on every row. Given Warehouses (upper case, trimmed), only rows of
-        /// those warehouses are written.
+        /// SelectedBranches must hold at least one entry in either mode: by branch, each row's
+        /// BranchCode is the branch it was gathered for, otherwise the first entry. Given
+        /// Warehouses (upper case, trimmed), only rows of those warehouses are written.
         /// </summary>
         public static void AddItemToCountsheet(int StocktakePeriodID, string Period, bool IsByBranch, string[] SelectedBranches, string PartNumber, ICollection<string> Warehouses = null)
         {
@@ -67,7 +67,7 @@ namespace QuateLin
                                                  InvType = i.InventoryType,
                                                  InvBrand = i.InventoryCategory,
                                                  ConsOnHandQty = (double)(int)wh.ConsOHQty,
-                                                 BranchCode = SelectedBranches[0],
+                                                 BranchCode = b,
                                                  IsAlias = (bool)i.LotSize,
                                                  Colour = "NA",
                                                  Size = "NA",
@@ -77,7 +77,7 @@ namespace QuateLin
                                                  SerialStatus = ""
                                              }).ToList();
 
-                                itemList.AddRange(query);
+                                itemList.AddRange(query.Where(q => !itemList.Any(x => x.PartNumber == q.PartNumber && x.Warehouse == q.Warehouse)).ToList());
                             }
                         }
                     }
