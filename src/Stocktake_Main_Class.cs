@@ -81,19 +81,19 @@ namespace QuateLin
                     {
                         using (STDataContext dcST2 = new STDataContext())
                         {
-                            DateTime LastActionDate = dcST2.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.STDate).Value;
+                            DateTime LastActionDate = dcST2.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.STDate).GetValueOrDefault();
                             Boolean CSheetFinalized = Convert.ToBoolean(dcST2.StocktakePeriods
                             .Where(x => x.ID == StocktakePeriodID)
                             .Select(x => x.Finalized).FirstOrDefault());
 
-                            DateTime CSheetFinalizedDate = dcST2.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.FinalizedDate).Value;
+                            DateTime CSheetFinalizedDate = dcST2.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.FinalizedDate).GetValueOrDefault();
 
                             if (item.IsSerialItem == false && item.IsAlias == false)//non serial
                             {
                                 //check if not in stockTake
                                 if (!dcST2.StockTakes.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.STPeriodID == StocktakePeriodID))
                                 {
-                                    if (!dcST2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.MasterID == MasterID))
+                                    if (!dcST2.StocktakeNotCounteds.Any(x => x.PartNumber.ToUpper().Trim() == item.PartNumber.ToUpper().Trim() && x.Warehouse == item.Warehouse && x.MasterID == MasterID))
                                     {
                                         Boolean Warning = item.LastActionDate > LastActionDate;
                                         StocktakeNotCounted temp = new StocktakeNotCounted();
