@@ -48,7 +48,7 @@ namespace QuateLin.UserControls
             Branches = MelvinixCore.Classes.LookupLists.GetBranchList();
             bsBranchCodes.DataSource = Branches;
 
-            for (int n = 0; n < pnlScan.Controls.Count; n++)
+            for (int n = pnlScan.Controls.Count - 1; n >= 0; n--)
             {
                 pnlScan.Controls.RemoveAt(n);
             }
@@ -95,7 +95,7 @@ namespace QuateLin.UserControls
             {
                 // Add as new
                 bsManualStockItem.AddNew();
-                SILNew = new ManualStockItem();
+                SILNew = (ManualStockItem)bsManualStockItem.Current;
                 SILNew.PartNumber = Line.ItemCode;
                 SILNew.Description = Line.Description;
                 SILNew.Posted = false;
@@ -291,6 +291,11 @@ namespace QuateLin.UserControls
         private void bgwUpdateQTY_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pgpLoading.Visible = false;
+            btnAdjust.Enabled = true;
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show(e.Error.Message, "Adjust", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void leWarehouses_Closed(object sender, DevExpress.XtraEditors.Controls.ClosedEventArgs e)
@@ -326,6 +331,11 @@ namespace QuateLin.UserControls
             DevExpress.XtraReports.UI.ReportPrintTool PrintTool = new DevExpress.XtraReports.UI.ReportPrintTool(Report);
             Report.bsData.DataSource = CountList;
 
+            if (SelectedBranches.Length == 0)
+            {
+                XtraMessageBox.Show("Select a Branch.", "Manual Count", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             Report.Parameters[0].Value = SelectedBranches[0].ToString();
             Report.Parameters[1].Value = SelectedDivision;
 
