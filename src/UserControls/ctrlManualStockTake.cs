@@ -449,6 +449,11 @@ namespace QuateLin.UserControls
         {
             // Hides the progress panel however the worker ended.
             pgpLoading.Visible = false;
+            btnAdjust.Enabled = true;
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show("The adjustment did not complete and some lines may not have been posted: " + e.Error.Message, "Adjust", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
