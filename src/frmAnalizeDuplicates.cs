@@ -24,7 +24,6 @@ namespace QuateLin
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
 
@@ -52,6 +51,7 @@ namespace QuateLin
                     {
                         int rowindex = SelectedItemList[i];
                         int ID = (int)gvCountSheet.GetRowCellValue(rowindex, colID);
+                        SelectedST.Add((Stocktake.StocktakeAnalysis)gvCountSheet.GetRow(rowindex));
 
                         using (STDataContext db = new STDataContext())
                         {
@@ -59,6 +59,9 @@ namespace QuateLin
                         }
 
                     }
+                    foreach (Stocktake.StocktakeAnalysis item in SelectedST)
+                        ST.Remove(item);
+                    bsStockTake.ResetBindings(false);
                     gvCountSheet.RefreshData();
                 }
             }
