@@ -58,7 +58,6 @@ namespace QuateLin
             }
             private void bbtnExit_ItemClick(object sender, ItemClickEventArgs e)
             {
-                this.Dispose();
                 this.Close();
             }           
 
@@ -74,7 +73,9 @@ namespace QuateLin
             {
                 for (int i = 0; i < this.pnlControls.Controls.Count; i++)
                 {
+                    Control removed = this.pnlControls.Controls[i];
                     this.pnlControls.Controls.RemoveAt(i);
+                    removed.Dispose();
                 }     
                 Manual = new ctrlManualStockTake();
                 Manual.Dock = DockStyle.Fill;
