@@ -42,6 +42,12 @@ namespace QuateLin
         /// </summary>
         private bool _loading;
 
+        /// <summary>
+        /// Italic font for locked period rows, made once from the grid's font and reused by every
+        /// cell paint.
+        /// </summary>
+        private Font _lockedFont;
+
         public frmMainSTD()
         {
             InitializeComponent();
@@ -314,7 +320,14 @@ namespace QuateLin
             {
                 // Applied apart from the colour, so a locked finalized period is both grey and
                 // italic.
-                e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Italic);
+                var baseFont = e.Appearance.Font;
+                if (_lockedFont == null || _lockedFont.Name != baseFont.Name || _lockedFont.Size != baseFont.Size)
+                {
+                    _lockedFont?.Dispose();
+                    _lockedFont = new Font(baseFont, FontStyle.Italic);
+                }
+
+                e.Appearance.Font = _lockedFont;
             }
         }
 
