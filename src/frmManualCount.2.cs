@@ -32,7 +32,7 @@ namespace QuateLin
         
                 private void frmManualCount_Load(object sender, EventArgs e)
         {
-            for (int x = 0; x <= pnlScan.Controls.Count - 1; x++)
+            for (int x = pnlScan.Controls.Count - 1; x >= 0; x--)
             {
                 pnlScan.Controls.RemoveAt(x);
             }
@@ -218,6 +218,11 @@ namespace QuateLin
         private void bgwUpdateQTY_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             pgpLoading.Visible = false;
+            btnAdjust.Enabled = true;
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show(e.Error.Message, "Adjust", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 
@@ -226,6 +231,10 @@ namespace QuateLin
 
             object SelectedItem = gvCount.GetRowCellValue(SelectedRow, "PartNumber");
             object SelectedWareHouse = gvCount.GetRowCellValue(SelectedRow, "WareHouse");
+            if (SelectedItem == null || SelectedWareHouse == null || ((LookUpEdit) sender).EditValue == null)
+            {
+                return;
+            }
 
             string WareHouse = ((LookUpEdit) sender).EditValue.ToString();
 

@@ -253,6 +253,9 @@ namespace QuateLin {
       object PartNumber = gvCount.GetRowCellValue(SelectedRow, "PartNumber");
       object CurrWarehouse = gvCount.GetRowCellValue(SelectedRow, "WareHouse");
       object Warehouse = ((LookUpEdit)sender).EditValue;
+      if (PartNumber == null || CurrWarehouse == null || Warehouse == null) {
+        return;
+      }
       // If the item is already stocked in the chosen warehouse, the choice stands without a
       // prompt. Declining the prompt restores the row's previous warehouse.
       if (!InventoryDL.IsItemInInvWH(PartNumber.ToString(), Warehouse.ToString())) {

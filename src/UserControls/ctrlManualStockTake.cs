@@ -465,6 +465,10 @@ namespace QuateLin.UserControls
         {
             object PartNumber = gvCount.GetRowCellValue(SelectedRow, "PartNumber");
             object Warehouse = gvCount.GetRowCellValue(SelectedRow, "WareHouse");
+            if (PartNumber == null || Warehouse == null || ((LookUpEdit)sender).EditValue == null)
+            {
+                return;
+            }
             string ToWarehouse = ((LookUpEdit)sender).EditValue.ToString();
 
             //Check if item is in selected warehouse, ask if not
