@@ -243,6 +243,11 @@ namespace QuateLin {
     private void bgwUpdateQTY_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
       // Hides the progress panel whether the run finished or failed.
       pgpLoading.Visible = false;
+      btnAdjust.Enabled = true;
+      if (e.Error != null) {
+        XtraMessageBox.Show("The adjustment stopped with an error and the remaining items were not adjusted:\r\n\r\n" + e.Error.Message,
+                            "Adjust", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
     }
 
     /// <summary>
