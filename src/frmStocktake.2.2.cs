@@ -148,6 +148,7 @@ namespace QuateLin
                            bsStockTake.DataSource = ST;
                            gvCountSheet.RefreshData();
                            AddCounted(Line);
+                           if (IsFiltered) LoadInvList(AUF, ACZV, CONS);
                        }
                    }
                    else
@@ -161,6 +162,7 @@ namespace QuateLin
                            bsStockTake.DataSource = ST;
                            gvCountSheet.RefreshData();
                            AddCounted(Line);
+                           if (IsFiltered) LoadInvList(AUF, ACZV, CONS);
                        }
                    }
                }
@@ -223,6 +225,7 @@ namespace QuateLin
                        bsStockTake.DataSource = ST;
                        gvCountSheet.RefreshData();
                        AddCounted(Line);
+                       if (IsFiltered) LoadInvList(AUF, ACZV, CONS);
                    }
                }
            }
@@ -232,7 +235,7 @@ namespace QuateLin
                STLine.Location = txtLocation.Text;
                STLine.STDate = DateTime.Now;
                STDB.SubmitChanges();
-               int idx = ST.IndexOf(STLine);
+               int idx = bsStockTake.IndexOf(STLine);
                int rowhandle = gvCountSheet.GetRowHandle(idx);
                gvCountSheet.ClearSelection();
                gvCountSheet.FocusedRowHandle = rowhandle;
