@@ -110,7 +110,7 @@ namespace QuateLin
                     {
                         // Consignment stock is counted first: scans fill FinalizedConsQty up to
                         // ConsOnHandQty, and only then go to CountQty.
-                        if (STLine.ConsOnHandQty != 0)
+                        if (STLine.ConsOnHandQty.GetValueOrDefault() != 0)
                         {
                             if (AM == AutoManual.Auto)
                             {
@@ -203,6 +203,7 @@ namespace QuateLin
                             ST = new List<StockTake>();
                             ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                             bsStockTake.DataSource = ST;
+                            IsFiltered = false;
                             gvCountSheet.RefreshData();
 
                             // This recursive call now finds the new row, counts it and does the
@@ -218,6 +219,7 @@ namespace QuateLin
                         ST = new List<StockTake>();
                         ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                         bsStockTake.DataSource = ST;
+                        IsFiltered = false;
                         gvCountSheet.RefreshData();
 
                         AddCounted(Line);
@@ -291,6 +293,7 @@ namespace QuateLin
                         ST = new List<StockTake>();
                         ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                         bsStockTake.DataSource = ST;
+                        IsFiltered = false;
                         gvCountSheet.RefreshData();
 
                         AddCounted(Line);
@@ -312,9 +315,9 @@ namespace QuateLin
 
                 STDB.SubmitChanges();
 
-                // The row's position in ST is turned into a grid row handle so that the counted
+                // The row's position in the bound list is turned into a grid row handle so that the counted
                 // row becomes the only selected and focused row.
-                int STLineIndex = ST.IndexOf(STLine);
+                int STLineIndex = bsStockTake.IndexOf(STLine);
 
                 int rowHandle = gvCountSheet.GetRowHandle(STLineIndex);
 
@@ -363,13 +366,13 @@ namespace QuateLin
                 // Non-serial stock value covers own and consignment stock. For example, OnHand 10
                 // with 2 consignment at cost 5 gives 60; a count of 11 gives 55, so the variance
                 // is -5.
-                TotalStock += NonSer.Sum(x => (x.OnHandQty + (int)x.ConsOnHandQty) * x.LastReceivedCost);
+                TotalStock += NonSer.Sum(x => (x.OnHandQty + (int)x.ConsOnHandQty.GetValueOrDefault()) * x.LastReceivedCost);
                 TotalStockCounted += NonSer.Sum(Y => Y.CountQty * Y.LastReceivedCost);
             }
             else
             {
                 // With no serial rows, every row is valued the non-serial way.
-                TotalStock = TST.Sum(x => (x.OnHandQty + (int)x.ConsOnHandQty) * x.LastReceivedCost);
+                TotalStock = TST.Sum(x => (x.OnHandQty + (int)x.ConsOnHandQty.GetValueOrDefault()) * x.LastReceivedCost);
                 TotalStockCounted = TST.Sum(Y => Y.CountQty * Y.LastReceivedCost);
             }
 
