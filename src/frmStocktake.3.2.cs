@@ -68,7 +68,7 @@ namespace QuateLin
             if (resMsgUC == DialogResult.Yes)
             {
                 STLine = new StockTake();
-                STLine = ((StockTake) this.bsStockTake.Current);
+                STLine = (StockTake)gvCountSheet.GetRow(SelectedRow);
 
 
                 STDB.ExecuteCommand("DELETE from StockTake where ID = {0}", STLine.ID);
@@ -96,6 +96,10 @@ namespace QuateLin
                     if (STLine.Finalized == 0)
                     {
                         bbtnUnfinalize.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    }
+                    else
+                    {
+                        bbtnUnfinalize.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                     }
 
 
@@ -171,7 +175,7 @@ namespace QuateLin
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
 
@@ -184,6 +188,8 @@ namespace QuateLin
 
         private void bgwFinalize_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                DevExpress.XtraEditors.XtraMessageBox.Show(e.Error.Message, "Stocktake", MessageBoxButtons.OK, MessageBoxIcon.Error);
             pgpProcessStock.Visible = false;
             btnFinalize.Enabled = true;
             btnPrint.Enabled = true;
@@ -437,7 +443,7 @@ namespace QuateLin
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
 
@@ -446,6 +452,8 @@ namespace QuateLin
 
         private void bgwUnfinalize_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                DevExpress.XtraEditors.XtraMessageBox.Show(e.Error.Message, "Unfinalize", MessageBoxButtons.OK, MessageBoxIcon.Error);
             pgpProcessStock.Visible = false;
             btnUnfinalize.Visible = true;
             btnPrint.Enabled = true;
@@ -480,8 +488,9 @@ namespace QuateLin
                         var aOH = new InventoryAliasWarehouse();
                         aOH = FDB.InventoryAliasWarehouses.Where(x => x.Alias == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim()).FirstOrDefault();
 
-                        STDB.ExecuteCommand("UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}"
-                            + ", Variance = {0} + {1} - CountQty where ID = {2}", aOH.OnHandQty, aOH.ConsOnHandQty, STLine.ID);
+                        if (aOH != null)
+                            STDB.ExecuteCommand("UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}"
+                                + ", Variance = {0} + {1} - CountQty where ID = {2}", aOH.OnHandQty, aOH.ConsOnHandQty, STLine.ID);
                     }
                     else
                     {
@@ -561,7 +570,7 @@ namespace QuateLin
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
 
@@ -571,6 +580,8 @@ namespace QuateLin
 
         private void bgwGetNotCounted_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                DevExpress.XtraEditors.XtraMessageBox.Show(e.Error.Message, "Stocktake", MessageBoxButtons.OK, MessageBoxIcon.Error);
             bsStocktakeNotCounted.DataSource = STNotCounted;
 
             pgpNotCounted.Visible = false;
@@ -592,8 +603,8 @@ namespace QuateLin
                 string WH = gvCountSheet.GetRowCellValue(SelectedRow, "Warehouse").ToString();
                 cmbWareHouse.EditValue = WH;
 
-                var OnHand = (double)(gvCountSheet.GetRowCellValue(SelectedRow, "OnHandQty"));
-                var ConsOnHand = (double)(gvCountSheet.GetRowCellValue(SelectedRow, "ConsOnHandQty"));
+                var OnHand = Convert.ToDouble(gvCountSheet.GetRowCellValue(SelectedRow, "OnHandQty"));
+                var ConsOnHand = Convert.ToDouble(gvCountSheet.GetRowCellValue(SelectedRow, "ConsOnHandQty"));
 
                 if ((bool)(gvCountSheet.GetRowCellValue(SelectedRow, "IsSerialItem")))
                 {
