@@ -68,7 +68,7 @@ namespace QuateLin
             SelectedRow = e.FocusedRowHandle;
             // The scan controls are only filled in manual mode; in automatic mode focusing a row
             // just records its handle.
-            if (AM == AutoManual.Manual)
+            if (AM == AutoManual.Manual && gvCountSheet.IsDataRow(SelectedRow))
             {
                 string Stock = "NA";
                 string Warehouse = gvCountSheet.GetRowCellValue(SelectedRow, "Warehouse").ToString();
@@ -636,6 +636,12 @@ namespace QuateLin
                     IW = FDB.InventoryWarehouses
                         .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                         .FirstOrDefault();
+                    if (IW == null)
+                    {
+                        XtraMessageBox.Show("No warehouse record was found for this item.",
+                            "Refresh Line", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
                         ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                     STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
@@ -647,14 +653,15 @@ namespace QuateLin
         }
 
         /// <summary>
-        /// Does the same refresh for every checked row, using the existing FDB context. Finalized
-        /// rows are skipped without a message.
+        /// Does the same refresh for every checked row, using a fresh FDB context. Finalized
+        /// rows, and rows whose item has no warehouse record, are skipped without a message.
         /// </summary>
         private void btnRefreshSelectedItems_Click(object sender, EventArgs e)
         {
             if (XtraMessageBox.Show("Continue to Refresh the selected lines?", "Refresh Line",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
+                FDB = new MelvinixDataContext();
                 var selectedRows = gvCountSheet.GetSelectedRows();
                 for (int i = 0; i < selectedRows.Length; i++)
                 {
@@ -683,6 +690,10 @@ namespace QuateLin
                             IW = FDB.InventoryWarehouses
                                 .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                                 .FirstOrDefault();
+                            if (IW == null)
+                            {
+                                continue;
+                            }
                             string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
                                 ", Variance = CountQty - ({0} + {1}) where ID = {2}";
                             STDB.ExecuteCommand(SQL, IW.OnHandQty ?? 0, IW.ConsOHQty, STLine.ID);
@@ -730,7 +741,7 @@ namespace QuateLin
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
             }
             return result;
@@ -749,6 +760,11 @@ namespace QuateLin
             btnPrint.Enabled = true;
             btnSetToZero.Enabled = true;
             gvNotCounted.RefreshData();
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show("The Not Counted list was not refreshed.\r\n\r\n" + e.Error.Message,
+                    "Stocktake", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>

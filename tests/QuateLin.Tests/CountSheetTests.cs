@@ -259,7 +259,7 @@ namespace QuateLin.Tests
             Sql("UPDATE StockTake SET CountQty = 2 WHERE PartNumber = 'P1'");
             Sql("UPDATE InventoryWarehouse SET OnHandQty = NULL WHERE PartNumber = 'P1'");
             Sql("UPDATE InventoryWarehouse SET OnHandQty = 9 WHERE PartNumber <> 'P1'");
-            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
+            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes))
             using (var form = Open(sheet))
             {
                 var grid = Ui.Get<GridView>(form, "gvCountSheet");
@@ -282,6 +282,16 @@ namespace QuateLin.Tests
                 Ui.ClickItem(Ui.Get<BarItem>(form, "bbtnRemoveSelectedRow"));
                 Assert.Null(Line("P2"));
                 Assert.Equal(2, grid.RowCount);
+
+                // A line whose item has no warehouse row any more is left as it is.
+                Sql("DELETE FROM InventoryWarehouse WHERE PartNumber = 'P1'");
+                Ui.RightClick(grid, 0);
+                Ui.ClickItem(Ui.Get<BarItem>(form, "bbtnRefresh"));
+                Assert.Contains("No warehouse record", boxes.Texts.Last());
+                grid.ClearSelection();
+                grid.SelectRow(0);
+                Ui.Click(form, "btnRefreshSelectedItems");
+                Assert.Equal(2, Line("P1").Variance);
             }
         }
 

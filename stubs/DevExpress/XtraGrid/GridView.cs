@@ -350,6 +350,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
         }
 
+        /// <summary>Whether the handle is one of the bound rows.</summary>
+        public bool IsDataRow(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < RowCount;
+        }
+
         /// <summary>The focused row object, or null.</summary>
         public object GetFocusedRow()
         {
