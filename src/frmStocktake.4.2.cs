@@ -130,6 +130,7 @@ namespace QuateLin
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             return Result;
@@ -138,6 +139,11 @@ namespace QuateLin
 
         void bgwSetToZero_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show("Setting on hand qty to zero failed!\r\n" + e.Error.Message, "Stocktake", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
             if (!bgwGetNotCounted.IsBusy)
             {
                 pgpNotCounted.Visible = true;

@@ -203,7 +203,8 @@ namespace QuateLin
         /// <summary>
         /// Checks for cancellation once before the single call to Stocktake.SetNotCountedToZero.
         /// That call gets the collected items and the master period's ID (its parameter is the
-        /// master's, not the count sheet's), and any exception it throws is caught here.
+        /// master's, not the count sheet's); any exception it throws reaches RunWorkerCompleted as
+        /// e.Error.
         /// </summary>
         private long SetToZero(BackgroundWorker worker, DoWorkEventArgs e)
         {
@@ -220,6 +221,7 @@ namespace QuateLin
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             return result;
@@ -233,6 +235,11 @@ namespace QuateLin
         private void bgwSetToZero_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShowFinalizeWarnings();
+            if (e.Error != null)
+            {
+                XtraMessageBox.Show("Setting on hand qty to zero failed!\r\n" + e.Error.Message, "Stocktake",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             if (!bgwGetNotCounted.IsBusy)
             {
                 pgpNotCounted.Visible = true;
