@@ -145,7 +145,6 @@ namespace QuateLin
             object sender,
             EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
 
@@ -183,6 +182,11 @@ namespace QuateLin
             for (int i = 0; i < noOfLocs; i++)
             {
                 string loc = preFix + "-" + start;
+                while (STDB.StocktakeLocations.Any(x => x.Location == loc))
+                {
+                    start++;
+                    loc = preFix + "-" + start;
+                }
                 start++;
 
                 StocktakeLocation newStLoc = new StocktakeLocation();
@@ -356,13 +360,17 @@ namespace QuateLin
         #region Designer
 
         /// <summary>
-        /// Releases the designer components and then the base form.
+        /// Releases the designer components, the data context and then the base form.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                STDB.Dispose();
             }
             base.Dispose(disposing);
         }
