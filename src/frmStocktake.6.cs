@@ -273,6 +273,7 @@ namespace QuateLin
 
             // load all warehouses for filering
             List<string> WareHouses = ST.Select(x => x.Warehouse).Distinct().ToList();
+            cmbWareHouse.Properties.Items.Clear();
             cmbWareHouse.Properties.Items.Add("*");
             foreach (string Warehouse in WareHouses)
             {
@@ -310,7 +311,6 @@ namespace QuateLin
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
 
