@@ -40,7 +40,6 @@ namespace QuateLin
         }
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
             this.Close();
         }
 
@@ -53,13 +52,23 @@ namespace QuateLin
                 stLocationsTemp = new List<StocktakeLocation>();
 
                 string prefix = ((TextEdit)this.txtPreFix).Text;
-                int start = Convert.ToInt32(((TextEdit)this.txtStart).Text.Trim());
+                int start;
+                if (!int.TryParse(((TextEdit)this.txtStart).Text.Trim(), out start))
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("Please enter a valid start number.", "Create Locations", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 int iNoLocations = Convert.ToInt32(seNoOfLocations.Value);
 
                 for (int i = 0; i < iNoLocations; i++)
                 {
 
                     string newLocation = prefix + "-" + start;
+                    while (STDB.StocktakeLocations.Any(x => x.Location == newLocation))
+                    {
+                        start++;
+                        newLocation = prefix + "-" + start;
+                    }
                     start++;
 
                     StocktakeLocation stl = new StocktakeLocation();

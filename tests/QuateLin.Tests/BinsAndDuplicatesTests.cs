@@ -24,7 +24,7 @@ namespace QuateLin.Tests
         [Fact]
         public void BinsAreCreatedListedRemovedAndPrinted()
         {
-            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes))
+            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.Yes))
             using (var form = Ui.Show(new frmStocktakeLocations()))
             {
                 Ui.Get<DevExpress.XtraEditors.TextEdit>(form, "txtPreFix").Text = "A";
@@ -52,6 +52,11 @@ namespace QuateLin.Tests
                 grid.SelectRow(0);
                 Ui.Click(form, "btnPrintLabels");
                 Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Name == "frmLabelPreview" && f.Controls["lblSettings"].Text.Contains("logo 3 bytes"));
+
+                // Creating again from the same start skips the names already there.
+                Ui.Get<DevExpress.XtraEditors.SpinEdit>(form, "seNoOfLocations").Value = 1;
+                Ui.Click(form, "btnCreateLocations");
+                Assert.Equal(new[] { "A-100", "A-101", "A-102" }, Bins());
                 Ui.Click(form, "btnClose");
                 Assert.True(form.IsDisposed);
             }
@@ -74,6 +79,7 @@ namespace QuateLin.Tests
                 grid.SelectRow(1);
                 Ui.Click(form, "btnRemoveSelected");
                 Assert.Equal(1, Number("SELECT COUNT(*) FROM StockTake"));
+                Assert.Equal(1, grid.RowCount);
                 Ui.Click(form, "btnClose");
             }
         }
