@@ -1,6 +1,6 @@
 /*
  * Builds and wires the count-sheet screen. The control fields and Dispose stand in frmStocktake.cs
- * and frmStocktake.4.cs, so this part holds InitializeComponent only. Layout, top to bottom: the
+ * and frmStocktake.FiltersAndNotCounted.cs, so this part holds InitializeComponent only. Layout, top to bottom: the
  * filter panel (the group/type/brand filter control docked into pnlInventory), the tab control
  * (count sheet, not counted), the scan and count panel, and the Close bar. The radio groups list
  * their items in the order their SelectedIndexChanged handlers read them. No code reads
