@@ -39,16 +39,13 @@ namespace QuateLin
 
             foreach (string Item in NewList.Select(x => x.PartNumber).Distinct().ToList())
             {
-                var NList = new List<StockTake>();
-                NList = NewList.Where(x => x.PartNumber == Item).ToList();
+                var NList = NewList.Where(x => x.PartNumber == Item).ToList();
                 foreach (string ItemW in NList.Select(x => x.Warehouse).Distinct().ToList())
                 {
-                    var NListW = new List<StockTake>();
-                    NListW = NList.Where(x => x.PartNumber == Item && x.Warehouse == ItemW).ToList();
+                    var NListW = NList.Where(x => x.PartNumber == Item && x.Warehouse == ItemW).ToList();
                     foreach (string ItemB in NListW.Select(x => x.BranchCode).Distinct().ToList())
                     {
-                        var NListB = new List<StockTake>();
-                        NListB = NList.Where(x => x.PartNumber == Item && x.Warehouse == ItemW && x.BranchCode == ItemB).ToList();
+                        var NListB = NList.Where(x => x.PartNumber == Item && x.Warehouse == ItemW && x.BranchCode == ItemB).ToList();
                         int Num = NListB.Count;
                         for (int i = 0; i < Num; i++)
                         {

@@ -127,8 +127,7 @@ namespace QuateLin
                         if (InventoryDLLINQ.IsBranchesEnabled() == true)
                         {
                             string BC = MelvinixCore.Classes.LookupLists.GetUserDefaultBranchCode(PubClass.PUserName);
-                            var GetAllUserDivs = new System.Collections.Generic.List<MelvinixCore.Classes.LookupLists.BranchDivision>();
-                            GetAllUserDivs = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(BC);
+                            var GetAllUserDivs = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(BC);
                             bool hasItwarehouse = false;
                             foreach (MelvinixCore.Classes.LookupLists.BranchDivision givd in GetAllUserDivs)
                             {
@@ -258,8 +257,7 @@ namespace QuateLin
                     double mValue = 0;
                     foreach (var SelectedBranch in SelectedBranches)
                     {
-                        var Divisions = new List<BranchDivision>();
-                        Divisions = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(SelectedBranch.ToString());
+                        var Divisions = MelvinixCore.Classes.LookupLists.GetDivisionsByBranchList(SelectedBranch.ToString());
                         foreach (var Ditem in Divisions)
                         {
                             mValue = 0;

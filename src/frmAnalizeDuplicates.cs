@@ -29,7 +29,6 @@ namespace QuateLin
 
         private void btnFindDuplicates_Click(object sender, EventArgs e)
         {
-            ST = new List<Stocktake.StocktakeAnalysis>();
             ST = Stocktake.GetSTDuplicates(StocktakeMasterID,StocktakePeriod);
             bsStockTake.DataSource = ST;
         }

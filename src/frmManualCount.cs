@@ -74,7 +74,6 @@ namespace QuateLin {
     /// </summary>
     private void txtScanLine_EnabledChanged(object sender, EventArgs e) {
       if (!ISL.txtScanLine.Enabled) {
-        ISCLine = new ItemScannedLine();
         ISCLine = ISL.ISCLine;
         AddNewLine(ISCLine);
         ISL.txtScanLine.Enabled = true;

@@ -115,7 +115,6 @@ namespace QuateLin
 
             bsUserList.DataSource = Users.GetUserList(true,false);
 
-            stLocations = new List<StocktakeLocation>();
             stLocations = STDB.StocktakeLocations.OrderBy(x => x.Location).ToList();
 
             bsStocktakeLocation.DataSource = stLocations;
@@ -282,7 +281,6 @@ namespace QuateLin
                 ISL.IsStocktake = true;
                 ISL.ThisWarehouse = PubClass.PMyDefaultWH;
 
-                ISCLine = new InventoryDLLINQ.ItemScannedLine();
                 ISCLine = ISL.ISCLine;
 
                 if (AM == AutoManual.Auto)
@@ -362,7 +360,6 @@ namespace QuateLin
                     {
                         bsStockTakeQ.Position = SerialSTQIndex;
 
-                        STLine = new StockTakeQ();
                         STLine = (StockTakeQ)bsStockTakeQ.Current;
 
                         if (CO == CountOption.FirstCount && STLine.Processed && !STLine.SecCountProcessed)
@@ -485,7 +482,6 @@ namespace QuateLin
                         {
                             bsStockTakeQ.Position = SerialSTQIndex;
 
-                            STLine = new StockTakeQ();
                             STLine = (StockTakeQ)bsStockTakeQ.Current;
 
                             STLine.SCQty = 1;
@@ -589,8 +585,7 @@ namespace QuateLin
 
                     if (stLocations.Any(x => x.Location == SelectedLocation))
                     {
-                        StocktakeLocation STLocation = new StocktakeLocation();
-                        STLocation = stLocations.Where(x => x.Location == SelectedLocation).FirstOrDefault();
+                        StocktakeLocation STLocation = stLocations.Where(x => x.Location == SelectedLocation).FirstOrDefault();
                         int Index = stLocations.IndexOf(STLocation);
                         luLocations.ItemIndex = Index;
 
@@ -671,7 +666,6 @@ namespace QuateLin
                     SelectedRow = hit.RowHandle;
                     int STQId = (int)gvQueue.GetRowCellValue(SelectedRow, "ID");
 
-                    STLine = new StockTakeQ();
                     STLine = (StockTakeQ)bsStockTakeQ.Current;
                     if (!STLine.Processed)
                     {
@@ -696,7 +690,6 @@ namespace QuateLin
             DialogResult result = XtraMessageBox.Show("Continue to Delete the selected line?", "Remove Line", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             if (result == DialogResult.Yes)
             {
-                STLine = new StockTakeQ();
                 STLine = (StockTakeQ)bsStockTakeQ.Current;
                 STDB.ExecuteCommand("DELETE from StockTakeQ where ID = {0}", STLine.ID);
                 LoadSTQ(false);
@@ -840,8 +833,7 @@ namespace QuateLin
                 {
                     if (InventoryDLLINQ.IsSerialInvItem(item))
                     {
-                        List<StockTakeQ> uSTQ = new List<StockTakeQ>();
-                        uSTQ = STDB.StockTakeQs.Where(x => x.MasterID == MasterID && x.ScannedItemcode == item).ToList();
+                        List<StockTakeQ> uSTQ = STDB.StockTakeQs.Where(x => x.MasterID == MasterID && x.ScannedItemcode == item).ToList();
                         foreach (StockTakeQ searchSTQ in uSTQ)
                         {
                             if (searchSTQ.Barcode.ToUpper().Trim() != searchSTQ.ScannedItemcode.ToUpper().Trim())

@@ -141,7 +141,6 @@ namespace QuateLin
             if (XtraMessageBox.Show("Continue to Delete the selected line?", "Remove Line",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                STLine = new StockTake();
                 STLine = (StockTake)bsStockTake.Current;
                 string SQL = "DELETE from StockTake where ID = {0}";
                 // The {0} placeholder is sent by LINQ to SQL as a command parameter, so the ID is
@@ -175,7 +174,6 @@ namespace QuateLin
             // SelectedRow is updated from the hit point, while STLine is taken from the binding
             // source's current item.
             SelectedRow = hitInfo.RowHandle;
-            STLine = new StockTake();
             STLine = (StockTake)bsStockTake.Current;
             // A line that is not finalized has nothing to reverse, so the Unfinalize item is
             // hidden for it, and shown again for a finalized one.
@@ -227,7 +225,6 @@ namespace QuateLin
                     int selectedRow = selectedRows[i];
                     int RecordID = (int)gvCountSheet.GetRowCellValue(selectedRow, "ID");
                     bool Finalized = Convert.ToBoolean(gvCountSheet.GetRowCellValue(selectedRow, "Finalized"));
-                    STLine = new StockTake();
                     STLine = bsStockTake.List.OfType<StockTake>().ToList().Find(f => f.ID == RecordID);
                     // SelectedST is shared with the worker thread, which reads it in ProcessList,
                     // so it is fully built here before RunWorkerAsync is called.
@@ -394,7 +391,6 @@ namespace QuateLin
         private void btnRemoveDuplicates_Click(object sender, EventArgs e)
         {
             Stocktake.RemoveDuplicates(ST);
-            ST = new List<StockTake>();
             ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
             bsStockTake.DataSource = ST;
             LoadInvList(AUF, ACZV, CONS);
@@ -606,7 +602,6 @@ namespace QuateLin
                 // A new MelvinixDataContext is created so the warehouse figures are read fresh
                 // instead of from cached entities.
                 FDB = new MelvinixDataContext();
-                STLine = new StockTake();
                 STLine = (StockTake)bsStockTake.Current;
                 if (STLine.Finalized == 1)
                 {
@@ -619,8 +614,7 @@ namespace QuateLin
                 // compare the warehouse names trimmed.
                 if (STLine.IsAlias == true)
                 {
-                    InventoryAliasWarehouse IAW = new InventoryAliasWarehouse();
-                    IAW = FDB.InventoryAliasWarehouses
+                    InventoryAliasWarehouse IAW = FDB.InventoryAliasWarehouses
                         .Where(x => x.Alias == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                         .FirstOrDefault();
                     // The variance is computed in SQL as counted minus on hand plus consignment on
@@ -632,8 +626,7 @@ namespace QuateLin
                 }
                 else
                 {
-                    InventoryWarehouse IW = new InventoryWarehouse();
-                    IW = FDB.InventoryWarehouses
+                    InventoryWarehouse IW = FDB.InventoryWarehouses
                         .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                         .FirstOrDefault();
                     if (IW == null)
@@ -672,12 +665,10 @@ namespace QuateLin
                     // decide whether to skip the row.
                     if (Finalized == false)
                     {
-                        STLine = new StockTake();
                         STLine = bsStockTake.List.OfType<StockTake>().ToList().Find(f => f.ID == RecordID);
                         if (STLine.IsAlias == true)
                         {
-                            InventoryAliasWarehouse IAW = new InventoryAliasWarehouse();
-                            IAW = FDB.InventoryAliasWarehouses
+                            InventoryAliasWarehouse IAW = FDB.InventoryAliasWarehouses
                                 .Where(x => x.Alias == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                                 .FirstOrDefault();
                             string SQL = "UPDATE StockTake set OnHandQty = {0}, ConsOnHandQty = {1}" +
@@ -686,8 +677,7 @@ namespace QuateLin
                         }
                         else
                         {
-                            InventoryWarehouse IW = new InventoryWarehouse();
-                            IW = FDB.InventoryWarehouses
+                            InventoryWarehouse IW = FDB.InventoryWarehouses
                                 .Where(x => x.PartNumber == STLine.PartNumber && x.WareHouse.Trim() == STLine.Warehouse.Trim())
                                 .FirstOrDefault();
                             if (IW == null)
@@ -733,7 +723,6 @@ namespace QuateLin
                     Stocktake.ProcessNotCountedStocktakePeriod(STPeriodID, MasterID, STPGroup, STPType, STPBrand);
                     // STNotCounted is assigned here on the worker thread but only bound to the
                     // grid in the completion handler on the UI thread.
-                    STNotCounted = new List<StocktakeNotCounted>();
                     STNotCounted = STDB.StocktakeNotCounteds.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                     // Rows this context already tracks keep their cached values (a SetToZero flag
                     // set since) unless the database values are forced into them.

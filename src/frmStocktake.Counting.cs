@@ -94,7 +94,6 @@ namespace QuateLin
                     // Moving the binding position makes Current the matched row, so STLine is that
                     // same row object and its edits reach the bound list and STDB.
                     bsStockTake.Position = STIndex;
-                    STLine = new StockTake();
                     STLine = (StockTake)bsStockTake.Current;
                     Stocktake.CaptureOnHandAtCount(STLine);
 
@@ -200,7 +199,6 @@ namespace QuateLin
                             // ST from the database in part-number order, so the new row is present
                             // for the recursive call.
                             Stocktake.AddItemToCountsheet(STP.ID, Period, IsByBranch, StrArr, Line.ItemCode);
-                            ST = new List<StockTake>();
                             ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                             bsStockTake.DataSource = ST;
                             IsFiltered = false;
@@ -216,7 +214,6 @@ namespace QuateLin
                     {
                         string[] StrArr = new string[] { BranchCode };
                         Stocktake.AddItemToCountsheet(STP.ID, Period, IsByBranch, StrArr, Line.ItemCode);
-                        ST = new List<StockTake>();
                         ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                         bsStockTake.DataSource = ST;
                         IsFiltered = false;
@@ -255,7 +252,6 @@ namespace QuateLin
                     General.soundItemAcceptance();
                    
                     bsStockTake.Position = SerSTIndex;
-                    STLine = new StockTake();
                     STLine = (StockTake)bsStockTake.Current;
 
                     // A serial unit counts as one piece, so a 1 in either the finalized
@@ -290,7 +286,6 @@ namespace QuateLin
                         // The serial number is upper-cased before the add, in line with the
                         // case-insensitive matching above.
                         Stocktake.AddSerialItemToCountsheet(STP.ID, Period, IsByBranch, StrArr, Line.Serialnumber.ToUpper(), Line.ItemCode);
-                        ST = new List<StockTake>();
                         ST = STDB.StockTakes.Where(x => x.STPeriodID == STPeriodID).OrderBy(x => x.PartNumber).ToList();
                         bsStockTake.DataSource = ST;
                         IsFiltered = false;
@@ -360,8 +355,7 @@ namespace QuateLin
                 TotalStock = Ser.Sum(x => x.LastReceivedCost);
                 TotalStockCounted = Ser.Sum(Y => Y.CountQty * Y.LastReceivedCost);
 
-                List<StockTake> NonSer = new List<StockTake>();
-                NonSer = TST.Where(x => x.IsSerialItem == false).ToList();
+                List<StockTake> NonSer = TST.Where(x => x.IsSerialItem == false).ToList();
 
                 // Non-serial stock value covers own and consignment stock. For example, OnHand 10
                 // with 2 consignment at cost 5 gives 60; a count of 11 gives 55, so the variance

@@ -157,7 +157,6 @@ namespace QuateLin
                             var RowIndex = selected[i];
                             int RecordID = (int)gvNotCounted.GetRowCellValue(RowIndex, "ID");
                             var CountStatus = Convert.ToBoolean(gvNotCounted.GetRowCellValue(RowIndex, "SetToZero"));
-                            NotCountedLine = new StocktakeNotCounted();
                             NotCountedLine = bsStocktakeNotCounted.List.OfType<StocktakeNotCounted>().ToList().Find(f => f.ID == RecordID);
                             // A warning row is only added if the user answers Yes to its own
                             // prompt. Answering No skips just that item, and the loop goes on with

@@ -33,7 +33,6 @@ namespace QuateLin
 
         private void LoadLocations()
         {
-             stLocations = new List<StocktakeLocation>();
              stLocations = STDB.StocktakeLocations.OrderBy(x => x.Location).ToList();
              this.bsStocktakeLocation.DataSource = stLocations;
 

@@ -101,7 +101,6 @@ namespace QuateLin.UserControls
             cmbBranch.Visible = true;
 
             // Populate the branch codes
-            Branches = new List<BranchList>();
             Branches = MelvinixCore.Classes.LookupLists.GetBranchList();
             // The branch combo shows BranchCode and also returns it as the value.
             bsBranchCodes.DataSource = Branches;
@@ -129,7 +128,6 @@ namespace QuateLin.UserControls
             if (!ISL.txtScanLine.Enabled)
             {
                 // Get Scanned Line
-                ISCLine = new ItemScannedLine();
                 ISCLine = ISL.ISCLine;
                 AddNewLine(ISCLine);
 
