@@ -144,7 +144,6 @@ namespace QuateLin
                 // Convert.ToBoolean gives false when the period is missing or its flag is null, so
                 // rows are then marked as not finalised.
                 bool CSheetFinalized = Convert.ToBoolean(wrk.StocktakePeriods.Where(x => x.ID == StocktakePeriodID).Select(x => x.Finalized).FirstOrDefault());
-                DateTime? LatestFinalisedDateOfPeriod = wrk.StockTakes.Where(x => x.STPeriodID == StocktakePeriodID).Max(x => x.FinalizedDate);
 
                 //check if counted
                 if (!item.IsSerialItem && !item.IsAlias)
@@ -254,7 +253,7 @@ namespace QuateLin
                                             OnHandQty = (FAitem.Status == "NONE" | FAitem.Status == "GRV" | FAitem.Status == "ETR" | FAitem.Status == "OPENINVOICE") ? 1 : 0,
                                             StandardCost = item.StandardCost,
                                             LastReceivedCost = item.LastReceivedCost,
-                                            TotalCost = (FAitem.Status == "NONE" | FAitem.Status == "GRV" | FAitem.Status == "ETR" | FAitem.Status == "OPENINVOICE") ? item.LastReceivedCost : 0,
+                                            TotalCost = IsInStockSerialStatus(FAitem.Status) ? item.LastReceivedCost : 0,
                                             Warehouse = item.Warehouse,
                                             InvGroup = item.InvGroup,
                                             InvType = item.InvType,
