@@ -158,7 +158,7 @@ namespace QuateLin
                 newSL.InventoryType = "";
                 newSL.IsConsignment = IsConsignment;
                 newSL.IsInTransactionLine = false;
-                newSL.IsSerialItem = false;
+                newSL.IsSerialItem = isSerial;
                 newSL.ItemCode = ItemCode;
                 newSL.ItemWarehouse = ThisWarehouse;
                 newSL.LRCost = lrc;
@@ -237,8 +237,8 @@ namespace QuateLin
                            .Join(dcfd.InventoryWarehouses.Where(predicate)
                                 , Inv => Inv.PartNumber
                                 , InvWH => InvWH.PartNumber
-                                , (Inv, InvWH) => Inv
-                                ).Sum(x => (double)x.OnHandQty * (double)x.LastReceivedCost);
+                                , (Inv, InvWH) => new { Inv, InvWH }
+                                ).Sum(x => (double?)x.InvWH.OnHandQty * (double?)x.Inv.LastReceivedCost) ?? 0;
                             Value += mValue;
                         }
                     }

@@ -30,9 +30,9 @@ namespace QuateLin
 
         /// <summary>
         /// Maps an alias to its base item code and, for non-serial items, reads price, cost and
-        /// on-hand figures. Serial items skip that lookup, so their line carries the starting
-        /// values: zero prices and quantities, FARegID "0", and the scanned text as the serial
-        /// number. Message is set to ITEM NOT FOUND when no item code is resolved or the item code has
+        /// on-hand figures. Serial items skip that lookup, so their line is flagged IsSerialItem and
+        /// otherwise carries the starting values: zero prices and quantities, FARegID "0", and the
+        /// scanned text as the serial number. Message is set to ITEM NOT FOUND when no item code is resolved or the item code has
         /// no inventory record, and the returned line is then a fresh, empty ItemScannedLine.
         /// </summary>
         public static ItemScannedLine GetItemFromQ(string Barcode, string ThisWarehouse, out string Message)
@@ -167,6 +167,8 @@ namespace QuateLin
                         IsConsignment = true;
                 }
             }
+            else
+                IsSerialItem = true;
 
             // Both null and empty codes count as not found. This covers an unknown barcode whose
             // lookup yields no code.
@@ -272,8 +274,8 @@ namespace QuateLin
                            .Join(dcfd.InventoryWarehouses.Where(predicate)
                                 , Inv => Inv.PartNumber
                                 , InvWH => InvWH.PartNumber
-                                , (Inv, InvWH) => Inv
-                                ).Sum(x => (double)x.OnHandQty * (double)x.LastReceivedCost);
+                                , (Inv, InvWH) => new { Inv, InvWH }
+                                ).Sum(x => (double?)x.InvWH.OnHandQty * (double?)x.Inv.LastReceivedCost) ?? 0;
                             Value += mValue;
                         }
                     }

@@ -194,5 +194,17 @@ namespace QuateLin.Tests
             Assert.Equal(9, line.OnHandQty);
             Assert.Equal(1, Stocktake.LiveVariance(13, line.OnHandQty, line.ConsOnHandQty.Value));
         }
+
+        [Fact]
+        public void ValuationByBranchValuesEachWarehouseItsOwnStock()
+        {
+            Item("P1", "BC1", 5);
+            Stock("P1", "WH2", 2);
+            Sql("UPDATE Inventory SET OnHandQty = 7");
+            Sql("INSERT INTO BranchDivisions (BranchCode, Warehouse) VALUES ('B1', 'WH1'), ('B1', 'WH2'), ('B1', 'WH3')");
+
+            // Cost 6: 5 in WH1 and 2 in WH2; WH3 holds nothing.
+            Assert.Equal(42, Stocktake.GetInventoryValuationByBranch(new[] { "B1" }));
+        }
     }
 }

@@ -324,18 +324,20 @@ namespace QuateLin.Tests
         {
             Item("P1", "BC1", 5);
             Item("P2", "BC2", 5);
+            Item("S1", "BCS", 1, serial: true);
             StocktakePeriod sheet = Period("P1", scanQueue: true);
             string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "BC2", "A-2", "BC1", "BC1", "NOPE", "A-1", "BC2" });
+            File.WriteAllLines(file, new[] { "BC2", "A-2", "BC1", "BC1", "NOPE", "A-1", "BC2", "BCS" });
             using (var boxes = new MessageBoxes())
             using (var form = Open(sheet))
             {
                 Ui.Get<CheckEdit>(form, "chkAllLocations").Checked = true;
                 Import<frmImportBarcodes>(form, 0, file);
-                Assert.Equal(2, Ui.Get<GridView>(form, "gvQueue").RowCount);
+                Assert.Equal(3, Ui.Get<GridView>(form, "gvQueue").RowCount);
                 Assert.Contains(boxes.Texts, t => t.StartsWith("2 barcode(s) not imported"));
             }
-            Assert.Equal(new[] { "A-2 P1 2", "A-1 P2 1" }, Queue().Select(x => x.Bin + " " + x.ScannedItemcode + " " + x.Qty));
+            Assert.Equal(new[] { "A-2 P1 2", "A-1 P2 1", "A-1 S1 1" }, Queue().Select(x => x.Bin + " " + x.ScannedItemcode + " " + x.Qty));
+            Assert.Equal(new[] { "S1" }, Queue().Where(x => x.IsSerialItem).Select(x => x.ScannedItemcode));
             File.Delete(file);
         }
 
