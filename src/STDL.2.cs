@@ -359,13 +359,13 @@ namespace QuateLin
                 }
                 catch (SqlException)
                 {
-                    return;
+                    throw;
                 }
 
             }
             catch (SqlException)
             {
-                return;
+                throw;
             }
 
         }
@@ -1143,7 +1143,7 @@ namespace QuateLin
             }
             catch (SqlException)
             {
-                return;
+                throw;
             }
         }
         public static void InsertStockTakeQ(string StockTakePeriod, string Barcode, int Qty, string Location, string Warehouse, string ScanUser, bool IsFirstCount, int Recount,int IsSerialItem, string SerialNumber, string SerialStatus)
