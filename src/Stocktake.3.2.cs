@@ -28,6 +28,7 @@ namespace QuateLin
                                 List<TempStockItem> temp = new List<TempStockItem>();
                                 temp = (from Inv in db.Inventories.Where(x => x.PartNumber == PartNumber)
                                           join InvWH in db.InventoryWarehouses on Inv.PartNumber equals InvWH.PartNumber
+                                          where InvWH.WareHouse == subbranch.Warehouse
                                           select new TempStockItem
                                           {
                                               PartNumber = Inv.PartNumber,
