@@ -327,7 +327,7 @@ namespace QuateLin.Tests
             StocktakePeriod sheet = Sheet("WH1", "P1");
             Sql("UPDATE StockTake SET STDate = @p0", DateTime.Now.AddDays(1));
             Sql("UPDATE Inventory SET LastReceivedDate = @p0 WHERE PartNumber = 'P4'", DateTime.Now.AddDays(2));
-            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.No))
+            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes, DialogResult.No, DialogResult.Yes, DialogResult.Yes))
             using (var form = Open(sheet))
             {
                 var grid = Ui.Get<GridView>(form, "gvNotCounted");
@@ -356,6 +356,16 @@ namespace QuateLin.Tests
                 Choose(form, "rgNotCountedFilter", 1);
                 Assert.Equal("P3", grid.GetRowCellValue(0, "PartNumber"));
                 Assert.Equal(1, grid.RowCount);
+
+                // With nothing counted and no start date there is no count date: the failure is told.
+                Sql("UPDATE StockTake SET STDate = NULL");
+                Sql("UPDATE StocktakePeriodMaster SET DateFrom = NULL");
+                Choose(form, "rgNotCountedFilter", 2);
+                grid.SelectRow(0);
+                Ui.Click(form, "btnSetToZero");
+                Ui.Wait(() => Ui.Get<SimpleButton>(form, "btnSetToZero").Enabled);
+                Assert.StartsWith("Setting on hand qty to zero failed!", boxes.Texts.Last());
+                Assert.Equal(4, Number("SELECT OnHandQty FROM InventoryWarehouse WHERE PartNumber = 'P4'"));
             }
         }
 
